@@ -1,0 +1,15 @@
+namespace Model.Enums;
+
+/// <summary>
+/// Station activities, covering the three compensation kinds and the download and run steps of a
+/// program.
+/// </summary>
+public enum EnumActivity
+{
+  AutoProgram,
+  DownloadProgram,
+  CompensateShortCircuit,
+  CompensateOpenCircuit,
+  CompensateLoadCompensation,
+  ProgramExecution
+}

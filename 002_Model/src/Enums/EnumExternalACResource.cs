@@ -1,0 +1,10 @@
+namespace Model.Enums;
+
+/// <summary>
+/// None means no external AC resource is in use.
+/// </summary>
+public enum EnumExternalACResource
+{
+  None,
+  ABC
+}

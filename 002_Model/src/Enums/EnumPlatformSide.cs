@@ -1,0 +1,10 @@
+namespace Model.Enums;
+
+/// <summary>
+/// Platform side, left or right.
+/// </summary>
+public enum EnumPlatformSide
+{
+  L,
+  R
+}

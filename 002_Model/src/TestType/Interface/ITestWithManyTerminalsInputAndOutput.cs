@@ -1,0 +1,19 @@
+using Model.Enums;
+using System.Collections.Generic;
+
+namespace Model.TestType.Interface;
+
+/// <summary>
+/// Like the many-terminal shape, intended for input/output terminal types.
+/// </summary>
+public interface ITestWithManyTerminalsInputAndOutput<TIIntegration, TIParameter, TITerminal, TILimit, TIUserOffset, TLoadCompensation>
+{
+  string TestLabel { get; set; }
+  EnumTestType TestType { get; set; }
+  TIIntegration Integration { get; set; }
+  TIParameter Parameter { get; set; }
+  List<TITerminal> Terminals { get; set; }
+  TILimit Limit { get; set; }
+  TIUserOffset UserOffset { get; set; }
+  TLoadCompensation Compensation { get; set; }
+}

@@ -1,0 +1,121 @@
+namespace BranoRex.UserControl
+{
+    partial class TerminalHighAndLowWithCommonUserControl
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.iTerminalHighAndLow = new System.Windows.Forms.GroupBox();
+            this.cbxCommonTerminal = new System.Windows.Forms.ComboBox();
+            this.iTerminalCommonLabel = new System.Windows.Forms.Label();
+            this.iTerminalLowLabel = new System.Windows.Forms.Label();
+            this.iTerminalHighLabel = new System.Windows.Forms.Label();
+            this.cbxLowTerminal = new System.Windows.Forms.ComboBox();
+            this.cbxHighTerminal = new System.Windows.Forms.ComboBox();
+            this.iTerminalHighAndLow.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // iTerminalHighAndLow
+            // 
+            this.iTerminalHighAndLow.Controls.Add(this.cbxCommonTerminal);
+            this.iTerminalHighAndLow.Controls.Add(this.iTerminalCommonLabel);
+            this.iTerminalHighAndLow.Controls.Add(this.iTerminalLowLabel);
+            this.iTerminalHighAndLow.Controls.Add(this.iTerminalHighLabel);
+            this.iTerminalHighAndLow.Controls.Add(this.cbxLowTerminal);
+            this.iTerminalHighAndLow.Controls.Add(this.cbxHighTerminal);
+            this.iTerminalHighAndLow.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.iTerminalHighAndLow.Location = new System.Drawing.Point(0, 0);
+            this.iTerminalHighAndLow.Name = "iTerminalHighAndLow";
+            this.iTerminalHighAndLow.Size = new System.Drawing.Size(251, 115);
+            this.iTerminalHighAndLow.TabIndex = 2;
+            this.iTerminalHighAndLow.TabStop = false;
+            this.iTerminalHighAndLow.Text = "Terminals";
+            // 
+            // cbxCommonTerminal
+            // 
+            this.cbxCommonTerminal.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbxCommonTerminal.FormattingEnabled = true;
+            this.cbxCommonTerminal.Location = new System.Drawing.Point(135, 83);
+            this.cbxCommonTerminal.Name = "cbxCommonTerminal";
+            this.cbxCommonTerminal.Size = new System.Drawing.Size(87, 21);
+            this.cbxCommonTerminal.TabIndex = 5;
+            // 
+            // iTerminalCommonLabel
+            // 
+            this.iTerminalCommonLabel.AutoSize = true;
+            this.iTerminalCommonLabel.Location = new System.Drawing.Point(38, 89);
+            this.iTerminalCommonLabel.Name = "iTerminalCommonLabel";
+            this.iTerminalCommonLabel.Size = new System.Drawing.Size(91, 13);
+            this.iTerminalCommonLabel.TabIndex = 4;
+            this.iTerminalCommonLabel.Text = "Common Terminal";
+            // 
+            // iTerminalLowLabel
+            // 
+            this.iTerminalLowLabel.AutoSize = true;
+            this.iTerminalLowLabel.Location = new System.Drawing.Point(132, 24);
+            this.iTerminalLowLabel.Name = "iTerminalLowLabel";
+            this.iTerminalLowLabel.Size = new System.Drawing.Size(70, 13);
+            this.iTerminalLowLabel.TabIndex = 3;
+            this.iTerminalLowLabel.Text = "Low Terminal";
+            // 
+            // iTerminalHighLabel
+            // 
+            this.iTerminalHighLabel.AutoSize = true;
+            this.iTerminalHighLabel.Location = new System.Drawing.Point(10, 24);
+            this.iTerminalHighLabel.Name = "iTerminalHighLabel";
+            this.iTerminalHighLabel.Size = new System.Drawing.Size(72, 13);
+            this.iTerminalHighLabel.TabIndex = 2;
+            this.iTerminalHighLabel.Text = "High Terminal";
+            // 
+            // cbxLowTerminal
+            // 
+            this.cbxLowTerminal.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbxLowTerminal.FormattingEnabled = true;
+            this.cbxLowTerminal.Location = new System.Drawing.Point(135, 51);
+            this.cbxLowTerminal.Name = "cbxLowTerminal";
+            this.cbxLowTerminal.Size = new System.Drawing.Size(87, 21);
+            this.cbxLowTerminal.TabIndex = 1;
+            this.cbxLowTerminal.SelectedIndexChanged += new System.EventHandler(this.cbxLowTerminal_SelectedIndexChanged);
+            // 
+            // cbxHighTerminal
+            // 
+            this.cbxHighTerminal.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbxHighTerminal.FormattingEnabled = true;
+            this.cbxHighTerminal.Location = new System.Drawing.Point(6, 51);
+            this.cbxHighTerminal.Name = "cbxHighTerminal";
+            this.cbxHighTerminal.Size = new System.Drawing.Size(87, 21);
+            this.cbxHighTerminal.TabIndex = 0;
+            this.cbxHighTerminal.SelectedIndexChanged += new System.EventHandler(this.cbxHighTerminal_SelectedIndexChanged);
+            // 
+            // TerminalHighAndLowWithCommonUserControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.iTerminalHighAndLow);
+            this.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.Name = "TerminalHighAndLowWithCommonUserControl";
+            this.Size = new System.Drawing.Size(251, 115);
+            this.iTerminalHighAndLow.ResumeLayout(false);
+            this.iTerminalHighAndLow.PerformLayout();
+            this.ResumeLayout(false);
+        }
+
+        public System.Windows.Forms.GroupBox iTerminalHighAndLow;
+        public System.Windows.Forms.Label iTerminalLowLabel;
+        public System.Windows.Forms.Label iTerminalHighLabel;
+        public System.Windows.Forms.ComboBox cbxLowTerminal;
+        public System.Windows.Forms.ComboBox cbxHighTerminal;
+        public System.Windows.Forms.ComboBox cbxCommonTerminal;
+        public System.Windows.Forms.Label iTerminalCommonLabel;
+    }
+}
