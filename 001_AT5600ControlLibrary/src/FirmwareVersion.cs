@@ -9,8 +9,7 @@ namespace AT5600ControlLibrary;
 /// </summary>
 public readonly struct FirmwareVersion :
     IComparable<FirmwareVersion>,
-    IEquatable<FirmwareVersion>,
-    IParsable<FirmwareVersion>
+    IEquatable<FirmwareVersion>
 {
     public bool IsBootloader { get; }
 

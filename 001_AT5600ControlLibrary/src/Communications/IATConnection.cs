@@ -16,11 +16,14 @@ public interface IATConnection : IComponent
     Task WriteLineAsync(string message, CancellationToken cancellationToken = default);
     TimeSpan ReadTimeout { get; set; }
     Task<string?> ReadLineAsync(CancellationToken cancellationToken = default);
-    Task<T?> ReadLineAsAsync<T>(CancellationToken cancellationToken = default) where T : IParsable<T>;
+    Task<T?> ReadLineAsAsync<T>(CancellationToken cancellationToken = default);
     Task<string?> QueryAsync(string message, CancellationToken canceallationToken = default);
-    Task<T?> QueryAsAsync<T>(string message, CancellationToken cancellationToken = default) where T : IParsable<T>;
+    Task<T?> QueryAsAsync<T>(string message, CancellationToken cancellationToken = default);
     Task CleanConnectionAsync(bool persistConnection = false, CancellationToken cancellationToken = default);
+}
 
+public static class ATConnection
+{
     public static IATConnection Create(string address)
     {
         // A null or empty address throws before the prefix test.

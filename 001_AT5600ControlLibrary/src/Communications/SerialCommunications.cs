@@ -239,7 +239,7 @@ public sealed class SerialCommunications : IATConnection
         }
     }
 
-    public async Task<T> ReadLineAsAsync<T>(CancellationToken cancellationToken = default) where T : IParsable<T>
+    public async Task<T> ReadLineAsAsync<T>(CancellationToken cancellationToken = default)
     {
         ObjectDisposedException.ThrowIf(_disposedValue, this);
 
@@ -249,7 +249,7 @@ public sealed class SerialCommunications : IATConnection
             var response = await Task.Run(() => _port.ReadLine(), cancellationToken);
             // Invariant culture keeps decimal parsing independent of the machine locale. A
             // malformed reply throws after the lock is released.
-            return T.Parse(response, CultureInfo.InvariantCulture);
+            return ParseAs<T>(response);
         }
         finally
         {
@@ -278,7 +278,7 @@ public sealed class SerialCommunications : IATConnection
         }
     }
 
-    public async Task<T> QueryAsAsync<T>(string message, CancellationToken cancellationToken = default) where T : IParsable<T>
+    public async Task<T> QueryAsAsync<T>(string message, CancellationToken cancellationToken = default)
     {
         ObjectDisposedException.ThrowIf(_disposedValue, this);
 
@@ -290,13 +290,19 @@ public sealed class SerialCommunications : IATConnection
                 _port.WriteLine(message);
                 return _port.ReadLine();
             }, cancellationToken);
-            return T.Parse(response, CultureInfo.InvariantCulture);
+            return ParseAs<T>(response);
         }
         finally
         {
             _portLock.Release();
         }
     }
+
+    // net48 has no static abstract IParsable<T>.Parse: int and the other convertible types go
+    // through Convert with the invariant culture, FirmwareVersion through its own Parse.
+    private static T ParseAs<T>(string response) => typeof(T) == typeof(FirmwareVersion)
+        ? (T)(object)FirmwareVersion.Parse(response)
+        : (T)Convert.ChangeType(response, typeof(T), CultureInfo.InvariantCulture);
 
     private static async Task<bool> IsAdminAsync(CancellationToken cancellationToken)
     {

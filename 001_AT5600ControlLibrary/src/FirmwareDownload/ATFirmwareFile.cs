@@ -60,7 +60,7 @@ public sealed class ATFirmwareFile
         // Section blocks are searched from line index 2. scanPos goes up by one on every call,
         // whether or not a block is found, and the first call that finds no block ends the list.
         var scanPos = 2;
-        while(IFirmwareSection.TryExtractBlock(lines, scanPos++, out var section))
+        while(FirmwareSection.TryExtractBlock(lines, scanPos++, out var section))
         {
             sections.Add(section);
         }
@@ -154,7 +154,7 @@ public sealed class ATFirmwareFile
             await context.Connection.CloseAsync(cancellationToken);
         // The new connection is disposed when this method returns, after the whole download has
         // finished.
-        using var serialPort = IATConnection.Create(atAddress);
+        using var serialPort = ATConnection.Create(atAddress);
         context.Connection = serialPort;
         await Program(context, cancellationToken);
     }
@@ -179,7 +179,7 @@ public sealed class ATFirmwareFile
         // The check confirms the device really came back in the bootloader before internal
         // sections are written.
         if (!identity.FirmwareVersion.IsBootloader)
-            throw new ResetException("Failed to restart into the main code. The firmware is still in the bootloader.");
+            throw new ResetException("Failed to restart into the bootloader. The firmware is still in the main code.");
 
         context.UpdateSection("Reboot Completed", "Rebooting", currentsection, 1, 0, 1);
         return identity;

@@ -163,7 +163,7 @@ namespace AT5600ControlLibrary.FirmwareDownload
 
                 if (blockStart != end)
                 {
-                    yield return new ImageBlock(StartAddress + blockStart, _words.AsSpan(blockStart..end));
+                    yield return new ImageBlock(StartAddress + blockStart, _words.AsSpan(blockStart, end - blockStart));
                 }
                 blockStart = nextStart;
             }

@@ -121,6 +121,8 @@ namespace AT5600ControlLibrary.FirmwareDownload
                 actualChecksum = await GetActualChecksum(context.Connection, block, cancellationToken);
                 // When the rest of the sector is not blank on the device, the whole sector is
                 // erased and rewritten. When it is blank, only the rest of the sector is written.
+                // The narrowed range is kept in locals, not in the shared SectorDefinition.
+                int sectorStart = sectorDefinition.StartAddress, sectorLength = sectorDefinition.Length;
                 if (erasedCheckSum != actualChecksum)
                 {
                     context.UpdateSubsectionLine("Erasing " + sectorDefinition.SectorName, lines.Length + 4, 1);
@@ -132,22 +134,20 @@ namespace AT5600ControlLibrary.FirmwareDownload
                 }
                 else
                 {
-                    // This changes the sector definition passed in. If the SectorDefinition
-                    // instances are shared, a later retry or call starts from the narrowed range.
-                    sectorDefinition.StartAddress = checksumPortionAddress;
-                    sectorDefinition.Length = remainingSectorLength;
+                    sectorStart = checksumPortionAddress;
+                    sectorLength = remainingSectorLength;
                 }
 
-                block = Data.TakeAddressRange(sectorDefinition.StartAddress, sectorDefinition.Length);
+                block = Data.TakeAddressRange(sectorStart, sectorLength);
                 lines = block.Prune(8).SelectMany(blk => blk.DivideBlock(lineSize)).ToArray();
                 // The two words at 0x33FF7E are written last and on their own. If the device's
                 // sector CRC matches the image with those two words erased, only those two words
                 // are programmed.
-                if (sectorDefinition.StartAddress < 0x33FF7E && sectorDefinition.StartAddress + sectorDefinition.Length > 0x33FF7E)
+                if (sectorStart < 0x33FF7E && sectorStart + sectorLength > 0x33FF7E)
                 {
                     Word[] asArray = block.ToArray();
-                    asArray[0x33FF7E - sectorDefinition.StartAddress] = new Word(0xFFFF);
-                    asArray[0x33FF7E - sectorDefinition.StartAddress + 1] = new Word(0xFFFF);
+                    asArray[0x33FF7E - sectorStart] = new Word(0xFFFF);
+                    asArray[0x33FF7E - sectorStart + 1] = new Word(0xFFFF);
                     // Built at Data.StartAddress, but only its CRC is used, so the address has no
                     // effect here.
                     ImageBlock cblock = new(Data.StartAddress, (IEnumerable<Word>)asArray);

@@ -8,8 +8,9 @@ public enum EnumActivity
 {
   AutoProgram,
   DownloadProgram,
-  CompensateShortCircuit,
-  CompensateOpenCircuit,
-  CompensateLoadCompensation,
-  ProgramExecution
+  ShortCircuitCompensation,
+  OpenCircuitCompensation,
+  LoadCompensation,
+  ProgramExecution,
+  RunProgram
 }

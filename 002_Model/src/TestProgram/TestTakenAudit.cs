@@ -5,11 +5,11 @@ namespace Model.TestProgram
     public class TestTakenAudit
     {
         /// <summary>
-        /// Test is typed as object, so readers have to cast it according to EnmTestType.
+        /// Test is dynamic; its shape follows EnmTestType.
         /// </summary>
         public EnumTestType EnmTestType { get; set; }
 
-        public object Test { get; set; }
+        public dynamic Test { get; set; }
 
         public string UIOutput { get; set; }
 

@@ -326,6 +326,8 @@ namespace Model.TestType
         LongText = string.Format("{0}\t " + Resources.STRP, TestID.PadRight(4 - TestID.Length));
         tL.Add(LongText);
 
+        tL.Add("                        ");// <STRP
+
         TestID = "HPF";
         LongText = string.Format("{0}\t " + Resources.HPF, TestID.PadRight(4 - TestID.Length));
         tL.Add(LongText);
