@@ -5,20 +5,13 @@ using System.Linq;
 using System.Windows.Forms;
 using Model;
 using Model.Enums;
-using Model.MISC;
-using Model.Results;
 using Model.Schematic;
 using Model.TestType.Interface;
 using Newtonsoft.Json;
 using SchematicDefinition;
-using Service.Global;
-using Service.MISC;
-using Service.Schematic;
 using Service.TestOuput;
 using Service.TestType;
 using Service.Tester;
-using Service.Tester.ComPortService;
-using Service.Tester.ComPortService.Instrument;
 
 namespace Service
 {
@@ -35,7 +28,7 @@ namespace Service
             {
                 foreach (var node in part.Nodes)
                 {
-                    var side = node.CoreSide == CoreSide.L ? EnumPlatformSide.L : EnumPlatformSide.R;
+                    var side = node.CoreSide == CoreSide.Left ? EnumPlatformSide.L : EnumPlatformSide.R;
                     lst.Add(new WindingAndSide { Id = node.PartNumber.ToString(), Value = node.Name, EnmPlatformSide = side });
                 }
             }
@@ -77,7 +70,7 @@ namespace Service
 
                 var testinstance = new TestInstance();
                 var ir = testinstance.IR();
-                ir.Integration.IntegrationValue = EnumIntegration.Slow;
+                ir.Integration.IntegrationValue = EnumIntegration.Long;
                 ir.Limit.LimitsObjects[0].LimitValue = 1;
                 ir.Limit.LimitsObjects[0].Option.OptionValue = "MOhm";
 
@@ -266,7 +259,7 @@ namespace Service
 
             var testinstance = new TestInstance();
             var ir = testinstance.IR();
-            ir.Integration.IntegrationValue = EnumIntegration.Slow;
+            ir.Integration.IntegrationValue = EnumIntegration.Long;
             ir.Limit.LimitsObjects[0].LimitValue = 1;
             ir.Limit.LimitsObjects[0].Option.OptionValue = "MOhm";
             ir.Terminals[0].Used = available;
@@ -424,15 +417,15 @@ namespace Service
 
             if (TestListType == "General")
             {
-                GlobalVariableService.TestTakenListGeneral.Add(TestTakenOutput.GT23(EnumTestType.HPAC_HIPOT, hpac));
+                GlobalVariableService.TestTakenListGeneral.Add(TestTakenOutput.GT23(EnumTestType.HPAC, hpac));
             }
             else if (TestListType == "Audit")
             {
-                GlobalVariableService.TestTakenListAudit.Add(TestTakenOutput.GT23Audit(EnumTestType.HPAC_HIPOT, hpac));
+                GlobalVariableService.TestTakenListAudit.Add(TestTakenOutput.GT23Audit(EnumTestType.HPAC, hpac));
             }
             else if (TestListType == "Diagnostic")
             {
-                GlobalVariableService.TestTakenListDiagnostic.Add(TestTakenOutput.GT23Diagnostic(EnumTestType.HPAC_HIPOT, hpac));
+                GlobalVariableService.TestTakenListDiagnostic.Add(TestTakenOutput.GT23Diagnostic(EnumTestType.HPAC, hpac));
             }
         }
 
@@ -541,16 +534,16 @@ namespace Service
             hpdc.Terminals[1].Used = usedTerminalForHPDC;
             if (TestListType == "General")
             {
-                GlobalVariableService.TestTakenListGeneral.Add(TestTakenOutput.GT23(EnumTestType.HPDC_HIPOT, hpdc));
+                GlobalVariableService.TestTakenListGeneral.Add(TestTakenOutput.GT23(EnumTestType.HPDC, hpdc));
 
             }
             else if (TestListType == "Audit")
             {
-                GlobalVariableService.TestTakenListAudit.Add(TestTakenOutput.GT23Audit(EnumTestType.HPDC_HIPOT, hpdc));
+                GlobalVariableService.TestTakenListAudit.Add(TestTakenOutput.GT23Audit(EnumTestType.HPDC, hpdc));
             }
             else if (TestListType == "Diagnostic")
             {
-                GlobalVariableService.TestTakenListDiagnostic.Add(TestTakenOutput.GT23Diagnostic(EnumTestType.HPDC_HIPOT, hpdc));
+                GlobalVariableService.TestTakenListDiagnostic.Add(TestTakenOutput.GT23Diagnostic(EnumTestType.HPDC, hpdc));
             }
 
         }
@@ -564,7 +557,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
                 return;
             }
 
-            magi.Integration.IntegrationValue = EnumIntegration.Slow;
+            magi.Integration.IntegrationValue = EnumIntegration.Long;
             magi.Limit.Minimum = 1;
             magi.Limit.MinimumUnit.OptionValue = "uA";
             magi.Limit.Maximum = 2;
@@ -574,15 +567,15 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             magi.Terminals = magi.Terminals;
             if (TestListType == "General")
             {
-                GlobalVariableService.TestTakenListGeneral.Add(TestTakenOutput.GT21(EnumTestType.MAGI_INDUCTANCE, magi));
+                GlobalVariableService.TestTakenListGeneral.Add(TestTakenOutput.GT21(EnumTestType.MAGI, magi));
             }
             else if (TestListType == "Audit")
             {
-                GlobalVariableService.TestTakenListAudit.Add(TestTakenOutput.GT21Audit(EnumTestType.MAGI_INDUCTANCE, magi));
+                GlobalVariableService.TestTakenListAudit.Add(TestTakenOutput.GT21Audit(EnumTestType.MAGI, magi));
             }
             else if (TestListType == "Diagnostic")
             {
-                GlobalVariableService.TestTakenListDiagnostic.Add(TestTakenOutput.GT21Diagnostic(EnumTestType.MAGI_INDUCTANCE, magi));
+                GlobalVariableService.TestTakenListDiagnostic.Add(TestTakenOutput.GT21Diagnostic(EnumTestType.MAGI, magi));
             }
         }
 
@@ -609,7 +602,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
                 TestInstance testinstance = new TestInstance();
                 ITestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny> test = testinstance.VOC();
 
-                test.Integration.IntegrationValue = EnumIntegration.Slow;
+                test.Integration.IntegrationValue = EnumIntegration.Long;
                 test.Limit.Minimum = 0.1f;
                 test.Limit.MinimumUnit.OptionValue = "mV";
                 test.Limit.Maximum = 650;
@@ -642,22 +635,22 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
 
                 if (TestListType == "General")
                 {
-                    GlobalVariableService.TestTakenListGeneral.Add(TestTakenOutput.GT14(EnumTestType.MAGI_VOLTAGE, test));
+                    GlobalVariableService.TestTakenListGeneral.Add(TestTakenOutput.GT14(EnumTestType.VOC, test));
                 }
                 else if (TestListType == "Audit")
                 {
-                    GlobalVariableService.TestTakenListAudit.Add(TestTakenOutput.GT14Audit(EnumTestType.MAGI_VOLTAGE, test));
+                    GlobalVariableService.TestTakenListAudit.Add(TestTakenOutput.GT14Audit(EnumTestType.VOC, test));
                 }
                 else if (TestListType == "Diagnostic")
                 {
-                    GlobalVariableService.TestTakenListDiagnostic.Add(TestTakenOutput.GT14Diagnostic(EnumTestType.MAGI_VOLTAGE, test));
+                    GlobalVariableService.TestTakenListDiagnostic.Add(TestTakenOutput.GT14Diagnostic(EnumTestType.VOC, test));
                 }
             }
         }
 
         public static void CTM(string TestListType, string PrimaryHighTerminal, string PrimaryLowTerminal, string SecondaryHighTerminal, string SecondaryLowTerminal, float MeasureTR, ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny> test)
         {
-            test.Integration.IntegrationValue = EnumIntegration.Slow;
+            test.Integration.IntegrationValue = EnumIntegration.Long;
             // For a measured ratio below 1.1, primary is kept as Terminals[0]. Otherwise the
             // windings are swapped, so Terminals[0] is the secondary.
             if (MeasureTR < 1.1)
@@ -693,7 +686,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
 
         public static void CTP(string TestListType, string PrimaryHighTerminal, string PrimaryLowTerminal, string SecondaryHighTerminal, string SecondaryLowTerminal, float MeasureTR, ITestWithManyTerminals<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> test)
         {
-            test.Integration.IntegrationValue = EnumIntegration.Slow;
+            test.Integration.IntegrationValue = EnumIntegration.Long;
             // Uses the same 1.1 ratio threshold and terminal swap as CTM.
             if (MeasureTR < 1.1)
             {
@@ -730,7 +723,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
 
         public static void ILK(string TestListType, ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny> test)
         {
-            test.Integration.IntegrationValue = EnumIntegration.Slow;
+            test.Integration.IntegrationValue = EnumIntegration.Long;
             test.Limit.LimitsObjects[0].LimitValue = 10;
             test.Limit.LimitsObjects[0].Option.OptionValue = "mA";
             if (TestListType == "General")
@@ -784,25 +777,10 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
                     }
                 }
 
-                test.Integration.IntegrationValue = EnumIntegration.Slow;
                 test.Limit.LimitsObjects[0].LimitValue = 10;
                 test.Limit.LimitsObjects[0].Option.OptionValue = "mA";
-                // Terminals are appended, so the caller must pass a test whose terminal list does
-                // not already hold these entries.
-                test.Terminals.Add(new()
-                {
-                    Available = "",
-                    Label = "High Terminals",
-                    Note = "",
-                    Used = Leftterminals
-                });
-                test.Terminals.Add(new()
-                {
-                    Available = "",
-                    Label = "Low Terminals",
-                    Note = "",
-                    Used = Rightterminals
-                });
+                test.Terminals[0].Used = Leftterminals;
+                test.Terminals[1].Used = Rightterminals;
 
                 if (TestListType == "General")
                 {
@@ -839,24 +817,10 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
                     }
                 }
 
-                test.Integration.IntegrationValue = EnumIntegration.Slow;
                 test.Limit.LimitsObjects[0].LimitValue = 10;
                 test.Limit.LimitsObjects[0].Option.OptionValue = "mA";
-                test.Terminals.Add(new()
-                {
-                    Available = "",
-                    Label = "High Terminals",
-                    Note = "",
-                    Used = LeftTerminalswithScreen
-                });
-
-                test.Terminals.Add(new()
-                {
-                    Available = "",
-                    Label = "Low Terminals",
-                    Note = "",
-                    Used = Screen[0]
-                });
+                test.Terminals[0].Used = LeftTerminalswithScreen;
+                test.Terminals[1].Used = Screen[0];
 
                 if (TestListType == "General")
                 {

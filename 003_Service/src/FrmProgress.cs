@@ -6,10 +6,29 @@ namespace Service;
 public partial class FrmProgress : Form
 {
     public event EventHandler<EventArgs> Canceled;
+    private bool _bClosedByOwner;
 
     public FrmProgress()
     {
         InitializeComponent();
+        // The user closing the window cancels the job; the owner's own Close() does not.
+        FormClosing += (sender, e) =>
+        {
+            if (e.CloseReason == CloseReason.UserClosing && !_bClosedByOwner)
+            {
+                _bClosedByOwner = true;
+                Cancel(sender, e);
+            }
+        };
+    }
+
+    /// <summary>
+    /// Closes the window without raising Canceled.
+    /// </summary>
+    public new void Close()
+    {
+        _bClosedByOwner = true;
+        base.Close();
     }
 
     /// <summary>

@@ -26,7 +26,7 @@ namespace Service
         public static List<TestTakenAudErrorColorCode> TestTakenListAudErrorColorCode { get; set; } = new List<TestTakenAudErrorColorCode>();
         public static List<TestTakenDiagErrorColorCode> TestTakenListDiagErrorColorCode { get; set; } = new List<TestTakenDiagErrorColorCode>();
 
-        public static Schematic Schematic { get; set; } = new Schematic();
+        public static SchematicDefinition.Schematic Schematic { get; set; } = new SchematicDefinition.Schematic();
         public static Saved Saved { get; set; } = new Saved();
         public static string FileOutput { get; set; }
 
@@ -54,7 +54,7 @@ namespace Service
             TestTakenListAudErrorColorCode = new List<TestTakenAudErrorColorCode>();
             TestTakenListDiagErrorColorCode = new List<TestTakenDiagErrorColorCode>();
             FileOutput = "";
-            Schematic = new Schematic();
+            Schematic = new SchematicDefinition.Schematic();
             SchematicPartForDeletionOrRename = null;
             IsDownloadProgramSuccessful = false;
             Saved = new Saved();

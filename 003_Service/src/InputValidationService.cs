@@ -298,7 +298,7 @@ namespace Service
                 }
                 else if (terminalValue1 == terminalValue2)
                 {
-                    throw new Exception((TestType == EnumTestType.HighVoltage || TestType == EnumTestType.Isolation || TestType == EnumTestType.LeakageCurrent || TestType == EnumTestType.WithStandVoltage) ? Resources.EnergisedHiLoNotTheSame : Resources.HiLoNotTheSame);
+                    throw new Exception((TestType == EnumTestType.TR || TestType == EnumTestType.LVOC || TestType == EnumTestType.VOC || TestType == EnumTestType.VOCX || TestType == EnumTestType.VOCP || TestType == EnumTestType.PHAS) ? Resources.EnergisedHiLoNotTheSame : Resources.HiLoNotTheSame);
                 }
 
                 // First throws InvalidOperationException, turned into a plain Exception below,

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Model.Enums;
-using Model.ITracker;
 using Model.Schematic;
 using Model.TestProgram;
 using Model.TestType;
@@ -198,6 +197,11 @@ namespace Service
             {
                 test.Test = testTypesGroupingService.GT25(TestType, P, TestTaken);
                 test.UIOutput = UIOutputService.GT25(TestType, test.Test);
+            }
+            else if (testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT26).ToList().Exists(x => x.EnmTestType == TestTypeIndex))
+            {
+                test.Test = testTypesGroupingService.GT26(TestType, P, TestTaken);
+                test.UIOutput = UIOutputService.GT26(TestType, test.Test);
             }
             else if (testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT27).ToList().Exists(x => x.EnmTestType == TestTypeIndex))
             {

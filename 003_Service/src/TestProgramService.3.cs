@@ -1,7 +1,5 @@
 using Model.Enums;
-using Model.ExtentionMethods;
 using Model.TestProgram;
-using Service.AppServices;
 using Service.TestOuput;
 using Service.TestType;
 using System;
@@ -11,7 +9,7 @@ using System.Net.Sockets;
 
 namespace Service
 {
-    public class TestProgramService : TestProgram
+    public partial class TestProgramService : TestProgram
     {
         /// <summary>
         /// Turns one comma-separated program line into an audit record that holds the test type,
@@ -52,7 +50,7 @@ namespace Service
             // so a type registered in two groups is only ever built by the lower-numbered one. The
             // comparison is on the enum's integer value, so renumbering EnumTestType silently
             // moves types between groups unless TestTypesGroupings is updated to match.
-            if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G1).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT1).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT1(enmTestType, Test, extractCmd);
                 // The display text is built from the settings object just stored, not from the raw
@@ -60,137 +58,142 @@ namespace Service
                 // the builder and the formatter must use the same group number.
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT1(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G2).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT2).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT2(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT2(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G3).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT3).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT3(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT3(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G4).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT4).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT4(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT4(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G5).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT5).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT5(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT5(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G6).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT6).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT6(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT6(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G7).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT7).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT7(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT7(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G8).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT8).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT8(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT8(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G9).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT9).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT9(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT9(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G10).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT10).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT10(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT10(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G11).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT11).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT11(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT11(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G12).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT12).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT12(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT12(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G13).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT13).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT13(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT13(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G14).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT14).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT14(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT14(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G15).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT15).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT15(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT15(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G16).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT16).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT16(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT16(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G17).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT17).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT17(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT17(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G18).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT18).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT18(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT18(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G19).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT19).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT19(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT19(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G20).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT20).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT20(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT20(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G21).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT21).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT21(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT21(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G22).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT22).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT22(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT22(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G23).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT23).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT23(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT23(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G24).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT24).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT24(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT24(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G25).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT25).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT25(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT25(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G27).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT26).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            {
+                TestAudit.Test = TestTypesGroupingService.GT26(enmTestType, Test, extractCmd);
+                TestAudit.UIOutput = TestOuput.UIOutputService.GT26(enmTestType, TestAudit.Test);
+            }
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT27).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT27(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT27(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G28).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT28).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT28(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT28(enmTestType, TestAudit.Test);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.G29).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT29).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 TestAudit.Test = TestTypesGroupingService.GT29(enmTestType, Test, extractCmd);
                 TestAudit.UIOutput = TestOuput.UIOutputService.GT29(enmTestType, TestAudit.Test);

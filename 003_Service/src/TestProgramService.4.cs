@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Service
 {
-	public class TestProgramService : Model.TestProgram.TestProgram
+	public partial class TestProgramService : Model.TestProgram.TestProgram
 	{
 		/// <summary>
 		/// Turns one results line into a diagnostic record. The record always carries the parsed
@@ -54,145 +54,150 @@ namespace Service
 			// type listed in more than one group is handled only by the earliest branch. Each
 			// branch pairs the extractor and the UI formatter with the same GT number, and the
 			// formatter works on the Test object just produced.
-			if (testGroups.Where(x => x.GroupType == EnumGroupType.Relay).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			if (testGroups.Where(x => x.GroupType == EnumGroupType.GT1).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT1(testType, fieldValue, words);
 				// The operator summary is built from the parsed Test rather than from the raw
 				// words, so it reflects whatever the extractor filled in.
 				testTakenDiagnostic.UIOutput = UIOutputService.GT1(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.Resistance).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT2).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT2(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT2(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.Capacitor).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT3).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 
 			{
 				testTakenDiagnostic.Test = extractorService.GT3(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT3(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.Leakage).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT4).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT4(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT4(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.Matrix).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT5).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT5(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT5(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.AnalogOutput).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT6).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT6(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT6(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.BInaryInput).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT7).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT7(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT7(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.BinaryOutput).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT8).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT8(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT8(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.DiscreteInput).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT9).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT9(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT9(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.HoldingRegister).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT10).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT10(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT10(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.InputRegister).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT11).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT11(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT11(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.CoilInput).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT12).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT12(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT12(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.TriState).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT13).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT13(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT13(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.UART).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT14).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT14(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT14(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.SPI).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT15).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT15(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT15(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.CAN).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT16).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT16(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT16(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.ProtocolAccess).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT17).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT17(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT17(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.PowerCable).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT18).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT18(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT18(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.Push).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT19).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT19(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT19(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.TouchCaresse).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT20).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT20(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT20(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.WirelessUnderTest).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT21).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT21(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT21(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.BleUnderTest).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT22).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT22(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT22(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.CoilDuration).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT23).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT23(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT23(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.Poll).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT24).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT24(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT24(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.DynamicMatrix).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT25).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT25(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT25(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.DefinePGMROM).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT26).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			{
+				testTakenDiagnostic.Test = extractorService.GT26(testType, fieldValue, words);
+				testTakenDiagnostic.UIOutput = UIOutputService.GT26(testType, testTakenDiagnostic.Test);
+			}
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT27).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT27(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT27(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.CommandImage).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT28).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT28(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT28(testType, testTakenDiagnostic.Test);
 			}
-			else if (testGroups.Where(x => x.GroupType == EnumGroupType.DynamicCycles).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+			else if (testGroups.Where(x => x.GroupType == EnumGroupType.GT29).ToList().Exists(x => x.EnmTestType == testTypeIndex))
 			{
 				testTakenDiagnostic.Test = extractorService.GT29(testType, fieldValue, words);
 				testTakenDiagnostic.UIOutput = UIOutputService.GT29(testType, testTakenDiagnostic.Test);

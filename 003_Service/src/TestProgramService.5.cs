@@ -1,8 +1,5 @@
-using Model.CalibrationInfo;
 using Model.Enums;
-using Model.TestInfo;
 using Model.TestProgram;
-using Model.TestProgram.TestResult;
 using Newtonsoft.Json;
 using Service.TestType;
 using System.Text;

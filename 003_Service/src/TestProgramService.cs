@@ -6,8 +6,8 @@ using System.Linq;
 using Service.TestType;
 using System.Collections.Generic;
 using System.Text;
-using Torvatro.RALVERIX.Services;
 using Model.TestProgram;
+using Model.ExternalSource;
 
 public partial class TestProgramService : Model.TestProgram.TestProgram
 {
@@ -32,9 +32,9 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 		var ListingDiagnosticCount = 0;
 
 		// Blank and whitespace-only lines are removed, so positions in items count only content
-		// lines and section markers.
+		// lines and section markers. CRLF and LF line ends are both accepted.
 		var items = testProgramATPstring
-			.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries)
+			.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries)
 			.Where(x => !string.IsNullOrWhiteSpace(x))
 			.ToArray();
 
@@ -258,7 +258,7 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 
 					// The remaining lines fill Values by position; a line beyond the array's
 					// length throws.
-					CustomTextOption.Values[clampIndex] = items[optionIndex];
+					CustomTextOption.Values[clampIndex] = items[optionIndex] == "*" ? "" : items[optionIndex];
 					clampIndex++;
 				}
 			}
@@ -340,14 +340,14 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 
 		// The audit and diagnostic sections are written only when they have lines, matching the
 		// parser, which treats them as optional.
-		if (ListingAudit.Value != "")
+		if (!string.IsNullOrEmpty(ListingAudit?.Value))
 		{
 			sb.AppendLine(ListingAudit.Text);
 			sb.AppendLine(string.IsNullOrWhiteSpace(ListingAudit?.RunAuditTest) ? "" : $"{Environment.NewLine}{ListingAudit.RunAuditTest}");
 			sb.AppendLine(string.IsNullOrWhiteSpace(ListingAudit?.Value) ? "" : $"{Environment.NewLine}{ListingAudit.Value}");
 		}
 
-		if (ListingDiagnostic.Value != "")
+		if (!string.IsNullOrEmpty(ListingDiagnostic?.Value))
 		{
 			sb.AppendLine(ListingDiagnostic.Text);
 			sb.AppendLine(string.IsNullOrWhiteSpace(ListingDiagnostic?.Value) ? "" : $"{Environment.NewLine}{ListingDiagnostic.Value}");
@@ -355,25 +355,25 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 
 		// A single error-code marker is written, followed by the general, audit and diagnostic
 		// lines joined in that order, so the parser can later split them again by test number.
-		if (ListingGenErrorColorcode.Value != "")
+		if (!string.IsNullOrEmpty(ListingGenErrorColorcode?.Value))
 		{
 			sb.AppendLine(ListingGenErrorColorcode.Text);
 			sb.AppendLine();
 		}
-		else if (ListingAudErrorColorcode.Value != "")
+		else if (!string.IsNullOrEmpty(ListingAudErrorColorcode?.Value))
 		{
 			sb.AppendLine(ListingAudErrorColorcode.Text);
 			sb.AppendLine();
 		}
-		else if (ListingDiagErrorColorcode.Value != "")
+		else if (!string.IsNullOrEmpty(ListingDiagErrorColorcode?.Value))
 		{
 			sb.AppendLine(ListingAudErrorColorcode.Text);
 			sb.AppendLine();
 		}
 
-		if ((ListingGenErrorColorcode.Value != "") ||
-			(ListingAudErrorColorcode.Value != "") ||
-			(ListingDiagErrorColorcode.Value != ""))
+		if (!string.IsNullOrEmpty(ListingGenErrorColorcode?.Value) ||
+			!string.IsNullOrEmpty(ListingAudErrorColorcode?.Value) ||
+			!string.IsNullOrEmpty(ListingDiagErrorColorcode?.Value))
 		{
 			sb.AppendLine($"{(string.IsNullOrWhiteSpace(ListingGenErrorColorcode?.Value) ? "" : ListingGenErrorColorcode.Value)}" +
 			 $"{(string.IsNullOrWhiteSpace(ListingAudErrorColorcode?.Value) ? "" : ListingAudErrorColorcode.Value)}" +
@@ -459,7 +459,7 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 
 		TestTypesGroupingService testTypeService = new();
 		string[] items = listingValue
-		.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries)
+		.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries)
 		.Where(x => !string.IsNullOrWhiteSpace(x))
 		.ToArray();
 
@@ -478,7 +478,7 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 
 		TestTypesGroupingService testTypeService = new();
 		string[] items = listingValue
-		.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries)
+		.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries)
 		.Where(x => !string.IsNullOrWhiteSpace(x))
 		.ToArray();
 
@@ -497,7 +497,7 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 
 		TestTypesGroupingService testTypeService = new();
 		string[] items = listingValue
-		.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries)
+		.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries)
 		.Where(x => !string.IsNullOrWhiteSpace(x))
 		.ToArray();
 
@@ -515,7 +515,7 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 		if (string.IsNullOrWhiteSpace(listingValue)) return testTakenGenErrorCodes;
 
 		string[] items = listingValue
-		.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries)
+		.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries)
 		.Where(x => !string.IsNullOrWhiteSpace(x))
 		.ToArray();
 
@@ -538,7 +538,7 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 		if (string.IsNullOrWhiteSpace(listingValue)) return testTakenAudErrorCodes;
 
 		string[] items = listingValue
-		.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries)
+		.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries)
 		.Where(x => !string.IsNullOrWhiteSpace(x))
 		.ToArray();
 
@@ -559,7 +559,7 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 		if (string.IsNullOrWhiteSpace(listingValue)) return testTakenDiagErrorCodes;
 
 		string[] items = listingValue
-		.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries)
+		.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries)
 		.Where(x => !string.IsNullOrWhiteSpace(x))
 		.ToArray();
 

@@ -12,7 +12,6 @@ namespace SchematicDraw
 {
     public partial class MasterCanvas : UserControl
     {
-        public Tool _eAddMode { get; set; }
         /// <summary>
         /// TestNum is zero-based and the stored TestNumber is one-based, so test TestNum + 1 is
         /// removed. Only the Gen list loses an entry, but Gen, Aud and Diag are all renumbered. For

@@ -72,7 +72,7 @@ namespace SchematicDraw
         private GraphicalOverlay graphicalOverlay1;
         private PictureBox czLeft;
         private PictureBox czRight;
-        private Timer tmInvalidator;
+        private System.Windows.Forms.Timer tmInvalidator;
         private TableLayoutPanel tlpLeft;
         private TableLayoutPanel tlpRight;
 
@@ -159,8 +159,6 @@ namespace SchematicDraw
         private bool _bDelScreen = false;
 
         private int _iSchemHeight = 0;
-
-        private IContainer components = null;
 
         public MasterCanvas()
         {

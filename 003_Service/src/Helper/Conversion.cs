@@ -167,7 +167,7 @@ public static class Conversion
         return Convert.ToString(Convert.ToInt32(hexValue, 16), 2);
     }
 
-    public static int HexToInt(string hexValue)
+    public static int HexToInt(this string hexValue)
     {
         // NumberStyles.HexNumber allows surrounding white space but no "0x" prefix. "FFFFFFFF"
         // gives -1, and more than eight significant digits overflows.

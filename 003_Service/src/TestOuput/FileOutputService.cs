@@ -27,12 +27,6 @@ namespace Service.TestOuput
 			result.Append(_testType);
 
 			result.Append(", ");
-			// For the two signal test types, "R" is written directly before the signal parameter
-			// prefix.
-			if (_testType is EnumTestType.SignalIS or EnumTestType.SignalCurrent)
-			{
-				result.Append("R");
-			}
 			result.Append(SecondArgumentOutputService.SignalParameterPrefixFileOutput(_test.Parameter));
 
 			result.Append(SecondArgumentOutputService.LimitMinMaxPrefixFileOutput(_test.Limit));
@@ -378,6 +372,12 @@ namespace Service.TestOuput
 
 			result.Append(lineEnder);
 			return result.ToString();
+		}
+
+		// Trim: the code, the fields of TestTrim in order, then the terminator
+		public static string GT26(EnumTestType _testType, ITestTrim _test)
+		{
+			return $"{_testType}, {_test.Label}, {_test.Note}, {_test.TestLabel}, {_test.TestType}, {_test.IsAdjusted}{lineEnder}";
 		}
 
 		// Wait

@@ -1,5 +1,4 @@
 using Model.Schematic;
-using Model.TestType.Impl;
 using Model.TestType.Interface;
 using System;
 

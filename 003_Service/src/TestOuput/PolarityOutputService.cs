@@ -1,4 +1,3 @@
-using Model.TestType.Impl;
 using Model.TestType.Interface;
 using System;
 using System.Text;

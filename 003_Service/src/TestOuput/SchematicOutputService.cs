@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Model.Schematic;
-using Model.TestType.Impl;
 using System.Runtime.CompilerServices;
 
 namespace Service.TestOuput

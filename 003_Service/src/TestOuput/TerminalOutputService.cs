@@ -71,32 +71,15 @@ namespace Service.TestOuput
         }
 
         /// <summary>
-        /// For the listed test types only the high line gets a two-space indent. Differential
-        /// prefixes both labels with the terminal's own Label and returns early. Every path starts
-        /// with a tab. padRight is not used.
+        /// High and low terminal on one row, joined by the column separator; starts with a tab.
+        /// padRight is not used.
         /// </summary>
         public static string ITerminalHighAndLowUIOutput(EnumTestType TestType, ITerminalHighAndLow terminalHighAndLows, string highTerminalLabel = "High Terminal", string LowTerminalLabel = "Low Terminal", int padRight = 0)
         {
 
             string s = string.Empty;
 
-            if (TestType == EnumTestType.PowerConsumption || TestType == EnumTestType.TurnOnTurnOffDelayTime ||
-                TestType == EnumTestType.ThermalResistance || TestType == EnumTestType.TurnOnTurnOffTime ||
-                TestType == EnumTestType.ReverseRecoveryTime || TestType == EnumTestType.GateCharge)
-            {
-                s = $"{"".PadRight(2)}{highTerminalLabel}: {terminalHighAndLows.HighTerminal}{"@@@"}";
-            }
-            else
-            {
-                if (TestType == EnumTestType.Differential)
-                {
-                    s = $"{terminalHighAndLows.Label} {highTerminalLabel}: {terminalHighAndLows.HighTerminal}{"@@@"}";
-                    s += $"{terminalHighAndLows.Label} {LowTerminalLabel}: {terminalHighAndLows.LowTerminal}";
-                    return "\t" + s;
-                }
-                else
-                    s = highTerminalLabel + ": " + terminalHighAndLows.HighTerminal + "@@@";
-            }
+            s = highTerminalLabel + ": " + terminalHighAndLows.HighTerminal + "@@@";
             s = s + LowTerminalLabel + ": " + terminalHighAndLows.LowTerminal;
 
             return "\t" + s;

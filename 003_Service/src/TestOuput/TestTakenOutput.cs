@@ -505,6 +505,42 @@ public static class TestTakenOutput
     }
 
     /// <summary>
+    /// GT26 records a trim step, which adjusts the test before it.
+    /// </summary>
+    public static TestTakenGeneral GT26(EnumTestType testType, ITestTrim test)
+    {
+        return new()
+        {
+            EnmTestType = testType,
+            Test = test,
+            UIOutput = UIOutputService.GT26(testType, test),
+            FileOutput = FileOutputService.GT26(testType, test),
+        };
+    }
+
+    public static TestTakenAudit GT26Audit(EnumTestType testType, ITestTrim test)
+    {
+        return new()
+        {
+            EnmTestType = testType,
+            Test = test,
+            UIOutput = UIOutputService.GT26(testType, test),
+            FileOutput = FileOutputService.GT26(testType, test),
+        };
+    }
+
+    public static TestTakenDiagnostic GT26Diagnostic(EnumTestType testType, ITestTrim test)
+    {
+        return new()
+        {
+            EnmTestType = testType,
+            Test = test,
+            UIOutput = UIOutputService.GT26(testType, test),
+            FileOutput = FileOutputService.GT26(testType, test),
+        };
+    }
+
+    /// <summary>
     /// GT28 records a wait step. Its test holds only wait settings, with no terminals, limits or
     /// offsets, yet it produces the same three record kinds as the electrical tests.
     /// </summary>

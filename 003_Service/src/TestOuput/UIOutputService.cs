@@ -2,7 +2,6 @@ namespace Service.TestOuput;
 
 #region using
 using Model.Enums;
-using Model.Limits;
 using Model.TestType;
 using Model.TestType.Interface;
 using Service.Helper;
@@ -23,13 +22,12 @@ public class UIOutputService
     /// </summary>
     private static string GetHeader(EnumTestType enumTestType)
     {
-        // The enum's numeric value is used directly as the list index. The list returned for the
-        // current GlobalVariableService.ShowAllTest setting must therefore follow EnumTestType
-        // order. A value at or past the list's end throws.
+        // The enum's numeric value is used directly as the list index into the full test list,
+        // which follows EnumTestType order.
         int index = (int)enumTestType;
         // A null entry throws at ToCharArray on the next line. The list must hold a string at
         // every index an enum value can reach.
-        string? testHeader = TestList.Get(GlobalVariableService.ShowAllTest)[index];
+        string? testHeader = TestList.Get(true)[index];
         // If there is no space, IndexOf returns -1. Then pos + 1 is 0 and the whole entry is
         // returned unchanged.
         int pos = Array.IndexOf(testHeader.ToCharArray(), ' ');
@@ -1857,6 +1855,21 @@ public class UIOutputService
     }
 
     /* 27. Relay + Extra */
+    /// <summary>
+    /// Trim: the header and the step's note.
+    /// </summary>
+    public static string GT26(
+        EnumTestType enumTestType,
+        ITestTrim test)
+    {
+        List<string> lines = new List<string>();
+        lines.Add(GetHeader(enumTestType));
+        lines.Add($"{Environment.NewLine}\t{test.Note}");
+        lines.Add(Environment.NewLine + Environment.NewLine);
+
+        return Output.AddPadding(lines);
+    }
+
     public static string GT27(
         EnumTestType enumTestType,
         ITestRelay<IRelay> _test)

@@ -3,8 +3,6 @@ using Model.TestType;
 using Model.TestType.Interface;
 using Newtonsoft.Json.Linq;
 using SchematicDefinition;
-using Service.GraphicFile;
-using Service.GraphicFile.Dxf;
 using Service.Helper;
 
 namespace Service.TestOuput
@@ -18,7 +16,8 @@ namespace Service.TestOuput
         public static string UserOffsetFileOutput(IUserOffset userOffset)
         {
             string output = "";
-            var unit = Helper.Output.GetUnitPrefix(userOffset.UserOffsetValueUnit);
+            // Ratio offsets carry no unit prefix, as in the UI form below.
+            var unit = userOffset.UserOffsetValueUnit == "Ratio [X/Y]" ? "" : Helper.Output.GetUnitPrefix(userOffset.UserOffsetValueUnit);
             // The value is scaled to base units before the enable check, so it is computed even
             // when the offset is disabled or has no value.
             var value = RealValue(userOffset.UserOffsetValue.ToString(), unit);

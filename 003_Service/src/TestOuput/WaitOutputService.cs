@@ -3,8 +3,6 @@ using Model.TestType;
 using Model.TestType.Interface;
 using Newtonsoft.Json.Linq;
 using SchematicDefinition;
-using Service.GraphicFile;
-using Service.GraphicFile.Dxf;
 using Service.Helper;
 using System.Text;
 

@@ -19,11 +19,11 @@ namespace Service.TestType
         #region Common Part
         /// <summary>
         /// Each helper builds a new object on every call, so two tests made from this class never
-        /// share these sub-objects. Integration starts as FixedIntegration.
+        /// share these sub-objects. Integration starts as Medium.
         /// </summary>
         private Integration IntegrationCommon(string label = "Integration")
         {
-            return new Integration() { Label = label, IntegrationValue = EnumIntegration.FixedIntegration };
+            return new Integration() { Label = label, IntegrationValue = EnumIntegration.Medium };
         }
 
         private IRelay RelayCommon(string label = "Relay Settings", string note = "")
@@ -148,7 +148,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminal, ILimit, IUserOffset, ICompensationAny>();
             test.TestLabel = "Continuity";
-            test.TestType = EnumTestType.Continuity;
+            test.TestType = EnumTestType.CTY;
             // Only Parameter is assigned here. Integration, Terminals, Limit, UserOffset and
             // Compensation keep whatever the Test constructor gives them.
             test.Parameter = ParameterCommon();
@@ -173,7 +173,7 @@ namespace Service.TestType
             // R2 assigns no Parameter. Unlike L2, it has no signal or frequency settings.
             var test = new TestWith2TerminalsXY<IIntegration, IParameter, ITerminalHighAndLow, ILimitMatchingXYResistance, IUserOffset, ICompensationAny>();
             test.TestLabel = "Resistance Match";
-            test.TestType = EnumTestType.ResistanceXY;
+            test.TestType = EnumTestType.R2;
             test.Integration = IntegrationCommon();
             // X is added before Y, so index 0 holds X and index 1 holds Y. The "Ratio [X/Y]"
             // offset unit below follows this order.
@@ -202,7 +202,7 @@ namespace Service.TestType
         {
             var test = new TestWith2TerminalsXY<IIntegration, IParameter, ITerminalHighAndLow, ILimitMatchingNominalRatio, IUserOffset, ICompensationAny>();
             test.TestLabel = "Inductance Match";
-            test.TestType = EnumTestType.InductanceMatching;
+            test.TestType = EnumTestType.L2;
 
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
@@ -259,7 +259,7 @@ namespace Service.TestType
         public ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> R()
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
-            test.TestType = EnumTestType.Resistance;
+            test.TestType = EnumTestType.R;
             test.TestLabel = "Winding Resistance";
 
             test.Integration = IntegrationCommon();
@@ -291,7 +291,7 @@ namespace Service.TestType
         public ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> VS()
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
-            test.TestType = EnumTestType.VoltSeconds;
+            test.TestType = EnumTestType.VS;
             test.TestLabel = "Volt-Seconds";
             test.Integration = IntegrationCommon();
             test.Terminals = TerminalHighAndLowCommon();
@@ -318,7 +318,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Winding Inductance (Series circuit)";
-            test.TestType = EnumTestType.InductanceSeries;
+            test.TestType = EnumTestType.LS;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             // The Signal's first range comes from the common signal-voltage span. Its second range
@@ -361,7 +361,7 @@ namespace Service.TestType
             // set again here. Any change made to LS also changes this test.
             var test = LS();
             test.TestLabel = "Winding Inductance (Parallel Circuit)";
-            test.TestType = EnumTestType.InductanceParallel;
+            test.TestType = EnumTestType.LP;
             // LS already uses nH as the offset unit. Setting it again here keeps LP in nH even if
             // the unit chosen in LS is changed later.
             test.UserOffset.UserOffsetValueUnit = "nH";
@@ -375,7 +375,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Winding Inductance with Bias (Series Circuit)";
-            test.TestType = EnumTestType.InductanceDCSeries;
+            test.TestType = EnumTestType.LSB;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Signal(new()
@@ -424,7 +424,7 @@ namespace Service.TestType
             // this test.
             var test = LSB();
             test.TestLabel = "Winding Inductance with Bias (Parallel Circuit)";
-            test.TestType = EnumTestType.InductanceDCParallel;
+            test.TestType = EnumTestType.LPB;
             // LSB already sets nH. Setting it again here keeps the parallel variant in nH even if
             // LSB changes.
             test.UserOffset.UserOffsetValueUnit = "nH";
@@ -442,7 +442,7 @@ namespace Service.TestType
             var test = LSB();
             test.Compensation.CompensationObjects.Clear();
             test.TestLabel = "Winding Impedance with Bias";
-            test.TestType = EnumTestType.ImpedanceDC;
+            test.TestType = EnumTestType.ZB;
             // The range 1m to 1M Ohm spans 0.001 Ω to 1,000,000 Ω. The range object is shared by
             // the three value options of the limit.
             var range = RangeService.SetRange("1m", "1M", "Ohm");
@@ -469,7 +469,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Inductance with External Bias (Series Circuit)";
-            test.TestType = EnumTestType.InductanceDCSeriesX;
+            test.TestType = EnumTestType.LSBX;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Signal(new()
@@ -516,7 +516,7 @@ namespace Service.TestType
             // Only the label, type and offset unit change, so edits to LSBX carry over.
             var test = LSBX();
             test.TestLabel = "Inductance with External Bias (Parallel Circuit)";
-            test.TestType = EnumTestType.InductanceDCParallelX;
+            test.TestType = EnumTestType.LPBX;
             test.UserOffset.UserOffsetValueUnit = "nH";
             return test;
         }
@@ -532,7 +532,7 @@ namespace Service.TestType
             var test = LSBX();
             test.Compensation.CompensationObjects.Clear();
             test.TestLabel = "Impedance with External Bias";
-            test.TestType = EnumTestType.ImpedanceDCX;
+            test.TestType = EnumTestType.ZBX;
             var range = RangeService.SetRange("1m", "1M", "Ohm");
             test.Limit = LimitService.LimitMinMax(new() { OptionChoices = "%;><;>;<", OptionValue = "><" },
                 new() { OptionChoices = "mOhm;Ohm;kOhm;MOhm", OptionValue = "mOhm", Range1 = range },
@@ -555,7 +555,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Q Factor";
-            test.TestType = EnumTestType.QFactor;
+            test.TestType = EnumTestType.QL;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Signal(new()
@@ -598,7 +598,7 @@ namespace Service.TestType
             // offset unit (none) and the 1m to 1k compensation all come from QL.
             var test = QL();
             test.TestLabel = "D Factor";
-            test.TestType = EnumTestType.DFactor;
+            test.TestType = EnumTestType.D;
             // D uses the same unitless span as Q: 1m to 1k, which is 0.001 to 1000. Only the limit
             // label differs from QL.
             var range = RangeService.SetRange("1m", "1k", "");
@@ -621,7 +621,7 @@ namespace Service.TestType
             var test = LS();
             test.Compensation.CompensationObjects.Clear();
             test.TestLabel = "Equivalent Series Resistance";
-            test.TestType = EnumTestType.ESRSeries;
+            test.TestType = EnumTestType.RLS;
             // The range 10m to 10M Ohm spans 0.01 Ω to 10,000,000 Ω, offered from mOhm up to MOhm
             // with mOhm as the default.
             var range = RangeService.SetRange("10m", "10M", "Ohm");
@@ -651,7 +651,7 @@ namespace Service.TestType
             // all shared defaults from RLS, and changing RLS changes this test too.
             var test = RLS();
             test.TestLabel = "Equivalent Parallel Resistance";
-            test.TestType = EnumTestType.ESRParallel;
+            test.TestType = EnumTestType.RLP;
             return test;
         }
 
@@ -662,7 +662,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Winding Impedance";
-            test.TestType = EnumTestType.Impedance;
+            test.TestType = EnumTestType.Z;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Signal(new()
@@ -699,7 +699,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Wattage";
-            test.TestType = EnumTestType.Wattage;
+            test.TestType = EnumTestType.WATT;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             // The Signal offers "A" or "V", with V as the default. The first range is 1 to 270 V
@@ -751,7 +751,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Magnetising Current (External Source)";
-            test.TestType = EnumTestType.MagnetisingCurrentX;
+            test.TestType = EnumTestType.MAGX;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -791,7 +791,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Programmable Magnetizing Current (External Source - Programmable AC Source)";
-            test.TestType = EnumTestType.MagnetisingCurrentPOWR;
+            test.TestType = EnumTestType.MAGP;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             // The voltage offers no unit choices here, unlike MAGX, which offers mV and V.
@@ -828,7 +828,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Wattage (External Source)";
-            test.TestType = EnumTestType.WattageX;
+            test.TestType = EnumTestType.WATX;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -870,7 +870,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Programmable Wattage (External Source - Programmable AC Source)";
-            test.TestType = EnumTestType.WattagePOWR;
+            test.TestType = EnumTestType.WATP;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -913,7 +913,7 @@ namespace Service.TestType
             var test = RLS();
             test.Compensation.CompensationObjects.Clear();
             test.TestLabel = "Impedance Phase Angle";
-            test.TestType = EnumTestType.PhaseAngle;
+            test.TestType = EnumTestType.ANGL;
             // This LimitMinMax overload takes five value options after the mode option. The first
             // three span -360 to 360 Degs and the last two span 0 to 90 Degs. The mode offers
             // "+/-" and "><", with "><" as the default.
@@ -941,7 +941,7 @@ namespace Service.TestType
             // Terminals is a list of three pairs, in this order: energised, primary, secondary.
             var test = new TestWithManyTerminals<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Interwinding Phase";
-            test.TestType = EnumTestType.Phase;
+            test.TestType = EnumTestType.PHAS;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -984,7 +984,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitAny, IUserOffset, ICompensationAny>();
             test.TestLabel = "Stress Wattage";
-            test.TestType = EnumTestType.WatSTRW;
+            test.TestType = EnumTestType.STRW;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1025,7 +1025,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitAny, IUserOffset, ICompensationAny>();
             test.TestLabel = "Stress Wattage (External Source)";
-            test.TestType = EnumTestType.WatSTRX;
+            test.TestType = EnumTestType.STRX;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1078,7 +1078,7 @@ namespace Service.TestType
         {
             var test = new Test<IIntegration, IParameter, ITerminalHighAndLow, ILimitAny, IUserOffset, ICompensationAny>();
             test.TestLabel = "Programmable Stress Wattage (External Source - Programmable AC Source)";
-            test.TestType = EnumTestType.WatSTRP;
+            test.TestType = EnumTestType.STRP;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1125,7 +1125,7 @@ namespace Service.TestType
             // terminal set for additional low terminals.
             var test = new TestHiLoAddCompensation<IIntegration, IParameter, ITerminalHighAndLow, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Leakage Inductance";
-            test.TestType = EnumTestType.LeakageInductance;
+            test.TestType = EnumTestType.LL;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             // The Signal defaults to mA. Range1 spans 1m to 5 V and Range2 spans 20u to 100m A,
@@ -1170,7 +1170,7 @@ namespace Service.TestType
         {
             var test = new TestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Interwinding Capacitance";
-            test.TestType = EnumTestType.InterwindingCapacitance;
+            test.TestType = EnumTestType.C;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1212,7 +1212,7 @@ namespace Service.TestType
         {
             var test = new TestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitMatchingNominalRatio, IUserOffset, ICompensationAny>();
             test.TestLabel = "Capacitance Match";
-            test.TestType = EnumTestType.InterwindingCapacitanceXY;
+            test.TestType = EnumTestType.C2;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1252,7 +1252,7 @@ namespace Service.TestType
         {
             var test = new TestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny>();
             test.TestLabel = "Turns Ratio";
-            test.TestType = EnumTestType.TurnsRatio;
+            test.TestType = EnumTestType.TR;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1292,7 +1292,7 @@ namespace Service.TestType
         {
             var test = new TestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny>();
             test.TestLabel = "Turns Ratio (from Inductance)";
-            test.TestType = EnumTestType.TurnsRatioXY;
+            test.TestType = EnumTestType.TRL;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1337,7 +1337,7 @@ namespace Service.TestType
         {
             var test = new TestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny>();
             test.TestLabel = "Low Open Circuit Voltage";
-            test.TestType = EnumTestType.VO;
+            test.TestType = EnumTestType.LVOC;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1380,7 +1380,7 @@ namespace Service.TestType
         {
             var test = new TestWithManyTerminalsInputAndOutput<IIntegration, IParameter, ITerminalInputAndOutput, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Insertion Loss";
-            test.TestType = EnumTestType.InsertionLoss;
+            test.TestType = EnumTestType.ILOS;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1423,7 +1423,7 @@ namespace Service.TestType
         {
             var test = new TestWithReferenceImpedance<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IReferenceImpedance, ICompensationAny>();
             test.TestLabel = "Return Loss";
-            test.TestType = EnumTestType.ReturnLoss;
+            test.TestType = EnumTestType.RLOS;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1461,7 +1461,7 @@ namespace Service.TestType
         {
             var test = new TestWith2Terminals<IIntegration, IParameter, ITerminalHighAndLowWithCommon, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Longitudinal Balance";
-            test.TestType = EnumTestType.LongitudinalBalance;
+            test.TestType = EnumTestType.LBAL;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1500,7 +1500,7 @@ namespace Service.TestType
         {
             var test = new Test2HiLoWithCompensation<IIntegration, IParameter, ITerminal2HighAndLowWithOptional, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "General Longitudinal Balance";
-            test.TestType = EnumTestType.GenLongBal;
+            test.TestType = EnumTestType.GBAL;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1568,7 +1568,7 @@ namespace Service.TestType
         {
             var test = new TestWithFrequency<IIntegration, IParameter, ITerminalHighAndLow, ILimitAny, IUserOffset, IFrequency, ICompensationAny>();
             test.TestLabel = "Frequency Response";
-            test.TestType = EnumTestType.FrequencyResponse;
+            test.TestType = EnumTestType.RESP;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1622,7 +1622,7 @@ namespace Service.TestType
         {
             var test = new TestWithMeasurement<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IFrequency, IMeasurement, ICompensationAny>();
             test.TestLabel = "Magnetising Current";
-            test.TestType = EnumTestType.MagnetisingCurrent;
+            test.TestType = EnumTestType.MAGI;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1671,7 +1671,7 @@ namespace Service.TestType
         {
             var test = new TestWithMeasurement<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IFrequency, IMeasurement, ICompensationAny>();
             test.TestLabel = "Power Factor";
-            test.TestType = EnumTestType.PowerFactor;
+            test.TestType = EnumTestType.PWRF;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1717,7 +1717,7 @@ namespace Service.TestType
         {
             var test = new TestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny>();
             test.TestLabel = "Open Circuit Voltage";
-            test.TestType = EnumTestType.AcVoltageMeasurement;
+            test.TestType = EnumTestType.VOC;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             // The Signal offers "A" or "V", with V as the default. The first range is 1 to 270 V
@@ -1778,7 +1778,7 @@ namespace Service.TestType
         {
             var test = new TestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny>();
             test.TestLabel = "Open Circuit Voltage (External Source)";
-            test.TestType = EnumTestType.OCVX;
+            test.TestType = EnumTestType.VOCX;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1827,7 +1827,7 @@ namespace Service.TestType
         {
             var test = new TestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny>();
             test.TestLabel = "Programmable Open Circuit Voltage (External Source - Programmable AC Source)";
-            test.TestType = EnumTestType.OCVPOWR;
+            test.TestType = EnumTestType.VOCP;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1876,7 +1876,7 @@ namespace Service.TestType
         {
             var test = new TestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>();
             test.TestLabel = "Leakage Current";
-            test.TestType = EnumTestType.Icl;
+            test.TestType = EnumTestType.ILK;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1915,7 +1915,7 @@ namespace Service.TestType
         {
             var test = new TestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>();
             test.TestLabel = "Insulation Resistance";
-            test.TestType = EnumTestType.InsulationResistance;
+            test.TestType = EnumTestType.IR;
             test.Integration = IntegrationCommon();
             // The note is attached to the parameter group. The voltage range below still runs to
             // 7k V.
@@ -1949,9 +1949,9 @@ namespace Service.TestType
         {
             var test = new TestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>();
             test.TestLabel = "High-Pot DC";
-            test.TestType = EnumTestType.HighPotDC;
+            test.TestType = EnumTestType.HPDC;
             // Integration is set to null here. Code reading this test has to expect a null
-            // Integration rather than the FixedIntegration default that other tests get.
+            // Integration rather than the Medium default that other tests get.
             test.Integration = null;
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -1993,7 +1993,7 @@ namespace Service.TestType
         {
             var test = new TestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>();
             test.TestLabel = "High-Pot AC";
-            test.TestType = EnumTestType.HighPotAC;
+            test.TestType = EnumTestType.HPAC;
             // As in HPDC, this test carries a null Integration. Readers of the test must handle
             // that case.
             test.Integration = null;
@@ -2042,7 +2042,7 @@ namespace Service.TestType
         {
             var test = new TestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>();
             test.TestLabel = "DC High-Pot Ramp";
-            test.TestType = EnumTestType.DCRamp;
+            test.TestType = EnumTestType.DCRT;
             // Integration is null here, as in the other high-pot tests.
             test.Integration = null;
             test.Parameter = ParameterCommon();
@@ -2078,7 +2078,7 @@ namespace Service.TestType
         {
             var test = new TestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>();
             test.TestLabel = "AC High-Pot Ramp";
-            test.TestType = EnumTestType.ACRamp;
+            test.TestType = EnumTestType.ACRT;
             // Integration is null here, as in DCRT.
             test.Integration = null;
             test.Parameter = ParameterCommon();
@@ -2122,7 +2122,7 @@ namespace Service.TestType
             // carry one set to null.
             var test = new TestHiLoAvailUsedNoIntegration<IParameter, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "DC Voltage Breakdown";
-            test.TestType = EnumTestType.DCBreakdown;
+            test.TestType = EnumTestType.DCVB;
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.TargetVoltage(new()
             {
@@ -2157,7 +2157,7 @@ namespace Service.TestType
         {
             var test = new TestHiLoAvailUsedNoIntegration<IParameter, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "AC Voltage Breakdown";
-            test.TestType = EnumTestType.ACBreakdown;
+            test.TestType = EnumTestType.ACVB;
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.TargetVoltage(new()
             {
@@ -2198,7 +2198,7 @@ namespace Service.TestType
             // setting exists for it.
             var test = new TestNoIntegrationWithCompensation<IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Surge Stress Test";
-            test.TestType = EnumTestType.SurgeW;
+            test.TestType = EnumTestType.SURG;
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.TargetVoltage(new()
             {
@@ -2246,7 +2246,7 @@ namespace Service.TestType
         {
             var test = new TestRelay<IRelay>();
             test.TestLabel = "Output To User Port";
-            test.TestType = EnumTestType.Relay;
+            test.TestType = EnumTestType.OUT;
             test.Relay = RelayCommon();
             // Six relays are added in order, so the index in RelayObjects equals the relay number,
             // from 0 to 5.
@@ -2268,7 +2268,7 @@ namespace Service.TestType
             // This step acts on the test before it, so its position in the program matters.
             test.Note = "Adjust the previous test on failure";
             test.TestLabel = "Trimming Adjustment";
-            test.TestType = EnumTestType.Trim;
+            test.TestType = EnumTestType.TRIM;
             // A new trim step starts as not adjusted.
             test.IsAdjusted = false;
             return test;
@@ -2281,7 +2281,7 @@ namespace Service.TestType
         {
             var test = new TestWait<IWait>();
             test.TestLabel = "Wait";
-            test.TestType = EnumTestType.Waits;
+            test.TestType = EnumTestType.WAIT;
             test.Wait = new Wait() { Label = "Wait Settings", Note = String.Empty };
             // Duration spans 1m to 60 Sec, which is 1 ms to 60,000 ms in the default mSec.
             test.Wait.WaitObjects.Add(WaitObjectCommon(new() { OptionChoices = "mSec;Sec", OptionValue = "mSec", Range1 = RangeService.SetRange("1m", "60", "Sec") }, "Duration"));
@@ -2297,7 +2297,7 @@ namespace Service.TestType
         {
             var test = new TestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>();
             test.TestLabel = "High-Pot Filter";
-            test.TestType = EnumTestType.HighPotFilter;
+            test.TestType = EnumTestType.HPF;
             // Integration is null here, as in the other high-pot tests. IRF below keeps the common
             // integration.
             test.Integration = null;
@@ -2332,8 +2332,8 @@ namespace Service.TestType
         {
             var test = new TestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>();
             test.TestLabel = "Insulation Resistance Filter";
-            test.TestType = EnumTestType.IRFilter;
-            // Unlike HPF, this filter test keeps the common FixedIntegration setting.
+            test.TestType = EnumTestType.IRF;
+            // Unlike HPF, this filter test keeps the common Medium setting.
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             test.Parameter.ParametersObjects.Add(ParameterService.Voltage(new()
@@ -2361,7 +2361,7 @@ namespace Service.TestType
         {
             var test = new TestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny>();
             test.TestLabel = "Current Transformer Magnitude";
-            test.TestType = EnumTestType.CTratio;
+            test.TestType = EnumTestType.CTM;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             // Both the primary current and the burden resistance are made with the Voltage
@@ -2408,7 +2408,7 @@ namespace Service.TestType
         {
             var test = new TestWithManyTerminals<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>();
             test.TestLabel = "Current Transformer Phase";
-            test.TestType = EnumTestType.CTphase;
+            test.TestType = EnumTestType.CTP;
             test.Integration = IntegrationCommon();
             test.Parameter = ParameterCommon();
             // The same Voltage factory carries the primary current, from 1m to 1k A.

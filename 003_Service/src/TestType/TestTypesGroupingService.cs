@@ -2,7 +2,6 @@ using Model.Enums;
 using Model.TestType.Interface;
 using Service.Helper;
 using Service.Properties;
-using Service.UtilityServices;
 using SchematicDefinition;
 using System;
 using System.Collections.Generic;
@@ -220,7 +219,7 @@ namespace Service.TestType
                 case EnumTestType.R:
                     measunit = "mOhm";
                     break;
-                case EnumTestType.LV:
+                case EnumTestType.VS:
                     measunit = "uVs";
                     break;
                 default:
@@ -532,7 +531,7 @@ namespace Service.TestType
             string integrationIndicator, limitOptionValueIndicator;
             // SyncronousInductance has no integration character, so its limit and offset letters
             // sit one position earlier.
-            if (testType != EnumTestType.SyncronousInductance)
+            if (testType != EnumTestType.CTM)
             {
                 integrationIndicator = l[indexHigh].Trim()[indexSepOpt = indexSepOpt + 1].ToString().ToUpper();
             }
@@ -547,7 +546,7 @@ namespace Service.TestType
             switch (testType)
             {
                 case EnumTestType.TRL:
-                case EnumTestType.SyncronousInductance:
+                case EnumTestType.CTM:
                     measunit = "";
                     break;
                 default:
@@ -626,7 +625,7 @@ namespace Service.TestType
 
             GetParameterObjects(testType, s.Parameter.ParametersObjects, l, ref indexHigh, null);
             GetIntegration(s.Integration, l[indexHigh += 1]);
-            if (testType == EnumTestType.PHAS2)
+            if (testType == EnumTestType.CTP)
             {
                 GetTerminalsHighAndLow(s.Terminals[0], l[indexHigh += 1], l[indexHigh += 1]);
                 GetTerminalsHighAndLow(s.Terminals[1], l[indexHigh += 1], l[indexHigh += 1]);
@@ -643,7 +642,7 @@ namespace Service.TestType
                 case EnumTestType.PHAS:
                     measunit = "Degs";
                     break;
-                case EnumTestType.PHAS2:
+                case EnumTestType.CTP:
                     measunit = "Degs";
                     break;
                 default:
@@ -851,7 +850,7 @@ namespace Service.TestType
                 case EnumTestType.MAGI:
                     measunit = "mA";
                     break;
-                case EnumTestType.PF:
+                case EnumTestType.PWRF:
                     measunit = "";
                     break;
                 default:
@@ -1023,6 +1022,20 @@ namespace Service.TestType
         /// <param name="specificTest">Gets the test object to fill</param>
         /// <param name="l">The list of strings</param>
         /// <returns>The filled test</returns>
+        /// <summary>
+        /// TestType for Trim: the fields of TestTrim in order after the code
+        /// (Label, Note, TestLabel, TestType, IsAdjusted).
+        /// </summary>
+        public ITestTrim GT26(EnumTestType testType, dynamic specificTest, string[] l)
+        {
+            var s = (ITestTrim)specificTest;
+            s.Label = l[1].Trim();
+            s.Note = l[2].Trim();
+            s.TestLabel = l[3].Trim();
+            s.TestType = testType;
+            s.IsAdjusted = bool.Parse(l[5].Trim());
+            return s;
+        }
         public ITestRelay<IRelay> GT27(EnumTestType testType, dynamic specificTest, string[] l)
         {
             var s = (ITestRelay<IRelay>)specificTest;
@@ -1046,7 +1059,7 @@ namespace Service.TestType
         {
             var s = (ITestWait<IWait>)specificTest;
 
-            // The wait value is read from l[2].
+            // The wait values are read from l[2] on.
             int indexHigh = 2;
             GetWaitObjects(s.Wait.WaitObjects, l, ref indexHigh, "", testType);
 
@@ -1074,7 +1087,7 @@ namespace Service.TestType
             string measunit;
             switch (testType)
             {
-                case EnumTestType.PHAS2:
+                case EnumTestType.CTP:
                     measunit = "Degs";
                     break;
                 default:
@@ -1286,7 +1299,7 @@ namespace Service.TestType
                     || (paramObj.ParameterLabel == "Voltage" && TestType == EnumTestType.ILK)
                     || (paramObj.ParameterLabel == "Voltage" && TestType == EnumTestType.LVOC)
                     || (paramObj.ParameterLabel == "Voltage" && TestType == EnumTestType.MAGI)
-                    || (paramObj.ParameterLabel == "Voltage" && TestType == EnumTestType.PF)
+                    || (paramObj.ParameterLabel == "Voltage" && TestType == EnumTestType.PWRF)
                 )
             {
                 unit = "V";
@@ -1301,7 +1314,7 @@ namespace Service.TestType
                     || (paramObj.ParameterLabel == "Frequency" && TestType == EnumTestType.MAGI)
                     || (paramObj.ParameterLabel == "Frequency" && TestType == EnumTestType.VOC)
                     || (paramObj.ParameterLabel == "Frequency" && TestType == EnumTestType.WATT)
-                    || (paramObj.ParameterLabel == "Frequency" && TestType == EnumTestType.PF)
+                    || (paramObj.ParameterLabel == "Frequency" && TestType == EnumTestType.PWRF)
                 )
             {
                 unit = "Hz";
@@ -1504,6 +1517,9 @@ namespace Service.TestType
                 case "R2":
                     DefaultPrefix = "";
                     return "";
+                case "VS":
+                    DefaultPrefix = "u";
+                    return "uVs";
                 case "LS":
                 case "LP":
                     DefaultPrefix = "n";
@@ -2445,7 +2461,8 @@ namespace Service.TestType
         }
 
         /// <summary>
-        /// Every wait object reads the same line l[li]; li is not advanced.
+        /// Each wait object reads its own field, starting at l[li]; a disabled duration is written
+        /// without the later fields, so the line end leaves them unchanged.
         /// </summary>
         private void GetWaitObjects(List<IWaitObject> compObjs, string[] l, ref int li, string signalType, EnumTestType TestType)
         {
@@ -2455,6 +2472,7 @@ namespace Service.TestType
             {
 
                 GetWaitObject(obj, l[li], x, "");
+                li++;
             }
         }
         /// <summary>
@@ -2487,6 +2505,10 @@ namespace Service.TestType
             else if (WaitValue == "0" && compObj.Label == "Duration")
             {
                 compObj.DisableDuration = "DisableDuration";
+            }
+            else if (compObj.Label != "Duration" && WaitValue != "**********")
+            {
+                compObj.Value = Common.GetFloatNumberOnly(WaitValue);
             }
         }
 
@@ -2525,7 +2547,7 @@ namespace Service.TestType
             return 0;
         }
 
-        //converts to power based unit to an alphadecimal unit
+        //converts to power based unit to an alphadecimal unit; G15 keeps small values (4 Ohm is 0.000004 MOhm)
         private static string TrueValue(double Value, string Unit)
         {
             bool isNegative = false;
@@ -2542,36 +2564,36 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e18).ToString("0.####"));
+                    string value = ("-" + (Value / 1e18).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1e18).ToString("0.####");
+                    return (Value / 1e18).ToString("G15");
                 }
             }
             else if (Unit == "P")
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e15).ToString("0.####"));
+                    string value = ("-" + (Value / 1e15).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1e15).ToString("0.####");
+                    return (Value / 1e15).ToString("G15");
                 }
             }
             else if (Unit == "T")
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e12).ToString("0.####"));
+                    string value = ("-" + (Value / 1e12).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1e12).ToString("0.####");
+                    return (Value / 1e12).ToString("G15");
                 }
 
             }
@@ -2579,24 +2601,24 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e9).ToString("0.####"));
+                    string value = ("-" + (Value / 1e9).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1e9).ToString("0.####");
+                    return (Value / 1e9).ToString("G15");
                 }
             }
             else if (Unit == "M")
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e6).ToString("0.####"));
+                    string value = ("-" + (Value / 1e6).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1e6).ToString("0.####");
+                    return (Value / 1e6).ToString("G15");
                 }
 
             }
@@ -2604,12 +2626,12 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e3).ToString("0.####"));
+                    string value = ("-" + (Value / 1e3).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1e3).ToString("0.####");
+                    return (Value / 1e3).ToString("G15");
                 }
 
 
@@ -2618,12 +2640,12 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1.0).ToString("0.####"));
+                    string value = ("-" + (Value / 1.0).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1.0).ToString("0.####");
+                    return (Value / 1.0).ToString("G15");
                 }
 
             }
@@ -2631,12 +2653,12 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e-3).ToString("0.####"));
+                    string value = ("-" + (Value / 1e-3).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1e-3).ToString("0.####");
+                    return (Value / 1e-3).ToString("G15");
                 }
 
             }
@@ -2644,12 +2666,12 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e-6).ToString("0.####"));
+                    string value = ("-" + (Value / 1e-6).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1e-6).ToString("0.####");
+                    return (Value / 1e-6).ToString("G15");
                 }
 
             }
@@ -2657,12 +2679,12 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e-9).ToString("0.####"));
+                    string value = ("-" + (Value / 1e-9).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1e-9).ToString("0.####");
+                    return (Value / 1e-9).ToString("G15");
                 }
 
             }
@@ -2670,24 +2692,24 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e-12).ToString("0.####"));
+                    string value = ("-" + (Value / 1e-12).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1e-12).ToString("0.####");
+                    return (Value / 1e-12).ToString("G15");
                 }
             }
             else if (Unit == "f")
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e-15).ToString("0.####"));
+                    string value = ("-" + (Value / 1e-15).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1e-15).ToString("0.####");
+                    return (Value / 1e-15).ToString("G15");
                 }
 
             }
@@ -2695,12 +2717,12 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e-18).ToString("0.####"));
+                    string value = ("-" + (Value / 1e-18).ToString("G15"));
                     return (value);
                 }
                 else
                 {
-                    return (Value / 1e-18).ToString("0.####");
+                    return (Value / 1e-18).ToString("G15");
                 }
 
             }

@@ -63,11 +63,12 @@ namespace Service.Tester
                             break;
                         }
 
-                        // Busy replies are dropped; the first read without the busy marker
-                        // replaces anything collected and ends the wait.
+                        // Busy replies are dropped; the first read without the busy marker, or
+                        // one that already carries the acknowledgement after it, replaces anything
+                        // collected and ends the wait.
                         if (commandResponse.Command.Contains("E_PROG_A,2"))
                         {
-                            if (!received.Contains("A_BUSY_E"))
+                            if (!received.Contains("A_BUSY_E") || received.Contains("A_ACK_PROG_E"))
                             {
                                 responseData = received;
                                 break;

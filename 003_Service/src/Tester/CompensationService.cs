@@ -130,161 +130,109 @@ namespace Service.Tester
         }
 
         /// <summary>
-        /// Test types that need short-circuit compensation. A new list is built on every call, so
-        /// callers cannot change the set that later calls see.
+        /// Test types that need short-circuit compensation: the series quantities. A new list is
+        /// built on every call, so callers cannot change the set that later calls see.
         /// </summary>
         private static List<EnumTestType> ShortCircuit()
         {
             List<EnumTestType> listOfTestType = new()
             {
-                EnumTestType.Continuity,
-                EnumTestType.Hipot,
-                EnumTestType.ContinuityOne,
-                EnumTestType.Resistor,
-                EnumTestType.Capacitor,
-                EnumTestType.Inductor,
-                EnumTestType.Diode,
-                EnumTestType.Zener,
-                EnumTestType.OpAmp,
-                EnumTestType.Transformer,
-                EnumTestType.TransformerABCN,
-                EnumTestType.TransformerDif,
-                EnumTestType.OpticalExwye,
-                EnumTestType.OpticalAsym,
-                EnumTestType.AnalogResistor,
-                EnumTestType.AnalogMultiple,
-                EnumTestType.Jumper,
-                EnumTestType.Led,
-                EnumTestType.LogicHS1,
-                EnumTestType.Diac,
-                EnumTestType.Scr,
-                EnumTestType.LogicHS2,
-                EnumTestType.Triac,
-                EnumTestType.DualColorLed,
-                EnumTestType.Pot,
-                EnumTestType.PotChip,
-                EnumTestType.PotIncrement,
-                EnumTestType.Thermistor,
-                EnumTestType.Varistor,
-                EnumTestType.CircuitProtection
+                EnumTestType.R,
+                EnumTestType.R2,
+                EnumTestType.LS,
+                EnumTestType.LSB,
+                EnumTestType.LSBX,
+                EnumTestType.L2,
+                EnumTestType.LL,
+                EnumTestType.Z,
+                EnumTestType.ZB,
+                EnumTestType.ZBX,
+                EnumTestType.RLS,
+                EnumTestType.QL
             };
 
             return listOfTestType;
         }
 
         /// <summary>
-        /// Test types that need open-circuit compensation. It shares many types with the
-        /// short-circuit set but leaves out Continuity, Hipot, ContinuityOne, LogicHS1 and
-        /// LogicHS2, and it adds several others.
+        /// Test types that need open-circuit compensation: the shunt quantities.
         /// </summary>
         private static List<EnumTestType> OpenCircuit()
         {
             List<EnumTestType> listOfTestType = new()
             {
-                EnumTestType.Resistor,
-                EnumTestType.Capacitor,
-                EnumTestType.Inductor,
-                EnumTestType.Diode,
-                EnumTestType.Zener,
-                EnumTestType.OpAmp,
-                EnumTestType.Transformer,
-                EnumTestType.TransformerABCN,
-                EnumTestType.TransformerDif,
-                EnumTestType.OpticalExwye,
-                EnumTestType.OpticalAsym,
-                EnumTestType.AnalogResistor,
-                EnumTestType.AnalogMultiple,
-                EnumTestType.Jumper,
-                EnumTestType.Led,
-                EnumTestType.Diac,
-                EnumTestType.Scr,
-                EnumTestType.Triac,
-                EnumTestType.DualColorLed,
-                EnumTestType.Pot,
-                EnumTestType.PotChip,
-                EnumTestType.PotIncrement,
-                EnumTestType.Thermistor,
-                EnumTestType.Varistor,
-                EnumTestType.CircuitProtection,
-                EnumTestType.CurrentSource,
-                EnumTestType.LetThru,
-                EnumTestType.VoltageReference,
-                EnumTestType.Relay,
-                EnumTestType.Photo,
-                EnumTestType.Regulator,
-                EnumTestType.Foutv,
-                EnumTestType.Fcurr,
-                EnumTestType.LockRecover,
-                EnumTestType.Esr,
-                EnumTestType.Accelerometer,
-                EnumTestType.AdverseOperating
+                EnumTestType.LP,
+                EnumTestType.LPB,
+                EnumTestType.LPBX,
+                EnumTestType.RLP,
+                EnumTestType.C,
+                EnumTestType.C2,
+                EnumTestType.D,
+                EnumTestType.ANGL
             };
 
             return listOfTestType;
         }
 
         /// <summary>
-        /// Test types for which load compensation is considered. Membership here is necessary but
-        /// not sufficient, because the test's first compensation value must also be positive.
+        /// Test types for which load compensation is considered: those whose test carries a "Load
+        /// Compensation" entry. Membership here is necessary but not sufficient, because the test's
+        /// first compensation value must also be positive.
         /// </summary>
         private static List<EnumTestType> LoadCompensation()
         {
             List<EnumTestType> listOfTestType = new()
             {
-                EnumTestType.Hipot,
-                EnumTestType.ContinuityOne,
-                EnumTestType.Resistor,
-                EnumTestType.Capacitor,
-                EnumTestType.Inductor,
-                EnumTestType.Diode,
-                EnumTestType.Zener,
-                EnumTestType.LogicHS1,
-                EnumTestType.Jumper,
-                EnumTestType.OpAmp,
-                EnumTestType.AnalogResistor,
-                EnumTestType.AnalogMultiple,
-                EnumTestType.OpticalExwye,
-                EnumTestType.OpticalAsym,
-                EnumTestType.Led,
-                EnumTestType.Diac,
-                EnumTestType.Scr,
-                EnumTestType.LogicHS2,
-                EnumTestType.Triac,
-                EnumTestType.DualColorLed,
-                EnumTestType.Pot,
-                EnumTestType.PotChip,
-                EnumTestType.PotIncrement,
-                EnumTestType.Thermistor,
-                EnumTestType.Varistor,
-                EnumTestType.CircuitProtection,
-                EnumTestType.CurrentSource,
-                EnumTestType.LetThru,
-                EnumTestType.VoltageReference,
-                EnumTestType.Relay,
-                EnumTestType.Photo,
-                EnumTestType.AnalogComparator,
-                EnumTestType.AnalogOperational,
-                EnumTestType.AnalogVoltageCurrentInt,
-                EnumTestType.PCMInt,
-                EnumTestType.Transformer,
-                EnumTestType.TransformerABCN,
-                EnumTestType.TransformerDif,
-                EnumTestType.Regulator,
-                EnumTestType.Foutv,
-                EnumTestType.Fcurr,
-                EnumTestType.LockRecover,
-                EnumTestType.Esr,
-                EnumTestType.Accelerometer,
-                EnumTestType.AdverseOperating,
-                EnumTestType.PLL,
-                EnumTestType.ADC,
-                EnumTestType.DAC,
-                EnumTestType.SignalCapture,
-                EnumTestType.LogicPattern,
-                EnumTestType.AnalogDigitalConverter,
-                EnumTestType.DIO,
-                EnumTestType.TMCT,
-                EnumTestType.Pwm
+                EnumTestType.R2,
+                EnumTestType.L2,
+                EnumTestType.R,
+                EnumTestType.VS,
+                EnumTestType.LS,
+                EnumTestType.LSB,
+                EnumTestType.ZB,
+                EnumTestType.LSBX,
+                EnumTestType.ZBX,
+                EnumTestType.QL,
+                EnumTestType.RLS,
+                EnumTestType.Z,
+                EnumTestType.WATT,
+                EnumTestType.MAGX,
+                EnumTestType.MAGP,
+                EnumTestType.WATX,
+                EnumTestType.WATP,
+                EnumTestType.ANGL,
+                EnumTestType.PHAS,
+                EnumTestType.STRW,
+                EnumTestType.STRX,
+                EnumTestType.STRP,
+                EnumTestType.LL,
+                EnumTestType.C,
+                EnumTestType.C2,
+                EnumTestType.TR,
+                EnumTestType.TRL,
+                EnumTestType.LVOC,
+                EnumTestType.ILOS,
+                EnumTestType.RLOS,
+                EnumTestType.LBAL,
+                EnumTestType.RESP,
+                EnumTestType.MAGI,
+                EnumTestType.PWRF,
+                EnumTestType.VOC,
+                EnumTestType.VOCX,
+                EnumTestType.VOCP,
+                EnumTestType.ILK,
+                EnumTestType.IR,
+                EnumTestType.HPDC,
+                EnumTestType.HPAC,
+                EnumTestType.DCRT,
+                EnumTestType.ACRT,
+                EnumTestType.DCVB,
+                EnumTestType.ACVB,
+                EnumTestType.SURG,
+                EnumTestType.HPF,
+                EnumTestType.IRF,
+                EnumTestType.CTM,
+                EnumTestType.CTP
             };
             return listOfTestType;
         }

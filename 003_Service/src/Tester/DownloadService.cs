@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
-using GlobalVariableService = Service.Tester.GlobalVariableService;
+using GlobalVariableService = Service.GlobalVariableService;
 
 namespace Service.Tester;
 public static class DownloadService
@@ -36,7 +36,7 @@ public static class DownloadService
                 }
                 catch (Exception)
                 {
-                    throw new Exception(Properties.Resources.TakesVeryLong1 + Environment.NewLine + Properties.Resources.TakesVeryLong1);
+                    throw new Exception(Properties.Resources.TakesVeryLong1 + Environment.NewLine + Properties.Resources.TakesVeryLong2);
                 }
 
                 // Flag 1 and 0 lines are sent without waiting; only enable, control request and

@@ -13,7 +13,7 @@ namespace Service.Tester
     /// <summary>
     /// Turns a configured test into a comma-separated tester command and, through Measure, sends it
     /// over a serial port. Every builder starts the command with the enum name of the test type,
-    /// for example "Inductance", because appending the enum to a StringBuilder writes its name and
+    /// for example "LS", because appending the enum to a StringBuilder writes its name and
     /// not its number.
     /// </summary>
     public static class MeasureService
@@ -37,42 +37,36 @@ namespace Service.Tester
             // is opened.
             switch (enumTestType)
             {
-                // Open circuit goes through GT4, which sends only the integration and the high and
-                // low nodes, without the parameter text.
-                case EnumTestType.OpenCircuit:
+                // R goes through GT4, which sends only the integration and the high and low nodes,
+                // without the parameter text.
+                case EnumTestType.R:
                     measureCommand = GT4(enumTestType, (ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)test);
                     break;
-                // Inductance goes through GT1. Since the type here is neither Vrrm nor Vf, GT1
-                // always takes its last branch, with the V/C signal argument.
-                case EnumTestType.Inductance:
+                // The winding inductances go through GT1. Since the type here is neither a wattage
+                // nor a magnetising current, GT1 always takes its last branch, with the V/C signal
+                // argument.
+                case EnumTestType.LS:
+                case EnumTestType.LP:
+                case EnumTestType.LSB:
+                case EnumTestType.LPB:
+                case EnumTestType.LSBX:
+                case EnumTestType.LPBX:
                     measureCommand = GT1(enumTestType, (ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)test);
                     break;
                 // Turns ratio uses GT12, which reads Terminals[0] to Terminals[2], so the test
                 // needs at least three terminal pairs or indexing throws.
-                case EnumTestType.TurnsRatio:
+                case EnumTestType.TR:
                     measureCommand = GT12(enumTestType, (ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny>)test);
                     break;
-                // Both diode types share one builder, and the enum name at the front of the
-                // command keeps them apart.
-                case EnumTestType.DiodeEmi:
-                case EnumTestType.DiodeV:
-                    measureCommand = GT2(enumTestType, (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)test);
-                    break;
-                // These three share GT23, which sends each group of used terminals as one comma
-                // field with the nodes separated by spaces.
-                case EnumTestType.DiodeVfGreaterThan:
-                case EnumTestType.DiodeVfTolerance:
-                case EnumTestType.DiodeVf:
-                    measureCommand = GT23(enumTestType, (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)test);
-                    break;
-                // Vi uses GT21, which inserts the measurement prefix between the parameter text
+                // MAGI uses GT21, which inserts the measurement prefix between the parameter text
                 // and the integration.
-                case EnumTestType.Vi:
+                case EnumTestType.MAGI:
                     measureCommand = GT21(enumTestType, (ITestWithMeasurement<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IFrequency, IMeasurement, ICompensationAny>)test);
                     break;
-                // IvIp uses GT14. Since the type is not Ip, GT14 takes the branch without the
-                // external source fields and without the trailing ",0".
-                case EnumTestType.IvIp:
+                // LVOC and VOC use GT14. Since the type is not VOCX or VOCP, GT14 takes the branch
+                // without the external source fields and without the trailing ",0".
+                case EnumTestType.LVOC:
+                case EnumTestType.VOC:
                     measureCommand = GT14(enumTestType, (ITestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny>)test);
                     break;
             }
@@ -106,44 +100,42 @@ namespace Service.Tester
             // as well. A new test type must be added to both places to keep them the same.
             switch (enumTestType)
             {
-                case EnumTestType.OpenCircuit:
+                case EnumTestType.R:
                     measureCommand = GT4(enumTestType, (ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)test);
                     break;
-                case EnumTestType.Inductance:
+                case EnumTestType.LS:
+                case EnumTestType.LP:
+                case EnumTestType.LSB:
+                case EnumTestType.LPB:
+                case EnumTestType.LSBX:
+                case EnumTestType.LPBX:
                     measureCommand = GT1(enumTestType, (ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)test);
                     break;
-                case EnumTestType.TurnsRatio:
+                case EnumTestType.TR:
                     measureCommand = GT12(enumTestType, (ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny>)test);
                     break;
-                case EnumTestType.DiodeEmi:
-                case EnumTestType.DiodeV:
-                    measureCommand = GT2(enumTestType, (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)test);
-                    break;
-                case EnumTestType.DiodeVfGreaterThan:
-                case EnumTestType.DiodeVfTolerance:
-                case EnumTestType.DiodeVf:
-                    measureCommand = GT23(enumTestType, (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)test);
-                    break;
-                case EnumTestType.Vi:
+                case EnumTestType.MAGI:
                     measureCommand = GT21(enumTestType, (ITestWithMeasurement<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IFrequency, IMeasurement, ICompensationAny>)test);
                     break;
-                case EnumTestType.IvIp:
+                case EnumTestType.LVOC:
+                case EnumTestType.VOC:
                     measureCommand = GT14(enumTestType, (ITestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny>)test);
                     break;
             }
             return measure;
         }
         /// <summary>
-        /// Builds the command for single-winding tests with one high and one low terminal. The Vrrm
-        /// and Vf branches add the external source type, gain and trim tolerance right after the
-        /// type, and end with the current transformer, its turns ratio and a literal 0.
+        /// Builds the command for single-winding tests with one high and one low terminal. The
+        /// external-source wattage (WATX, WATP) and magnetising current (MAGX, MAGP) branches add the
+        /// external source type, gain and trim tolerance right after the type, and end with the
+        /// current transformer, its turns ratio and a literal 0.
         /// </summary>
         public static string GT1(EnumTestType _testType, ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> _test)
         {
             StringBuilder stringBuilder = new StringBuilder();
-            // The two source branches differ only in the ",R" field that Vf inserts between the
-            // parameter text and the integration.
-            if (_testType == EnumTestType.Vrrm)
+            // The two source branches differ only in the ",R" field that MAGX/MAGP insert between
+            // the parameter text and the integration.
+            if (_testType == EnumTestType.WATX || _testType == EnumTestType.WATP)
             {
                 stringBuilder.Append(_testType);
                 stringBuilder.Append("," + GlobalVariableService.ExternalSource.Type);
@@ -164,7 +156,7 @@ namespace Service.Tester
                 stringBuilder.Append("," + GlobalVariableService.ExternalSource.CurrentTransformerTurnsRatio);
                 stringBuilder.Append(",0");
             }
-            else if (_testType == EnumTestType.Vf)
+            else if (_testType == EnumTestType.MAGX || _testType == EnumTestType.MAGP)
             {
                 stringBuilder.Append(_testType);
                 stringBuilder.Append("," + GlobalVariableService.ExternalSource.Type);
@@ -241,7 +233,7 @@ namespace Service.Tester
             return result;
         }
         /// <summary>
-        /// Sends only the type, the integration and the two nodes. For example, "OpenCircuit" plus
+        /// Sends only the type, the integration and the two nodes. For example, "R" plus
         /// the integration text, then ",4,9" for nodes 4 and 9.
         /// </summary>
         public static string GT4(EnumTestType _testType, ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> _test)
@@ -432,7 +424,7 @@ namespace Service.Tester
             return stringBuilder.ToString().Replace(", ", ",");
         }
         /// <summary>
-        /// Ipst leaves out the voltage-specified-or-auto field. Every other type gets it between
+        /// CTM leaves out the voltage-specified-or-auto field. Every other type gets it between
         /// the type and the parameter text, so field positions after it shift by one between the
         /// two.
         /// </summary>
@@ -440,7 +432,7 @@ namespace Service.Tester
         {
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.Append(_testType);
-            if (_testType != EnumTestType.Ipst)
+            if (_testType != EnumTestType.CTM)
             {
                 stringBuilder.Append("," + SecondArgumentOutputService.VoltageSpecifiedOrAutoParameterPrefixFileOutput(_test.Parameter));
             }
@@ -461,7 +453,7 @@ namespace Service.Tester
         public static string GT14(EnumTestType _testType, ITestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny> _test)
         {
             StringBuilder stringBuilder = new StringBuilder();
-            if (_testType == EnumTestType.Ip)
+            if (_testType == EnumTestType.VOCX || _testType == EnumTestType.VOCP)
             {
                 stringBuilder.Append(_testType);
                 stringBuilder.Append("," + GlobalVariableService.ExternalSource.Type);
@@ -729,31 +721,55 @@ namespace Service.Tester
         {
             switch (TestType)
             {
-                case EnumTestType.OpenCircuit: return "Ohm";
-                case EnumTestType.ShortCircuit: return "Ohm";
-                case EnumTestType.Inductance: return "H";
-                case EnumTestType.OcInductance: return "H";
-                case EnumTestType.Xl: return "H";
-                case EnumTestType.X: return "H";
-                case EnumTestType.XL: return "H";
-                case EnumTestType.DcResistance: return "Ohm";
+                case EnumTestType.CTY: return "Ohm";
                 case EnumTestType.R: return "Ohm";
-                case EnumTestType.AcResistance: return "Ohm";
-                case EnumTestType.Rs: return "Ohm";
-                case EnumTestType.Vsr: return "V";
-                case EnumTestType.Vi: return "A";
-                case EnumTestType.IvIp: return "V";
-                case EnumTestType.PowerTransferIvIp: return "W";
-                case EnumTestType.Vf: return "A";
-                case EnumTestType.Ip: return "V";
-                case EnumTestType.Vrrm: return "W";
-                case EnumTestType.Kdc: return "H";
-                case EnumTestType.LVoltSec: return "H";
-                case EnumTestType.Rl: return "Ohm";
-                case EnumTestType.Vsec: return "Vsec";
-                case EnumTestType.DiodeVold: return "A";
-                case EnumTestType.Vpst: return "V";
-                case EnumTestType.Wpst: return "W";
+                case EnumTestType.R2: return "Ohm";
+                case EnumTestType.Z: return "Ohm";
+                case EnumTestType.ZB: return "Ohm";
+                case EnumTestType.ZBX: return "Ohm";
+                case EnumTestType.RLS: return "Ohm";
+                case EnumTestType.RLP: return "Ohm";
+                case EnumTestType.IR: return "Ohm";
+                case EnumTestType.IRF: return "Ohm";
+                case EnumTestType.LS: return "H";
+                case EnumTestType.LP: return "H";
+                case EnumTestType.LSB: return "H";
+                case EnumTestType.LPB: return "H";
+                case EnumTestType.LSBX: return "H";
+                case EnumTestType.LPBX: return "H";
+                case EnumTestType.LL: return "H";
+                case EnumTestType.C: return "F";
+                case EnumTestType.VS: return "Vs";
+                case EnumTestType.SURG: return "Vsec";
+                case EnumTestType.WATT: return "W";
+                case EnumTestType.WATX: return "W";
+                case EnumTestType.WATP: return "W";
+                case EnumTestType.STRW: return "W";
+                case EnumTestType.STRX: return "W";
+                case EnumTestType.STRP: return "W";
+                case EnumTestType.MAGI: return "A";
+                case EnumTestType.MAGX: return "A";
+                case EnumTestType.MAGP: return "A";
+                case EnumTestType.ILK: return "A";
+                case EnumTestType.HPDC: return "A";
+                case EnumTestType.HPAC: return "A";
+                case EnumTestType.HPF: return "A";
+                case EnumTestType.LVOC: return "V";
+                case EnumTestType.VOC: return "V";
+                case EnumTestType.VOCX: return "V";
+                case EnumTestType.VOCP: return "V";
+                case EnumTestType.DCRT: return "V";
+                case EnumTestType.ACRT: return "V";
+                case EnumTestType.DCVB: return "V";
+                case EnumTestType.ACVB: return "V";
+                case EnumTestType.ILOS: return "dB";
+                case EnumTestType.RLOS: return "dB";
+                case EnumTestType.LBAL: return "dB";
+                case EnumTestType.GBAL: return "dB";
+                case EnumTestType.RESP: return "dB";
+                case EnumTestType.ANGL: return "Degs";
+                case EnumTestType.PHAS: return "Degs";
+                case EnumTestType.CTP: return "Degs";
                 default : return "";
             }
         }
