@@ -194,18 +194,17 @@ public partial class frmTestProgram : Form
                 MessageBoxIcon.Warning);
             }
         }
-        // SelectedTab is set only in TcTests_SelectedIndexChanged. Until that event fires, the
-        // value is not "GeneralTests" or "AuditTests", so the Diagnostic path is taken.
+        // SelectedTab starts as "GeneralTests" and follows TcTests_SelectedIndexChanged.
         if (SelectedTab == "GeneralTests")
         {
-            AddOrEditTestGeneral(EnumTestAction.Add, idxTestEnumIndex);
+            AddOrEditTestGeneral(EnumTestAction.Add, idxTestEnumIndex, null);
         }
         else if (SelectedTab == "AuditTests")
         {
-            AddOrEditTestAudit(EnumTestAction.Add, idxTestEnumIndex);
+            AddOrEditTestAudit(EnumTestAction.Add, idxTestEnumIndex, null);
         }
         else
-            AddOrEditTestDiagnostic(EnumTestAction.Add, idxTestEnumIndex);
+            AddOrEditTestDiagnostic(EnumTestAction.Add, idxTestEnumIndex, null);
     }
 
     #region General Tests

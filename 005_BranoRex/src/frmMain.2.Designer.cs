@@ -272,7 +272,7 @@ namespace BranoRex
 
         public void UnsaveChanges()
         {
-            var fileOutput = Service.GlobalVariableService.FileOutput.Replace("\r\n", "").Replace(" ", "");
+            var fileOutput = Service.GlobalVariableService.FileOutput.Replace("\r", "").Replace("\n", "").Replace(" ", "");
             if (mfrmTestProgram.Output() == fileOutput)
             {
                 Text = PartName + " - Mellato Test Program Editor";

@@ -1,17 +1,11 @@
 using Model;
 using Newtonsoft.Json;
 using Service;
-using Service.File;
-using Service.HighVoltage;
 using Service.Tester;
 using System.ComponentModel;
 using System.Drawing.Printing;
 using System.IO.Ports;
-using BranoRex.Menu.Efficiency;
-using BranoRex.Menu.Performance;
-using BranoRex.Menu.Power;
 using BranoRex.Menu.Program;
-using BranoRex.Menu.Test;
 using BranoRex.Menu.Tester;
 
 namespace BranoRex
@@ -49,6 +43,95 @@ namespace BranoRex
             mfrmTestProgram = ShowOrActiveForm(mfrmTestProgram, typeof(frmTestProgram)) as frmTestProgram;
             mfrmTestProgram.Init();
             mfrmTestProgram.UpdateControls();
+        }
+
+        /// <summary>
+        /// Brings the test program forward, as Program > Edit does, with its owner set again in
+        /// case it was re-created.
+        /// </summary>
+        public void ShowProgramEdit()
+        {
+            mfrmTestProgram = ShowOrActiveForm(mfrmTestProgram, typeof(frmTestProgram)) as frmTestProgram;
+            mfrmTestProgram.OwnerObjectTestProgram = this;
+            mfrmTestProgram.Init();
+            mfrmTestProgram.UpdateControls();
+        }
+
+        /// <summary>
+        /// Brings the schematic editor forward, as Schematic > Edit does, with its owner set again
+        /// in case it was re-created.
+        /// </summary>
+        public void ShowSchematicEdit()
+        {
+            mSchemaEditor = ShowOrActiveForm(mSchemaEditor, typeof(frmSchematicEditor)) as frmSchematicEditor;
+            mSchemaEditor.OwnerObjectSchematicEditor = this;
+        }
+
+        /// <summary>
+        /// As the Schematic menu's hover does: Edit Test and Delete Test are enabled only while the
+        /// active list has a selection, Insert Test only while a test type is selected.
+        /// </summary>
+        private void ProgramToolStripMenuItem_MouseHover(object sender, EventArgs e)
+        {
+            if (mfrmTestProgram == null || mfrmTestProgram.IsDisposed)
+                return;
+            var list = mfrmTestProgram.SelectedTab == "GeneralTests" ? mfrmTestProgram.lbxTestsTakenGeneral
+                : mfrmTestProgram.SelectedTab == "AuditTests" ? mfrmTestProgram.lbxTestsTakenAudit
+                : mfrmTestProgram.lbxTestsTakenDiagnostic;
+            mnuProgramEditTest.Enabled = list.SelectedIndex >= 0;
+            mnuProgramDeleteTest.Enabled = list.SelectedIndex >= 0;
+            mnuProgramInsertTest.Enabled = mfrmTestProgram.lbxTestList.SelectedIndex >= 0;
+        }
+
+        private void ProgramToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ProgramToolStripMenuItem_MouseHover(sender, e);
+        }
+
+        private void MnuProgramAutoProgram_Click(object sender, EventArgs e)
+        {
+            // The wizard calls OwnerObject.ShowProgramEdit when it ends.
+            new BranoRex.Menu.Program.AutoProgram.FrmAutoProgram
+            {
+                Font = SetFont(),
+                OwnerObject = this,
+                ComPort = Properties.Settings.Default.Port
+            }.Show();
+        }
+
+        private void AboutEditorToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
+            MessageBox.Show($"{Properties.Resources.Caption}{Environment.NewLine}Version {version.Major}.{version.Minor}.{version.Build}",
+                aboutEditorToolStripMenuItem.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// As New does, unsaved changes to a non-empty program are offered for saving: Yes saves
+        /// as Part > Save does and stays open if nothing was written, Cancel stays open.
+        /// </summary>
+        private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            var saved = GlobalVariableService.FileOutput.Replace("\r", "").Replace("\n", "").Replace(" ", "");
+            if (mfrmTestProgram == null || mfrmTestProgram.Output() == saved
+                || (GlobalVariableService.Schematic.Parts.Length == 0
+                    && GlobalVariableService.TestTakenListGeneral.Count == 0
+                    && GlobalVariableService.TestTakenListAudit.Count == 0
+                    && GlobalVariableService.TestTakenListDiagnostic.Count == 0))
+                return;
+
+            var result = MessageBox.Show($"{Properties.Resources.SaveChanges} {PartName}?", Properties.Resources.Title,
+                MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (result == DialogResult.Yes)
+            {
+                _bSave = false;
+                MnuPartSave_Click(sender, e);
+                e.Cancel = !_bSave;
+            }
+            else if (result == DialogResult.Cancel)
+            {
+                e.Cancel = true;
+            }
         }
         #endregion
 

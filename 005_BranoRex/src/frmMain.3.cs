@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using Service;
 using BranoRex.Properties;
-using BranoRex.Schematics.DC1000;
 using BranoRex.Schematics.Setup;
 using System.Media;
 
@@ -166,16 +165,16 @@ namespace BranoRex
                                         // '1' means on, so sON_OFF = true
                                         case '1':
                                             sON_OFF = true;
-                                            _enumResultPrinting = Model.Enums.EnumResultsPrinting.Port;
+                                            _enumResultPrinting = Model.Enums.EnumResultsPrinting.FailuresOnly;
                                             break;
                                         case '3':
-                                            _enumResultPrinting = Model.Enums.EnumResultsPrinting.PortAndPCL;
+                                            _enumResultPrinting = Model.Enums.EnumResultsPrinting.FullReporting;
                                             break;
                                         case 'D':
-                                            _enumKelvinPreCheckUp = Model.Enums.EnumKelvinPreCheckUp.Till1st_Fail;
+                                            _enumKelvinPreCheckUp = Model.Enums.EnumKelvinPreCheckUp.IgnoreOpen;
                                             break;
                                         case 'F':
-                                            _enumKelvinPreCheckUp = Model.Enums.EnumKelvinPreCheckUp.Till10_Attempts;
+                                            _enumKelvinPreCheckUp = Model.Enums.EnumKelvinPreCheckUp.All;
                                             break;
                                         case '2':
                                             //NumberBooking
@@ -586,16 +585,16 @@ Please check STRX or WATX test limits.", "Editor", MessageBoxButtons.OK, Message
                                     // '1' means on, so sON_OFF = true
                                     case '1':
                                         sON_OFF = true;
-                                        _enumResultPrinting = Model.Enums.EnumResultsPrinting.Port;
+                                        _enumResultPrinting = Model.Enums.EnumResultsPrinting.FailuresOnly;
                                         break;
                                     case '3':
-                                        _enumResultPrinting = Model.Enums.EnumResultsPrinting.PortAndPCL;
+                                        _enumResultPrinting = Model.Enums.EnumResultsPrinting.FullReporting;
                                         break;
                                     case 'D':
-                                        _enumKelvinPreCheckUp = Model.Enums.EnumKelvinPreCheckUp.Till1st_Fail;
+                                        _enumKelvinPreCheckUp = Model.Enums.EnumKelvinPreCheckUp.IgnoreOpen;
                                         break;
                                     case 'F':
-                                        _enumKelvinPreCheckUp = Model.Enums.EnumKelvinPreCheckUp.Till10_Attempts;
+                                        _enumKelvinPreCheckUp = Model.Enums.EnumKelvinPreCheckUp.All;
                                         break;
                                     case '2':
                                         //NumberBooking

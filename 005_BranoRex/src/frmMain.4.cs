@@ -9,17 +9,7 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
-using BranoRex.CommonUtil;
-using BranoRex.Dialog;
-using BranoRex.Docking;
-using BranoRex.Enum;
-using BranoRex.Json;
-using BranoRex.Menu.ComputerConfiguration;
-using BranoRex.Menu.ExtractCoreDatabase;
 using BranoRex.Menu.ExtractDiagnosticInformation;
-using BranoRex.Menu.FileInformation;
-using BranoRex.Menu.SmartModule;
-using PartInfoDisplay = BranoRex.Menu.ComputerConfiguration.PartInfoDisplay;
 
 namespace BranoRex
 {
@@ -37,6 +27,11 @@ namespace BranoRex
 		/// it stands when the menu is opened.
 		/// </summary>
 		private void MnuSchematic_MouseHover(object sender, EventArgs e)
+        {
+            CheckCoreAndScreenAvailability();
+        }
+
+        private void MnuSchematic_Click(object sender, EventArgs e)
         {
             CheckCoreAndScreenAvailability();
         }

@@ -1,19 +1,13 @@
 using System.Xml.Serialization;
 using AT5600ControlLibrary;
 using Model;
-using Model.DataObject;
 using Model.Enums;
-using Model.Extensions;
-using Model.Helpers;
 using Model.TestProgram;
 using Newtonsoft.Json;
 using Service;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Model.Helpers.Utils;
-using static Service.FileOps;
-using Color = Model.Helpers.Color;
 
 
 namespace BranoRex
@@ -31,9 +25,9 @@ namespace BranoRex
             // wanted.
             for (int i = 0; i < lsGen.Count; i++)
             {
-                // The seven generator test types from line 24 to line 30 all gather terminals the
+                // The seven high-voltage test types (IR, HPDC, HPAC, DCRT, ACRT, DCVB, ACVB) gather terminals the
                 // same way, from the Used string of each terminal row, into the high-voltage list.
-                if (lsGen[i].EnmTestType == EnumTestType.ProgramLine24_ACIFDCGen)
+                if (lsGen[i].EnmTestType == EnumTestType.IR)
                 {
                     for (int j = 0; j < lsGen[i].Test.Terminals.Count; j++)
                     {
@@ -52,7 +46,7 @@ namespace BranoRex
                         }
                     }
                 }
-                else if (lsGen[i].EnmTestType == EnumTestType.ProgramLine25_ACIFACGen)
+                else if (lsGen[i].EnmTestType == EnumTestType.HPDC)
                 {
                     for (int j = 0; j < lsGen[i].Test.Terminals.Count; j++)
                     {
@@ -65,7 +59,7 @@ namespace BranoRex
                         }
                     }
                 }
-                else if (lsGen[i].EnmTestType == EnumTestType.ProgramLine26_ACIFFreqGen)
+                else if (lsGen[i].EnmTestType == EnumTestType.HPAC)
                 {
                     for (int j = 0; j < lsGen[i].Test.Terminals.Count; j++)
                     {
@@ -78,7 +72,7 @@ namespace BranoRex
                         }
                     }
                 }
-                else if (lsGen[i].EnmTestType == EnumTestType.ProgramLine27_DCIFDCGen)
+                else if (lsGen[i].EnmTestType == EnumTestType.DCRT)
                 {
                     for (int j = 0; j < lsGen[i].Test.Terminals.Count; j++)
                     {
@@ -91,7 +85,7 @@ namespace BranoRex
                         }
                     }
                 }
-                else if (lsGen[i].EnmTestType == EnumTestType.ProgramLine28_DCIFACGen)
+                else if (lsGen[i].EnmTestType == EnumTestType.ACRT)
                 {
                     for (int j = 0; j < lsGen[i].Test.Terminals.Count; j++)
                     {
@@ -104,7 +98,7 @@ namespace BranoRex
                         }
                     }
                 }
-                else if (lsGen[i].EnmTestType == EnumTestType.ProgramLine29_DCIFFreqGen)
+                else if (lsGen[i].EnmTestType == EnumTestType.DCVB)
                 {
                     for (int j = 0; j < lsGen[i].Test.Terminals.Count; j++)
                     {
@@ -117,7 +111,7 @@ namespace BranoRex
                         }
                     }
                 }
-                else if (lsGen[i].EnmTestType == EnumTestType.ProgramLine30_ACDCIFGen)
+                else if (lsGen[i].EnmTestType == EnumTestType.ACVB)
                 {
                     for (int j = 0; j < lsGen[i].Test.Terminals.Count; j++)
                     {
@@ -130,12 +124,12 @@ namespace BranoRex
                         }
                     }
                 }
-                else if (lsGen[i].EnmTestType == EnumTestType.ProgramLine15_XTest
-                    || lsGen[i].EnmTestType == EnumTestType.ProgramLine17_XTest
-                    || lsGen[i].EnmTestType == EnumTestType.ProgramLine18_XTest
-                    || lsGen[i].EnmTestType == EnumTestType.ProgramLine20_XTest
-                    || lsGen[i].EnmTestType == EnumTestType.ProgramLine21_XTest
-                    || lsGen[i].EnmTestType == EnumTestType.ProgramLine22_XTest)
+                else if (lsGen[i].EnmTestType == EnumTestType.MAGX
+                    || lsGen[i].EnmTestType == EnumTestType.WATX
+                    || lsGen[i].EnmTestType == EnumTestType.STRX
+                    || lsGen[i].EnmTestType == EnumTestType.LSBX
+                    || lsGen[i].EnmTestType == EnumTestType.LPBX
+                    || lsGen[i].EnmTestType == EnumTestType.ZBX)
                 {
                     string highTerminal = lsGen[i].Test.Terminals.HighTerminal;
                     string lowTerminal = lsGen[i].Test.Terminals.LowTerminal;
@@ -150,7 +144,7 @@ namespace BranoRex
                         lsTerminalsXTest.Add(lowTerminal);
                     }
                 }
-                else if (lsGen[i].EnmTestType == EnumTestType.ProgramLine16_XTestMulti)
+                else if (lsGen[i].EnmTestType == EnumTestType.VOCX)
                 {
                     for (int j = 0; j < lsGen[i].Test.Terminals.Count; j++)
                     {

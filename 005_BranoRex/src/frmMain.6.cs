@@ -9,14 +9,14 @@ public partial class frmMain : Form
 {
 	/// <summary>
 	/// Sorts the terminals of each audited test into two lists: the seven high-voltage test types
-	/// feed lsTerminalsHighVoltageTest, while contact tests and InterferenceTest feed
+	/// feed lsTerminalsHighVoltageTest, while the X tests (MAGX, WATX, STRX, LSBX, LPBX, ZBX, VOCX) feed
 	/// lsTerminalsXTest. Both lists are appended to, never cleared, so repeated calls accumulate.
 	/// </summary>
 	private void CheckACIFDCAud(List<TestTakenAudit> lsAud)
 	{
 		for (int i = 0; i < lsAud.Count; i++)
 		{
-			if (lsAud[i].EnmTestType == EnumTestType.ACIDCIRLowHighTest)
+			if (lsAud[i].EnmTestType == EnumTestType.IR)
 			{
 				int num3 = 0;
 				while (num3 < lsAud[i].Test.Terminals.Count)
@@ -36,7 +36,7 @@ public partial class frmMain : Form
 					num3++;
 				}
 			}
-			else if (lsAud[i].EnmTestType == EnumTestType.ACHardwareCompliance)
+			else if (lsAud[i].EnmTestType == EnumTestType.HPDC)
 			{
 				int num4 = 0;
 				while (num4 < lsAud[i].Test.Terminals.Count)
@@ -51,7 +51,7 @@ public partial class frmMain : Form
 					num4++;
 				}
 			}
-			else if (lsAud[i].EnmTestType == EnumTestType.DCHardwareCompliance)
+			else if (lsAud[i].EnmTestType == EnumTestType.HPAC)
 			{
 				int num5 = 0;
 				while (num5 < lsAud[i].Test.Terminals.Count)
@@ -66,7 +66,7 @@ public partial class frmMain : Form
 					num5++;
 				}
 			}
-			else if (lsAud[i].EnmTestType == EnumTestType.DCIRCLowHighTest)
+			else if (lsAud[i].EnmTestType == EnumTestType.DCRT)
 			{
 				int num6 = 0;
 				while (num6 < lsAud[i].Test.Terminals.Count)
@@ -81,7 +81,7 @@ public partial class frmMain : Form
 					num6++;
 				}
 			}
-			else if (lsAud[i].EnmTestType == EnumTestType.ACSeriesCapacitor)
+			else if (lsAud[i].EnmTestType == EnumTestType.ACRT)
 			{
 				int num7 = 0;
 				while (num7 < lsAud[i].Test.Terminals.Count)
@@ -96,7 +96,7 @@ public partial class frmMain : Form
 					num7++;
 				}
 			}
-			else if (lsAud[i].EnmTestType == EnumTestType.ACSyncCheckTest)
+			else if (lsAud[i].EnmTestType == EnumTestType.DCVB)
 			{
 				int num8 = 0;
 				while (num8 < lsAud[i].Test.Terminals.Count)
@@ -111,7 +111,7 @@ public partial class frmMain : Form
 					num8++;
 				}
 			}
-			else if (lsAud[i].EnmTestType == EnumTestType.ACWithGround)
+			else if (lsAud[i].EnmTestType == EnumTestType.ACVB)
 			{
 				int num9 = 0;
 				while (num9 < lsAud[i].Test.Terminals.Count)
@@ -131,12 +131,12 @@ public partial class frmMain : Form
 				bool isContactTest;
 				switch (lsAud[i].EnmTestType)
 				{
-				case EnumTestType.ContactResistanceTest:
-				case EnumTestType.ContactCheckTest:
-				case EnumTestType.ContactTimingTest:
-				case EnumTestType.ContactBounceTest:
-				case EnumTestType.ContactLowResistanceTest:
-				case EnumTestType.ContactHighResistanceTest:
+				case EnumTestType.MAGX:
+				case EnumTestType.WATX:
+				case EnumTestType.STRX:
+				case EnumTestType.LSBX:
+				case EnumTestType.LPBX:
+				case EnumTestType.ZBX:
 					isContactTest = true;
 					break;
 				default:
@@ -163,7 +163,7 @@ public partial class frmMain : Form
 				else
 				{
 					// Any type not matched above and not InterferenceTest contributes nothing.
-					if (lsAud[i].EnmTestType != EnumTestType.InterferenceTest)
+					if (lsAud[i].EnmTestType != EnumTestType.VOCX)
 					{
 						continue;
 					}

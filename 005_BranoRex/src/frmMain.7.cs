@@ -18,7 +18,7 @@ namespace BranoRex
                
         /// <summary>
         /// Sorts the terminals of each diagnostic into two lists: lsTerminalsHighVoltageTest for
-        /// ACI, ACV, DCI, DCV, IR, SURGE and ACIF, and lsTerminalsXTest for R, LS, LP, QL, D, Z and
+        /// IR, HPDC, HPAC, DCRT, ACRT, DCVB and ACVB, and lsTerminalsXTest for R, LS, LP, QL, D, Z and
         /// TR. Both lists are only added to here, so terminals from earlier calls stay in them.
         /// </summary>
         private void CheckACIFDCDiag(List<TestTakenDiagnostic> lsDiag)
@@ -28,7 +28,7 @@ namespace BranoRex
 
                 // The seven high-voltage branches below are identical; a type added to one must be
                 // handled the same way in all of them to keep the list consistent.
-                if (lsDiag[i].EnmTestType == EnumTestType.ACI)
+                if (lsDiag[i].EnmTestType == EnumTestType.HPDC)
                 {
                     for (int j = 0; j < lsDiag[i].Test.Terminals.Count; j++)
                     {
@@ -49,7 +49,7 @@ namespace BranoRex
                         }
                     }
                 }
-                else if (lsDiag[i].EnmTestType == EnumTestType.ACV)
+                else if (lsDiag[i].EnmTestType == EnumTestType.HPAC)
                 {
                     for (int j = 0; j < lsDiag[i].Test.Terminals.Count; j++)
                     {
@@ -65,7 +65,7 @@ namespace BranoRex
                         }
                     }
                 }
-                else if (lsDiag[i].EnmTestType == EnumTestType.DCI)
+                else if (lsDiag[i].EnmTestType == EnumTestType.DCRT)
                 {
                     for (int j = 0; j < lsDiag[i].Test.Terminals.Count; j++)
                     {
@@ -81,7 +81,7 @@ namespace BranoRex
                         }
                     }
                 }
-                else if (lsDiag[i].EnmTestType == EnumTestType.DCV)
+                else if (lsDiag[i].EnmTestType == EnumTestType.ACRT)
                 {
                     for (int j = 0; j < lsDiag[i].Test.Terminals.Count; j++)
                     {
@@ -113,7 +113,7 @@ namespace BranoRex
                         }
                     }
                 }
-                else if (lsDiag[i].EnmTestType == EnumTestType.SURGE)
+                else if (lsDiag[i].EnmTestType == EnumTestType.DCVB)
                 {
                     for (int j = 0; j < lsDiag[i].Test.Terminals.Count; j++)
                     {
@@ -129,7 +129,7 @@ namespace BranoRex
                         }
                     }
                 }
-                else if (lsDiag[i].EnmTestType == EnumTestType.ACIF)
+                else if (lsDiag[i].EnmTestType == EnumTestType.ACVB)
                 {
                     for (int j = 0; j < lsDiag[i].Test.Terminals.Count; j++)
                     {

@@ -10,7 +10,6 @@ using System.IO.Ports;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using static Service.CommunicationService;
 using AT5600ControlLibrary;
 
 namespace BranoRex
@@ -71,12 +70,12 @@ namespace BranoRex
         }
 
         // string type value return only string value and string
-        [GeneratedRegex(@"[a-zA-Z]+")]
-        private static partial Regex LettersOnlyRegex();
+        private static readonly Regex _lettersOnlyRegex = new Regex(@"[a-zA-Z]+");
+        private static Regex LettersOnlyRegex() => _lettersOnlyRegex;
 
         // string type value return only numeric value
-        [GeneratedRegex(@"-?\d+(\.\d+)?")]
-        private static partial Regex NumberOnlyRegex();
+        private static readonly Regex _numberOnlyRegex = new Regex(@"-?\d+(\.\d+)?");
+        private static Regex NumberOnlyRegex() => _numberOnlyRegex;
 
         protected override void Dispose(bool disposing)
         {

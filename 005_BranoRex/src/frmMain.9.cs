@@ -393,6 +393,7 @@ namespace BranoRex
             // bgWorker
             // 
             bgWorker.WorkerReportsProgress = true;
+            bgWorker.WorkerSupportsCancellation = true;
             bgWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(BgWorker_DoWork);
             bgWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(BgWorker_ProgressChanged);
             bgWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(BgWorker_RunWorkerCompleted);

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Model.TestProgram;
 using SchematicDraw;
 using Service;
+using static BranoRex.Menu.Tester.FrmRunProgram;
 
 namespace BranoRex
 {
@@ -1004,6 +1005,15 @@ namespace BranoRex
                     The end of the printing section
                 =====================================================*/
             }
+        }
+
+        /// <summary>
+        /// Moves the y cursor past one test, as the run-program report does, and returns it.
+        /// </summary>
+        private int CheckTestFitOnPage(string TestName, string Output, PrintPageEventArgs e)
+        {
+            return _iSecondPageLimit_Y = BranoRex.Menu.Tester.FrmRunProgram.CheckTestFitOnPage(TestName, Output, e, _iSecondPageLimit_Y,
+                _bGeneralHeader || _bAuditHeader || _bDiagnosticHeader);
         }
 
         /// <summary>

@@ -104,15 +104,15 @@ namespace BranoRex
             mfrmTestProgram.OwnerObjectTestProgram = this;
             mSchemaEditor.OwnerObjectSchematicEditor = this;
 
+            // The external-source list exists before a start-up file that names a source is opened.
+            _createXML.CreateXML();
+
             // A non-empty startup argument is opened as a file once both child forms exist and
             // have their owner set.
             if (Args != null && Args != "")
             {
                 OpenTheFile(Args);
             }
-
-            // Runs after any startup file is opened, on every load.
-            _createXML.CreateXML();
         }
 
         /// <summary>
@@ -202,7 +202,7 @@ namespace BranoRex
                 // count plus one.
                 var w = new SchematicWinding(leftOrRight: CoreSide.Left, index: (byte)1, hi: hi, lo: lo, x: 0, y: 0);
 
-                mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.Winding, w, byTerminalOnly: false);
+                mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.AddWinding, w, byTerminalOnly: false);
             }
         }
 
@@ -237,7 +237,7 @@ namespace BranoRex
 
                 var w = new SchematicWinding(leftOrRight: CoreSide.Right, index: (byte)1, hi: hi, lo: lo, x: 0, y: 0);
 
-                mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.Winding, w, byTerminalOnly: false);
+                mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.AddWinding, w, byTerminalOnly: false);
             }
         }
         private void MnuSchematicAddLeftCore_Click(object sender, EventArgs e)
@@ -248,7 +248,7 @@ namespace BranoRex
 
                 if (!AddCoreLimit()) // returns true if limit is exceeded
                 {
-                    mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.Core, AddCore(CoreSide.Left), byTerminalOnly: false);
+                    mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.AddCore, AddCore(CoreSide.Left), byTerminalOnly: false);
                 }
             }
             catch (Exception exc)
@@ -265,7 +265,7 @@ namespace BranoRex
 
                 if (!AddCoreLimit()) // returns true if limit is exceeded
                 {
-                    mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.Core, AddCore(CoreSide.Right), byTerminalOnly: false);
+                    mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.AddCore, AddCore(CoreSide.Right), byTerminalOnly: false);
                 }
             }
             catch (Exception exc)
@@ -282,7 +282,7 @@ namespace BranoRex
 
                 if (!AddScreenLimit()) // returns true if limit is exceeded
                 {
-                    mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.Screen, AddScreen(CoreSide.Left), byTerminalOnly: false);
+                    mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.AddScreen, AddScreen(CoreSide.Left), byTerminalOnly: false);
                 }
             }
             catch (Exception exc)
@@ -299,7 +299,7 @@ namespace BranoRex
 
                 if (!AddScreenLimit()) // returns true if limit is exceeded
                 {
-                    mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.Screen, AddScreen(CoreSide.Right), byTerminalOnly: false);
+                    mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.AddScreen, AddScreen(CoreSide.Right), byTerminalOnly: false);
                 }
             }
             catch (Exception exc)
@@ -361,6 +361,51 @@ namespace BranoRex
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Renames the two terminals of the winding selected on the canvas, with the dialog and
+        /// checks of Add Winding.
+        /// </summary>
+        private void MnuSchematicRenameTerminals_Click(object sender, EventArgs e)
+        {
+            ShowSchematicEdit();
+
+            if (GlobalVariableService.SchematicPartForDeletionOrRename is not SchematicWinding winding)
+            {
+                MessageBox.Show(Resources.NoItemSelectedRename);
+                return;
+            }
+            if (MessageBox.Show(Resources.RenameWarning, Resources.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+            {
+                return;
+            }
+
+            var dlgWinding = new FrmAddWindingDialogue(winding.CoreSide) { Font = SetFont(), Text = mnuSchematicRenameTerminals.Text };
+            dlgWinding.txtTerminal1.Text = winding.Nodes[0].Name;
+            dlgWinding.txtTerminal2.Text = winding.Nodes[1].Name;
+            bool empty, same;
+            do
+            {
+                if (dlgWinding.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                empty = dlgWinding.txtTerminal1.Text.Length == 0 || dlgWinding.txtTerminal2.Text.Length == 0;
+                same = dlgWinding.txtTerminal1.Text == dlgWinding.txtTerminal2.Text;
+                if (empty)
+                {
+                    MessageBox.Show(Resources.ContainEntries, Resources.CaptionTerminalName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                if (same)
+                {
+                    MessageBox.Show(Resources.HiLoNamesNotTheSame, Resources.CaptionTerminalName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            } while (empty || same);
+
+            winding.Nodes[0].Name = dlgWinding.txtTerminal1.Text;
+            winding.Nodes[1].Name = dlgWinding.txtTerminal2.Text;
+            mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.Edit, winding, byTerminalOnly: true);
         }
 
         private bool AddCoreLimit()
@@ -473,7 +518,7 @@ namespace BranoRex
             string output = GlobalVariableService.FileOutput;
             // The saved output has its line breaks and spaces stripped before it is compared with
             // the test program's Output(), so whitespace-only differences do not count as changes.
-            string newFile = output.Replace("\r\n", "").Replace(" ", "");
+            string newFile = output.Replace("\r", "").Replace("\n", "").Replace(" ", "");
             var diffFiles = mfrmTestProgram.Output() != newFile;
 
             if (diffFiles)

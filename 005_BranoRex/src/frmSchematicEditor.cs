@@ -37,13 +37,17 @@ namespace BranoRex
             Size = size;
         }
 
-        public void Action<T>(MasterCanvas.Tool eAddMode, T tAction, bool Rename)
+        public void Action<T>(MasterCanvas.Tool eAddMode, T tAction, bool byTerminalOnly)
         {
             // A failing canvas action only shows its message; UpdateControls is skipped, so the
             // program is not marked changed.
             try
             {
-                masterCanvas1.Action<T>(eAddMode, tAction, Rename);
+                // A rename has already set the part's terminal names: the canvas is only redrawn.
+                if (byTerminalOnly)
+                    masterCanvas1.UpdateSelectedDelItem();
+                else
+                    masterCanvas1.Action<T>(eAddMode, tAction, byTerminalOnly);
                 UpdateControls();
             }
             catch (Exception ex)
@@ -66,9 +70,9 @@ namespace BranoRex
 
         public void UpdateControls()
         {
-            // Resizes the scroll panel to the form's preferred size after every canvas edit, then
-            // flags the program as unsaved.
-            pScrolling.Size = PreferredSize;
+            // The scroll panel fills the form, so it keeps its size; setting it to the form's
+            // PreferredSize (8x53 under Mono) left its scroll bars out of range there. The program
+            // is flagged as unsaved.
             OwnerObjectSchematicEditor.UnsaveChanges();
         }
 

@@ -31,7 +31,7 @@ namespace BranoRex
 
             // All line breaks and spaces are stripped, so this string can only be compared with
             // output stripped the same way.
-            var fileContents = _testProgramService.GetTestProgramOutput().Replace("\r\n", String.Empty).Replace(" ", String.Empty);
+            var fileContents = _testProgramService.GetTestProgramOutput().Replace("\r", String.Empty).Replace("\n", String.Empty).Replace(" ", String.Empty);
 
             return fileContents;
         }
@@ -523,14 +523,14 @@ namespace BranoRex
         /// Accepts one or more letters, digits, whitespace, parentheses, periods, commas, plus or
         /// hyphen characters. An empty string does not match.
         /// </summary>
-        [GeneratedRegex("^[a-zA-Z0-9\\s().,+-]+$")]
-        private static partial Regex NameCheckRegex();
+        private static readonly Regex _nameCheckRegex = new Regex("^[a-zA-Z0-9\\s().,+-]+$");
+        private static Regex NameCheckRegex() => _nameCheckRegex;
 
         /// <summary>
-        /// Matches only "\r\n", the line ending used in the saved program output.
+        /// Matches a line ending of the program output, "\r\n" or "\n".
         /// </summary>
-        [GeneratedRegex("\r\n")]
-        private static partial Regex EndOfLineRegex();
+        private static readonly Regex _endOfLineRegex = new Regex("\r?\n");
+        private static Regex EndOfLineRegex() => _endOfLineRegex;
 
         /// <summary>
         /// Clean up any resources being used.

@@ -12,6 +12,7 @@ using Model.TestProgram;
 using Model;
 using Model.Enums;
 using Newtonsoft.Json;
+using Schematic = Model.TestProgram.Schematic;
 
 namespace BranoRex
 {
@@ -59,8 +60,8 @@ namespace BranoRex
 
                 foreach (var node in part.Nodes)
                 {
-                    // Only CoreSide.Left maps to Dry, and every other side value maps to Wet.
-                    var platformSide = node.CoreSide == CoreSide.Left ? EnumPlatformSide.Dry : EnumPlatformSide.Wet;
+                    // Only CoreSide.Left maps to L, and every other side value maps to R.
+                    var platformSide = node.CoreSide == CoreSide.Left ? EnumPlatformSide.L : EnumPlatformSide.R;
                     schematicValue.Add(new SchematicValue
                     {
                         StartMarker = 1,
@@ -206,7 +207,7 @@ namespace BranoRex
 
                 foreach (SchematicNode node in part.Nodes)
                 {
-                    var platformSide = node.CoreSide == CoreSide.Left ? EnumPlatformSide.Dry : EnumPlatformSide.Wet;
+                    var platformSide = node.CoreSide == CoreSide.Left ? EnumPlatformSide.L : EnumPlatformSide.R;
                     schematicValue.Add(new SchematicValue
                     {
                         StartMarker = 1,

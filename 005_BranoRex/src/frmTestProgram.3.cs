@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Model.TestType.Interface;
-using Service.Interface;
 using Model.Enums;
 using Service.TestType;
 using System.Linq;
 using Service;
-using Model.ConsoleCommand;
 using Model.TestType;
-using Model.TestType.Interface.TestWithManyTerminals;
 using System.Drawing;
 
 namespace BranoRex
@@ -35,7 +32,7 @@ namespace BranoRex
             TestTypesGroupings = TestTypesGrouping.TestTypesGroupings;
             // This form is only a default. Every supported branch below replaces it, and the
             // unsupported branch returns before it is shown.
-            FormTest activeForm = new frmTest(testTypeIndex);
+            FormTest activeForm = new FormTest(testTypeIndex);
 
             //Create test class by enum, enum value and command string method name are the same.
             EnumTestType enamTestType = (EnumTestType)testTypeIndex;
@@ -52,9 +49,9 @@ namespace BranoRex
                 // The configuration flag is checked first, so with it set these two power tests
                 // get a 40 W top limit. The 6 kW branches below only run when the flag is clear.
                 // Moving those branches above would ignore the flag.
-                if (GlobalVariableService.ChangeLimitSTRX_WATX && enamTestType == EnumTestType.TST_AT260_BURSTIMPULSE)
+                if (GlobalVariableService.ChangeLimitSTRX_WATX && enamTestType == EnumTestType.STRX)
                 {
-                    // Only the first entry of LimitsObjects is changed, so the burst impulse limit
+                    // Only the first entry of LimitsObjects is changed, so the STRX limit
                     // needs at least one entry. With none, this line throws.
                     testTaken.Test.Limit.LimitsObjects[0].Option.Range1.Max = 40f;
                     // The readable text is set next to Max so the dialog's range hint matches the
@@ -62,9 +59,9 @@ namespace BranoRex
                     testTaken.Test.Limit.LimitsObjects[0].Option.Range1.MinMaxReadableRange = "100mW to 40W";
                     aTest = testTaken.Test;
                 }
-                else if (GlobalVariableService.ChangeLimitSTRX_WATX && enamTestType == EnumTestType.TST_AT260_INCREMENTALINDUCTANCE)
+                else if (GlobalVariableService.ChangeLimitSTRX_WATX && enamTestType == EnumTestType.WATX)
                 {
-                    // Incremental inductance keeps separate maximum, minimum and nominal units.
+                    // WATX keeps separate maximum, minimum and nominal units.
                     // All three get the same top limit so their ranges agree.
                     testTaken.Test.Limit.MaximumUnit.Range1.Max = 40f;
                     testTaken.Test.Limit.MaximumUnit.Range1.MinMaxReadableRange = "100mW to 40W";
@@ -77,7 +74,7 @@ namespace BranoRex
 
                     aTest = testTaken.Test;
                 }
-                else if (enamTestType == EnumTestType.TST_AT260_BURSTIMPULSE)
+                else if (enamTestType == EnumTestType.STRX)
                 {
                     // Without the flag the top limit is 6000, which the text shows as 6kW. Either
                     // way the lower end in the text stays at 100mW.
@@ -85,7 +82,7 @@ namespace BranoRex
                     testTaken.Test.Limit.LimitsObjects[0].Option.Range1.MinMaxReadableRange = "100mW to 6kW";
                     aTest = testTaken.Test;
                 }
-                else if (enamTestType == EnumTestType.TST_AT260_INCREMENTALINDUCTANCE)
+                else if (enamTestType == EnumTestType.WATX)
                 {
                     testTaken.Test.Limit.MaximumUnit.Range1.Max = 6000f;
                     testTaken.Test.Limit.MaximumUnit.Range1.MinMaxReadableRange = "100mW to 6kW";
@@ -519,16 +516,7 @@ namespace BranoRex
                                                                       IUserOffset,
                                                                       ICompensationAny>)aTest;
 
-                // Inside group 22 the load check type gets its own dialog. Every other type in the
-                // group uses frmTest23.
-                if (enamTestType == EnumTestType.TST_ELT_LOADCHECK)
-                {
-                    activeForm = new TestType.frmTest27(SelectedTab, enamTestType, typeObject);
-                }
-                else
-                {
-                    activeForm = new TestType.frmTest23(SelectedTab, enamTestType, typeObject);
-                }
+                activeForm = new TestType.frmTest23(SelectedTab, enamTestType, typeObject);
             }
             else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)23).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {

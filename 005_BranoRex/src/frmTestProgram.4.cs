@@ -32,9 +32,9 @@ public partial class frmTestProgram : Form
             // if the dialog is later cancelled.
             if (GlobalVariableService.ChangeLimitSTRX_WATX)
             {
-                if (testType == EnumTestType.WATt)
+                if (testType == EnumTestType.STRX)
                 {
-                    // This assumes the WATt limit has at least one entry in LimitsObjects. The Max
+                    // This assumes the STRX limit has at least one entry in LimitsObjects. The Max
                     // value and the readable text are set together so the displayed range matches
                     // the bound that is enforced.
                     prmTest.Limit.LimitsObjects[0].Option.Range1.Max = 40f;
@@ -42,9 +42,9 @@ public partial class frmTestProgram : Form
                     prmTest = testTakenDiagnostic.Test;
                 }
 
-                if (testType == EnumTestType.STRX)
+                if (testType == EnumTestType.WATX)
                 {
-                    // STRX keeps three separate unit ranges (maximum, minimum, nominal). All three
+                    // WATX keeps three separate unit ranges (maximum, minimum, nominal). All three
                     // get the same bound so none of them allows more than the others.
                     prmTest.Limit.MaximumUnit.Range1.Max = 40f;
                     prmTest.Limit.MaximumUnit.Range1.MinMaxReadableRange = "100mW to 40W";
@@ -57,16 +57,16 @@ public partial class frmTestProgram : Form
             }
             else
             {
-                if (testType == EnumTestType.WATt)
+                if (testType == EnumTestType.STRX)
                 {
                     // Without the global flag, the wider 6000 bound applies. The flag decides the
-                    // upper power limit every time an existing WATt or STRX step is edited.
+                    // upper power limit every time an existing STRX or WATX step is edited.
                     prmTest.Limit.LimitsObjects[0].Option.Range1.Max = 6000f;
                     prmTest.Limit.LimitsObjects[0].Option.Range1.MinMaxReadableRange = "100mW to 6kW";
                     prmTest = testTakenDiagnostic.Test;
                 }
 
-                if (testType == EnumTestType.STRX)
+                if (testType == EnumTestType.WATX)
                 {
                     prmTest.Limit.MaximumUnit.Range1.Max = 6000f;
                     prmTest.Limit.MaximumUnit.Range1.MinMaxReadableRange = "100mW to 6kW";
@@ -102,7 +102,7 @@ public partial class frmTestProgram : Form
         // the dialog. A type listed in more than one group always opens the dialog of the earliest
         // matching branch. A type in none of them reaches the "not supported" message.
         if (testTypeGroups
-            .Where(x => x.GroupType == EnumGroupType.TestHiLoAvailUsedMeasureBwFreqLimit).ToList()
+            .Where(x => x.GroupType == EnumGroupType.GT1).ToList()
             .Exists(x => x.EnmTestType == testTypeIndex))
         {
             // prmTest is dynamic, so this assignment is a runtime conversion. If the test object
@@ -115,7 +115,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest1(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithTerminalAvailableFrequencyAndLimitAny).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT2).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestHiLoAvailUsed<IIntegration, IParameter,
@@ -125,7 +125,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest2(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithTerminalAvailableFrequencyAndLimitMinMaxWithoutIntegration).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT3).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestHiLoAvailUsedNoIntegration<IParameter, 
@@ -135,7 +135,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest3(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWith2TerminalsMeasuredWithLimit).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT4).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITest<IIntegration, IParameter,
@@ -145,7 +145,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest4(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithoutIntegration).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT5).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestNoIntegrationWithCompensation<IParameter,
@@ -155,7 +155,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest5(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWith2TerminalsAndLimitMinMax).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT6).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITest<IIntegration, IParameter,
@@ -165,7 +165,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest6(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWith2TerminalsAndLimitXYMatching).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT7).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestWith2TerminalsXY<IIntegration, IParameter,
@@ -175,7 +175,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest7(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWith2TerminalsAndLimitNominalRatioMatching)
+                 .Where(x => x.GroupType == EnumGroupType.GT8)
                  .ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
@@ -185,7 +185,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest8(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithAvailableAndUsedTerminalsAndLimitMinMaxAndCompensation)
+                 .Where(x => x.GroupType == EnumGroupType.GT9)
                  .ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
@@ -196,7 +196,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest9(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithAvailableResistance).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT10).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestHiLoAvailUsed<IIntegration, IParameter,
@@ -206,7 +206,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest10(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithAvailableNominalRatio).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT11).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestHiLoAvailUsed<IIntegration, IParameter,
@@ -216,7 +216,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest11(SelectedTab, testType, test);
         }
          else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithPolarityAndModeLimitTurnsRatio).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT12).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestWithPolarity<IIntegration, 
@@ -226,7 +226,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest12(SelectedTab, testType, test);
         }
          else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithPolarityMeasurementModeAndMinMax).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT13).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
          {
              ITestWithPolarity<IIntegration, IParameter,
@@ -236,7 +236,7 @@ public partial class frmTestProgram : Form
              frmTest = new BranoRex.TestType.frmTest13(SelectedTab, testType, test);
          }
          else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithMeasurementPolarityAndMinMax).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT14).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
          {
              ITestWithMeasurementAndPolarity<IIntegration, IParameter,
@@ -246,7 +246,7 @@ public partial class frmTestProgram : Form
              frmTest = new BranoRex.TestType.frmTest14(SelectedTab, testType, test);
          }
          else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithManyTerminalsAndLimitMinMax).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT15).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
          {
              ITestWithManyTerminals<IIntegration, IParameter,
@@ -255,7 +255,7 @@ public partial class frmTestProgram : Form
              frmTest = new BranoRex.TestType.frmTest15(SelectedTab, testType, test);
          }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithManyTerminalsInputAndOutputAndLimitMinMax).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT16).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestWithManyTerminalsInputAndOutput<IIntegration, IParameter,
@@ -264,7 +264,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest16(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithReferenceImpedance).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT17).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestWithReferenceImpedance<IIntegration, IParameter,
@@ -274,7 +274,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest17(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWith2TerminalsAndHiWithCommonAndLimitMinMax).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT18).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestWith2Terminals<IIntegration, IParameter,
@@ -283,7 +283,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest18(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.Test2HiLoWithCompensation).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT19).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITest2HiLoWithCompensation<IIntegration, IParameter,
@@ -293,7 +293,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest19(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithFrequencyInputAndLimitAny).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT20).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestWithFrequency<IIntegration, IParameter,
@@ -303,7 +303,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest20(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithFrequencyInputAndLimitMinMax).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT21).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestWithMeasurement<IIntegration, IParameter,
@@ -314,7 +314,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest21(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithOscillatorSquareWaveAreaRatData).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT22).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITest<IIntegration, IParameter,
@@ -324,22 +324,17 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest22(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithFrequencyAndLimitAny).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT23).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestHiLoAvailUsed<IIntegration, IParameter,
                 ITerminalAvailableAndUsed,
                 ILimitAny,
                 IUserOffset, ICompensationAny> test = prmTest;
-            // WATX shares this group's interface but has its own dialog. Every other type in the
-            // group uses frmTest23.
-            if(testType == EnumTestType.WATX) 
-                frmTest = new BranoRex.TestType.frmTest27(SelectedTab, testType, test);
-            else
-                 frmTest = new BranoRex.TestType.frmTest23(SelectedTab, testType, test);
+            frmTest = new BranoRex.TestType.frmTest23(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWithFrequencyAndLimitMinMax).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT24).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITest<IIntegration, IParameter,
@@ -349,7 +344,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest24(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWith2HiLoWithCompensation).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT25).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITest<IIntegration, IParameter,
@@ -359,7 +354,7 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTest25(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestType_Trim).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT26).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestTrim test = prmTest;
@@ -367,21 +362,21 @@ public partial class frmTestProgram : Form
             frmTest = new BranoRex.TestType.frmTrim(testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestTypeOut).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT27).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestRelay<IRelay> test = prmTest;
             frmTest = new BranoRex.TestType.frmOut(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestWait).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT28).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestWait<IWait> test = prmTest;
             frmTest = new BranoRex.TestType.frmWait(SelectedTab, testType, test);
         }
         else if (testTypeGroups
-                 .Where(x => x.GroupType == EnumGroupType.TestType_AlienTegAMBMisc).ToList()
+                 .Where(x => x.GroupType == EnumGroupType.GT29).ToList()
                  .Exists(x => x.EnmTestType == testTypeIndex))
         {
             ITestWithManyTerminals<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> test = prmTest;

@@ -1,13 +1,7 @@
 using AT5600ControlLibrary;
-using Model.GeneratorServices;
-using Model.MeterSetting;
 using Model.TestProgram;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SchematicDefinition.Defs;
-using SchematicDefinition.Extensions;
-using SchematicDraw.Shapes;
-using SchematicDraw.Shapes.Containers;
 using Service;
 using System;
 using System.Collections.Generic;
@@ -17,9 +11,6 @@ using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using BranoRex.Code;
-using BranoRex.Dialogs;
-using Service.TcpComService;
 using System.Xml.Serialization;
 
 namespace BranoRex

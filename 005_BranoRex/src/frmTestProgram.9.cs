@@ -8,9 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using BranoRex.Components;
 using BranoRex.ErrorCode;
-using BranoRex.Utils;
 
 namespace BranoRex
 {

@@ -16,7 +16,6 @@ using SchematicDefinition;
 using Model;
 
 using System.Drawing;
-using BranoRex.TestType.InterfaceControl;
 
 namespace BranoRex
 {
@@ -33,30 +32,30 @@ namespace BranoRex
         {
             List<TestTypesGrouping> _testTypesGroupings = new();
             _testTypesGroupings = TestTypesGrouping.TestTypesGroupings;
-            FormTest _atp = new frmTest(testTypeIndex);
+            FormTest _atp = new FormTest(testTypeIndex);
             EnumTestType testType = (EnumTestType)testTypeIndex;
             TestInstance testInstance = new TestInstance();
             dynamic test;
             if (action == EnumTestAction.Edit)
             {
                 test = testTakenAudit.Test;
-                // Only STRX_PB and STRX are adjusted, and only on Edit. The flag picks a ceiling
+                // Only STRX and WATX are adjusted, and only on Edit. The flag picks a ceiling
                 // of 40 W or 6000 W (6 kW), and the readable text must match the number. These
                 // writes change testTakenAudit.Test before the dialog opens, so they stay in place
                 // even if the dialog is cancelled or the type is unsupported.
                 if (GlobalVariableService.ChangeLimitSTRX_WATX)
                 {
-                    if (testType == EnumTestType.STRX_PB)
+                    if (testType == EnumTestType.STRX)
                     {
-                        // STRX_PB keeps its range in the first LimitsObjects entry, so that list
+                        // STRX keeps its range in the first LimitsObjects entry, so that list
                         // must hold at least one item.
                         testTakenAudit.Test.Limit.LimitsObjects[0].Option.Range1.Max = 40F;
                         testTakenAudit.Test.Limit.LimitsObjects[0].Option.Range1.MinMaxReadableRange = "100mW to 40W";
                         test = testTakenAudit.Test;
                     }
-                    else if (testType == EnumTestType.STRX)
+                    else if (testType == EnumTestType.WATX)
                     {
-                        // STRX keeps maximum, minimum and nominal as separate units. All three get
+                        // WATX keeps maximum, minimum and nominal as separate units. All three get
                         // the same ceiling so that none is left at the other limit.
                         testTakenAudit.Test.Limit.MaximumUnit.Range1.Max = 40F;
                         testTakenAudit.Test.Limit.MaximumUnit.Range1.MinMaxReadableRange = "100mW to 40W";
@@ -69,14 +68,14 @@ namespace BranoRex
                 }
                 else
                 {
-                    if (testType == EnumTestType.STRX_PB)
+                    if (testType == EnumTestType.STRX)
                     {
                         // Same targets as the flag branch above, but with the 6 kW ceiling.
                         testTakenAudit.Test.Limit.LimitsObjects[0].Option.Range1.Max = 6000F;
                         testTakenAudit.Test.Limit.LimitsObjects[0].Option.Range1.MinMaxReadableRange = "100mW to 6kW";
                         test = testTakenAudit.Test;
                     }
-                    else if (testType == EnumTestType.STRX)
+                    else if (testType == EnumTestType.WATX)
                     {
                         testTakenAudit.Test.Limit.MaximumUnit.Range1.Max = 6000F;
                         testTakenAudit.Test.Limit.MaximumUnit.Range1.MinMaxReadableRange = "100mW to 6kW";
@@ -104,11 +103,11 @@ namespace BranoRex
                     return;
                 }
             }
-            // Groups are tested in order G0 to G28, and the first group listing testTypeIndex
+            // Groups are tested in order GT1 to GT29, and the first group listing testTypeIndex
             // picks the dialog. If a type is listed in two groups, the earlier one wins. Each
             // branch assigns the dynamic test to that group's interface. This conversion is
             // checked at run time and throws if the test object does not implement that interface.
-            var testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G0).ToList();
+            var testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT1).ToList();
             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG0 = test;
@@ -116,7 +115,7 @@ namespace BranoRex
             }
             else
             {
-                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G1).ToList();
+                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT2).ToList();
                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                 {
                     ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny> atTestG1 = test;
@@ -124,7 +123,7 @@ namespace BranoRex
                 }
                 else
                 {
-                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G2).ToList();
+                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT3).ToList();
                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                     {
                         ITestHiLoAvailUsedNoIntegration<IParameter, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny> atTestG2 = test;
@@ -132,7 +131,7 @@ namespace BranoRex
                     }
                     else
                     {
-                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G3).ToList();
+                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT4).ToList();
                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                         {
                             ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG3 = test;
@@ -140,7 +139,7 @@ namespace BranoRex
                         }
                         else
                         {
-                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G4).ToList();
+                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT5).ToList();
                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                             {
                                 ITestNoIntegrationWithCompensation<IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG4 = test;
@@ -148,7 +147,7 @@ namespace BranoRex
                             }
                             else
                             {
-                                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G5).ToList();
+                                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT6).ToList();
                                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                 {
                                     ITest<IIntegration, IParameter, ITerminal, ILimit, IUserOffset, ICompensationAny> atTestG5 = test;
@@ -156,7 +155,7 @@ namespace BranoRex
                                 }
                                 else
                                 {
-                                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G6).ToList();
+                                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT7).ToList();
                                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                     {
                                         ITestWith2TerminalsXY<IIntegration, IParameter, ITerminalHighAndLow, ILimitMatchingXYResistance, IUserOffset, ICompensationAny> atTestG6 = test;
@@ -164,7 +163,7 @@ namespace BranoRex
                                     }
                                     else
                                     {
-                                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G7).ToList();
+                                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT8).ToList();
                                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                         {
                                             ITestWith2TerminalsXY<IIntegration, IParameter, ITerminalHighAndLow, ILimitMatchingNominalRatio, IUserOffset, ICompensationAny> atTestG7 = test;
@@ -172,7 +171,7 @@ namespace BranoRex
                                         }
                                         else
                                         {
-                                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G8).ToList();
+                                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT9).ToList();
                                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                             {
                                                 ITestHiLoAddCompensation<IIntegration, IParameter, ITerminalHighAndLow, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny> atTestG8 = test;
@@ -180,7 +179,7 @@ namespace BranoRex
                                             }
                                             else
                                             {
-                                                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G9).ToList();
+                                                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT10).ToList();
                                                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                 {
                                                     ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny> atTestG9 = test;
@@ -188,7 +187,7 @@ namespace BranoRex
                                                 }
                                                 else
                                                 {
-                                                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G10).ToList();
+                                                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT11).ToList();
                                                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                     {
                                                         ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitMatchingNominalRatio, IUserOffset, ICompensationAny> atTestG10 = test;
@@ -196,7 +195,7 @@ namespace BranoRex
                                                     }
                                                     else
                                                     {
-                                                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G11).ToList();
+                                                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT12).ToList();
                                                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                         {
                                                             ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny> atTestG11 = test;
@@ -204,7 +203,7 @@ namespace BranoRex
                                                         }
                                                         else
                                                         {
-                                                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G12).ToList();
+                                                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT13).ToList();
                                                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                             {
                                                                 ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny> atTestG12 = test;
@@ -212,7 +211,7 @@ namespace BranoRex
                                                             }
                                                             else
                                                             {
-                                                                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G13).ToList();
+                                                                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT14).ToList();
                                                                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                 {
                                                                     ITestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny> atTestG13 = test;
@@ -220,7 +219,7 @@ namespace BranoRex
                                                                 }
                                                                 else
                                                                 {
-                                                                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G14).ToList();
+                                                                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT15).ToList();
                                                                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                     {
                                                                         ITestWithManyTerminals<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG14 = test;
@@ -228,7 +227,7 @@ namespace BranoRex
                                                                     }
                                                                     else
                                                                     {
-                                                                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G15).ToList();
+                                                                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT16).ToList();
                                                                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                         {
                                                                             ITestWithManyTerminalsInputAndOutput<IIntegration, IParameter, ITerminalInputAndOutput, ILimitMinMax, IUserOffset, ICompensationAny> atTestG15 = test;
@@ -236,7 +235,7 @@ namespace BranoRex
                                                                         }
                                                                         else
                                                                         {
-                                                                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G16).ToList();
+                                                                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT17).ToList();
                                                                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                             {
                                                                                 ITestWithReferenceImpedance<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IReferenceImpedance, ICompensationAny> atTestG16 = test;
@@ -244,7 +243,7 @@ namespace BranoRex
                                                                             }
                                                                             else
                                                                             {
-                                                                                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G17).ToList();
+                                                                                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT18).ToList();
                                                                                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                 {
                                                                                     ITestWith2Terminals<IIntegration, IParameter, ITerminalHighAndLowWithCommon, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG17 = test;
@@ -252,7 +251,7 @@ namespace BranoRex
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G18).ToList();
+                                                                                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT19).ToList();
                                                                                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                     {
                                                                                         ITest2HiLoWithCompensation<IIntegration, IParameter, ITerminal2HighAndLowWithOptional, ILimitMinMax, IUserOffset, ICompensationAny> atTestG18 = test;
@@ -260,7 +259,7 @@ namespace BranoRex
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G19).ToList();
+                                                                                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT20).ToList();
                                                                                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                         {
                                                                                             ITestWithFrequency<IIntegration, IParameter, ITerminalHighAndLow, ILimitAny, IUserOffset, IFrequency, ICompensationAny> atTestG19 = test;
@@ -268,7 +267,7 @@ namespace BranoRex
                                                                                         }
                                                                                         else
                                                                                         {
-                                                                                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G20).ToList();
+                                                                                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT21).ToList();
                                                                                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                             {
                                                                                                 ITestWithMeasurement<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IFrequency, IMeasurement, ICompensationAny> atTestG20 = test;
@@ -276,7 +275,7 @@ namespace BranoRex
                                                                                             }
                                                                                             else
                                                                                             {
-                                                                                                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G21).ToList();
+                                                                                                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT22).ToList();
                                                                                                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                 {
                                                                                                     ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitAny, IUserOffset, ICompensationAny> atTestG21 = test;
@@ -284,24 +283,15 @@ namespace BranoRex
                                                                                                 }
                                                                                                 else
                                                                                                 {
-                                                                                                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G22).ToList();
+                                                                                                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT23).ToList();
                                                                                                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                     {
                                                                                                         ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny> atTestG22 = test;
-                                                                                                        // OCP is listed in G22 with the other available/used
-                                                                                                        // types, but it gets its own dialog.
-                                                                                                        if (testType == EnumTestType.OCP)
-                                                                                                        {
-                                                                                                            _atp = new TestType.frmTest27(SelectedTab, testType, atTestG22);
-                                                                                                        }
-                                                                                                        else
-                                                                                                        {
-                                                                                                            _atp = new TestType.frmTest23(SelectedTab, testType, atTestG22);
-                                                                                                        }
+                                                                                                        _atp = new TestType.frmTest23(SelectedTab, testType, atTestG22);
                                                                                                     }
                                                                                                     else
                                                                                                     {
-                                                                                                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G23).ToList();
+                                                                                                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT24).ToList();
                                                                                                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                         {
                                                                                                             ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG23 = test;
@@ -309,7 +299,7 @@ namespace BranoRex
                                                                                                         }
                                                                                                         else
                                                                                                         {
-                                                                                                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G24).ToList();
+                                                                                                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT25).ToList();
                                                                                                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                             {
                                                                                                                 ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG24 = test;
@@ -317,7 +307,7 @@ namespace BranoRex
                                                                                                             }
                                                                                                             else
                                                                                                             {
-                                                                                                                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G25).ToList();
+                                                                                                                testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT26).ToList();
                                                                                                                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                                 {
                                                                                                                     // The trim dialog is the only one built without
@@ -327,7 +317,7 @@ namespace BranoRex
                                                                                                                 }
                                                                                                                 else
                                                                                                                 {
-                                                                                                                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G26).ToList();
+                                                                                                                    testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT27).ToList();
                                                                                                                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                                     {
                                                                                                                         ITestRelay<IRelay> atTestG26 = test;
@@ -335,7 +325,7 @@ namespace BranoRex
                                                                                                                     }
                                                                                                                     else
                                                                                                                     {
-                                                                                                                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G27).ToList();
+                                                                                                                        testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT28).ToList();
                                                                                                                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                                         {
                                                                                                                             ITestWait<IWait> atTestG27 = test;
@@ -343,7 +333,7 @@ namespace BranoRex
                                                                                                                         }
                                                                                                                         else
                                                                                                                         {
-                                                                                                                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.G28).ToList();
+                                                                                                                            testTypeGroup = _testTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT29).ToList();
                                                                                                                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                                             {
                                                                                                                                 ITestWithManyTerminals<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG28 = test;

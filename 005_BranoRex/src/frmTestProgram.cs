@@ -5,18 +5,14 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Model;
-using Model.Database;
 using Model.Enums;
 using Model.Schematic;
-using Model.TestParameter;
 using Model.TestProgram;
 using Model.TestType;
 using SchematicDefinition;
 using SchematicDraw;
 using Service;
 using Service.TestOuput;
-using BranoRex.Models.InputOutputOption;
-using static BranoRex.frmProgramOptions;
 
 namespace BranoRex
 {
@@ -153,6 +149,84 @@ namespace BranoRex
         }
 
         /// <summary>
+        /// The distinct terminal names used by the general, audit and diagnostic tests, whatever
+        /// shape their Terminals take. Tests without terminals add none.
+        /// </summary>
+        public List<string> GetTerminals()
+        {
+            lsTerminals.Clear();
+            var tests = GlobalVariableService.TestTakenListGeneral.Select(x => (object)x.Test)
+                .Concat(GlobalVariableService.TestTakenListAudit.Select(x => (object)x.Test))
+                .Concat(GlobalVariableService.TestTakenListDiagnostic.Select(x => (object)x.Test));
+            foreach (var test in tests)
+            {
+                var terminals = test?.GetType().GetProperty("Terminals")?.GetValue(test);
+                if (terminals is System.Collections.IEnumerable list)
+                    foreach (var terminal in list) AddTerminals(terminal);
+                else
+                    AddTerminals(terminals);
+            }
+            return lsTerminals;
+        }
+
+        private void AddTerminals(object terminal)
+        {
+            var names = new List<string>();
+            if (terminal is Model.TestType.Interface.ITerminalHighAndLow highAndLow)
+                names.AddRange(new[] { highAndLow.HighTerminal, highAndLow.LowTerminal });
+            if (terminal is Model.TestType.Interface.ITerminalHighAndLowWithCommon withCommon)
+                names.Add(withCommon.CommonTerminal);
+            if (terminal is Model.TestType.Interface.ITerminalAvailableAndUsed availableAndUsed && availableAndUsed.Used != null)
+                names.AddRange(availableAndUsed.Used.Split(';'));
+            if (terminal is Model.TestType.Interface.ITerminal2HighAndLowWithOptional twoPairs)
+            {
+                AddTerminals(twoPairs.Terminal1);
+                AddTerminals(twoPairs.Terminal2);
+                names.Add(twoPairs.OptionalTerminal?.Value);
+            }
+            foreach (var name in names.Where(name => !string.IsNullOrEmpty(name)))
+                AddTerminal(name);
+        }
+
+        /// <summary>
+        /// Refills the general list box from the global general list in the same way as the audit
+        /// list. General tests are numbered from 1.
+        /// </summary>
+        private void LoadTestTakenListGeneral()
+        {
+            // Windows Forms rejects changes to Items while a DataSource is bound, so the binding
+            // is dropped before clearing.
+            lbxTestsTakenGeneral.DataSource = null;
+            if (InvokeRequired)
+            {
+                Invoke(new Action(() => lbxTestsTakenGeneral.Items.Clear()));
+            }
+            else
+            {
+                lbxTestsTakenGeneral.Items.Clear();
+            }
+
+            if (GlobalVariableService.TestTakenListGeneral != null)
+            {
+                for (int i = 0; i < GlobalVariableService.TestTakenListGeneral.Count; i++)
+                {
+                    // Only the first error entry with this test number is used.
+                    var code = GlobalVariableService.TestTakenListGenErrorColorCode.FirstOrDefault(x => x.TestNumber == i + 1);
+                    var tk = GlobalVariableService.TestTakenListGeneral[i];
+                    int index = i;
+                    if (InvokeRequired)
+                    {
+                        Invoke(new Action(() => AddTestTakenGeneralItem(index, tk, code != null, code?.ErrorCode, code?.HexColor)));
+                    }
+                    else
+                    {
+                        AddTestTakenGeneralItem(index, tk, code != null, code?.ErrorCode, code?.HexColor);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Refills the audit list box from the global audit list. Schematic tests get a fresh
         /// output line, and matching error codes and colours are shown. A null list leaves the box
         /// empty.
@@ -207,7 +281,7 @@ namespace BranoRex
                         {
                             // Invoke blocks until the delegate has run, so the captured i is still
                             // the current loop index here.
-                            if (GlobalVariableService.TestTakenListAudit[i].EnmTestType == EnumTestType.SchematicTest)
+                            if (GlobalVariableService.TestTakenListAudit[i].EnmTestType == EnumTestType.CTY)
                             {
                                 StringBuilder _fileOut = new StringBuilder();
                                 // Each load rebuilds the schematic test's output line from the
@@ -234,7 +308,7 @@ namespace BranoRex
                     }
                     else
                     {
-                        if (GlobalVariableService.TestTakenListAudit[i].EnmTestType == EnumTestType.SchematicTest)
+                        if (GlobalVariableService.TestTakenListAudit[i].EnmTestType == EnumTestType.CTY)
                         {
                             StringBuilder _fileOut = new StringBuilder();
                             string SchematicTestOut = SchematicOutputService.SchematicFileOutput(GetTerminalWindings());
@@ -311,7 +385,7 @@ namespace BranoRex
                         {
                             // Invoke blocks until the delegate has run, so the captured i is still
                             // the current loop index here.
-                            if (GlobalVariableService.TestTakenListDiagnostic[i].EnmTestType == EnumTestType.SchematicTest)
+                            if (GlobalVariableService.TestTakenListDiagnostic[i].EnmTestType == EnumTestType.CTY)
                             {
                                 StringBuilder _fileOut = new StringBuilder();
                                 // Each load rebuilds the schematic test's output line from the
@@ -336,7 +410,7 @@ namespace BranoRex
                     }
                     else
                     {
-                        if (GlobalVariableService.TestTakenListDiagnostic[i].EnmTestType == EnumTestType.SchematicTest)
+                        if (GlobalVariableService.TestTakenListDiagnostic[i].EnmTestType == EnumTestType.CTY)
                         {
                             StringBuilder _fileOut = new StringBuilder();
                             string SchematicTestOut = SchematicOutputService.SchematicFileOutput(GetTerminalWindings());

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Model.Modules.Interface;
 using Service;
 using BranoRex.UserControl;
 using Model.TestType.Interface;

@@ -5,11 +5,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Model.Enums;
-using Model.KeySightCompensation.Class;
 using Model.TestType.Interface;
 using Service;
 using Service.Tester;
-using BranoRex.TestType.Validation;
 using BranoRex.UserControl;
 using Service.TestOuput;
 
@@ -142,18 +140,6 @@ namespace BranoRex.TestType
                 if(!resultBadSelection)// Test has valid form and user input
                 {
                     string strCommand = MeasureService.GT1(_testType, _test);
-
-                    EnumTestType[] enumUserSelectable = { EnumTestType.INA_Level_w_Respect_to_System_GT5_1_Level_Audit };
-                    EnumTestType[] enumTestTypeArray = { EnumTestType.Terminal_Resistance_GT1_27, EnumTestType.Terminal_Resistance_with_Source_GT1_30 };
-
-                    enumTestTypeArray = enumTestTypeArray.Concat(enumUserSelectable).ToArray();
-
-                    // The three listed types keep the dialog's default compensation types. All
-                    // others are limited to the two set here.
-                    if (!enumTestTypeArray.Contains(_testType))
-                    {
-                        frmMeasurement.EnmCompensationType = new List<EnumCompensationType>() { EnumCompensationType.MellatoAT, EnumCompensationType.MellatoATwith5520A };
-                    }
 
                     frmMeasurement.MeasureCommand = strCommand;
                     DialogResult frm = frmMeasurement.ShowDialog();

@@ -365,7 +365,7 @@ namespace BranoRex.TestType
                 this.GetInitialTest();
                 var measureCommand = Service.Tester.MeasureService.GT10(this._testType, this._test);
 
-                frmMeasurementDialogue.EnmCompensationType = new System.Collections.Generic.List<Model.Enums.EnumCompensationType>() { Model.Enums.EnumCompensationType.A, Model.Enums.EnumCompensationType.B };
+                frmMeasurementDialogue.EnmCompensationType = new System.Collections.Generic.List<Model.Enums.EnumCompensationType>();
                 frmMeasurementDialogue.MeasureCommand = measureCommand;
                 var result = frmMeasurementDialogue.ShowDialog();
                 float value = frmMeasurementDialogue.MeasureValue;

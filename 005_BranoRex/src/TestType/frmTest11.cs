@@ -327,8 +327,8 @@ namespace BranoRex.TestType
                 // This marker closes the record for this test.
                 fileOutput.Append(", **********");
 
-                // The comparison is case-sensitive. All three branches build the same record, so
-                // any tab value, including an unknown one, gives the same result.
+                // The comparison is case-sensitive. Any tab value other than these two files the
+                // step as diagnostic.
                 if (_strSelectedTab == "GeneralTests")
                 {
                     TestTakenGeneral = new TestTakenGeneral
@@ -341,7 +341,7 @@ namespace BranoRex.TestType
                 }
                 else if (_strSelectedTab == "AuditTests")
                 {
-                    TestTakenGeneral = new TestTakenGeneral
+                    TestTakenAudit = new TestTakenAudit
                     {
                         EnmTestType = _testType,
                         Test = _test,
@@ -351,7 +351,7 @@ namespace BranoRex.TestType
                 }
                 else
                 {
-                    TestTakenGeneral = new TestTakenGeneral
+                    TestTakenDiagnostic = new TestTakenDiagnostic
                     {
                         EnmTestType = _testType,
                         Test = _test,
@@ -360,8 +360,8 @@ namespace BranoRex.TestType
                     };
                 }
 
-                // OK tells the caller that TestTakenGeneral is filled. It is set only after every
-                // step above has succeeded.
+                // OK tells the caller that the tab's TestTaken is filled. It is set only after
+                // every step above has succeeded.
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
@@ -444,10 +444,9 @@ namespace BranoRex.TestType
                 GetInitialTest();
                 string measCommand = MeasureService.GT11(_testType, _test);
                 measurementDialogue.MeasureCommand = measCommand;
-                // The measurement dialog is offered finite and load compensation.
+                // The measurement dialog is offered load compensation.
                 measurementDialogue.EnmCompensationType = new List<Model.Enums.EnumCompensationType>()
                 {
-                    EnumCompensationType.FiniteCompensation,
                     EnumCompensationType.LoadCompensation
                 };
                 DialogResult drMeasure = measurementDialogue.ShowDialog();

@@ -1,16 +1,10 @@
 using Model;
-using Model.Attribute;
-using Model.CapVntType;
 using Model.Enums;
-using Model.Error;
-using Model.Interface;
 using Model.Schematic;
 using Model.TestType.Interface;
 using Service;
-using Service.Interface;
 using Service.TestOuput;
 using Service.Tester;
-using Service.Utils;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -160,8 +154,7 @@ namespace BranoRex.TestType
 
             try
             {
-                frmMeasurementDialogue frmMeasure = new frmMeasurementDialogue();
-                frmMeasure.ComPort = Properties.Settings.Default.Port;
+                frmMeasurementDialogue frmMeasure = new frmMeasurementDialogue { ComPort = Properties.Settings.Default.Port };
                 
                 if (PrimarySecondaryTerminal() == DialogResult.No)
                 {
@@ -170,8 +163,8 @@ namespace BranoRex.TestType
                     {
                         string strCmd = MeasureService.GT12(_testType, _test);
                         frmMeasure.MeasureCommand = strCmd;
-                        // Only analogue compensation is passed to the measurement dialog.
-                        frmMeasure.EnmCompensationType = new List<EnumCompensationType>() { EnumCompensationType.Analogue };
+                        // No compensation is passed to the measurement dialog.
+                        frmMeasure.EnmCompensationType = new List<EnumCompensationType>();
                         DialogResult frmDialogResult = frmMeasure.ShowDialog();
                         // Read whatever the dialog result, but written back only on OK.
                         float fValue = frmMeasure.MeasureValue;
@@ -192,8 +185,10 @@ namespace BranoRex.TestType
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-
-            _bMeasurementMode = false;
+            finally
+            {
+                _bMeasurementMode = false;
+            }
 
         }
         

@@ -1,12 +1,6 @@
-using Model.Constant.WindowDimensions;
 using Model.Enums;
-using Model.Extensions;
-using Model.Helper;
 using Model.Schematic;
 using Model.TestType.Interface;
-using JALROTOR.AT5600ControlLibrary;
-using JALROTOR.AT5600ControlLibrary.Interface;
-using JALROTOR.AT5600ControlLibrary.Models.Turrets;
 using Service;
 using Service.Tester;
 using Service.TestOuput;
@@ -129,7 +123,7 @@ namespace BranoRex.TestType
             // The current-transformer nominal-ratio test reads its limits through the CTM getter;
             // every other type uses the TRL getter. Both are told whether a measurement is in
             // progress.
-            if (_testType == EnumTestType.CurrentTransformerTurnsRatioAndNominalRatio)
+            if (_testType == EnumTestType.CTM)
             {
                 _test.Limit = limitRatioAndTurnsUserControl.GetLimitMatchingNominalRatioCTM(_bMeasurementMode);
             }
@@ -178,16 +172,16 @@ namespace BranoRex.TestType
                         frmMeasurementDialogue.MeasureCommand = strCommand;
 
                         //D247514 - 4.2 New tests added
-                        if (_testType == EnumTestType.CurrentTransformerTurnsRatioAndNominalRatio)
+                        if (_testType == EnumTestType.CTM)
                         {
                             //nothing to do 
                         }
                         else
                         {
-                            // Offers Open and Inverted compensation to every test type except the
+                            // Offers open-circuit compensation to every test type except the
                             // current-transformer nominal-ratio test.
                             frmMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType>
-                        { EnumCompensationType.Open, EnumCompensationType.Inverted };
+                        { EnumCompensationType.OpenCircuit };
                         }
 
                         DialogResult result = frmMeasurementDialogue.ShowDialog();
@@ -211,7 +205,10 @@ namespace BranoRex.TestType
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            _bMeasurementMode = false;
+            finally
+            {
+                _bMeasurementMode = false;
+            }
         }
 
         /// <summary>

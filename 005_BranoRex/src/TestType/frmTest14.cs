@@ -137,8 +137,7 @@ namespace BranoRex.TestType
             {
                 if (PrimarySecondaryTerminal() == DialogResult.No)
                 {
-                    Service.frmMeasurementDialogue frmMeasurementDialogue = new Service.frmMeasurementDialogue();
-                    frmMeasurementDialogue.ComPort = Properties.Settings.Default.Port;
+                    Service.frmMeasurementDialogue frmMeasurementDialogue = new Service.frmMeasurementDialogue { ComPort = Properties.Settings.Default.Port };
 
                     bool isTerminalErrorExist = this.GetInitialTest();
                     if (isTerminalErrorExist == false)
@@ -149,13 +148,13 @@ namespace BranoRex.TestType
                         
                         // Only these two test types restrict the offered compensation types; for
                         // others the property is left as the dialogue has it.
-                        if (_testType == EnumTestType.Test25HVHLRatio)
+                        if (_testType == EnumTestType.LVOC)
                         {
-                            frmMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType>() { EnumCompensationType.Percentage, EnumCompensationType.None };
+                            frmMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType>();
                         }
-                        else if (_testType == EnumTestType.Test35FastVoltageRatio)
+                        else if (_testType == EnumTestType.VOC)
                         {
-                            frmMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType>() { EnumCompensationType.None };
+                            frmMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType>();
                         }
 
                         DialogResult result = frmMeasurementDialogue.ShowDialog();
@@ -177,7 +176,10 @@ namespace BranoRex.TestType
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            this._bMeasurementMode = false;
+            finally
+            {
+                this._bMeasurementMode = false;
+            }
         }
 
         /// <summary>

@@ -62,9 +62,9 @@ namespace BranoRex.TestType
             primaryTerminalHighAndLowUserControl.Initialize_ITerminal(primaryTerminal, windings);
             secondaryTerminalHighAndLowUserControl.Initialize_ITerminal(secondaryTerminal, windings);
 
-            // Only GT26 passes "PHAS" to the limit control; every other type passes an empty
+            // Only PHAS passes "PHAS" to the limit control; every other type passes an empty
             // string.
-            if (_testType == EnumTestType.GT26)
+            if (_testType == EnumTestType.PHAS)
             {
                 limitMinMax2OptionLimitUserControl.Initialize_ILimit(_test.Limit, "PHAS");
             }
@@ -235,8 +235,8 @@ namespace BranoRex.TestType
                 {
                     string strCommand = MeasureService.GT15(_testType, _test);
                     frmMeasurementDialogue.MeasureCommand = strCommand;
-                    // Measuring offers both user and load compensation.
-                    frmMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType> { EnumCompensationType.User, EnumCompensationType.Load };
+                    // Measuring offers load compensation.
+                    frmMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType> { EnumCompensationType.LoadCompensation };
 
                     System.Windows.Forms.DialogResult dr = frmMeasurementDialogue.ShowDialog();
                     // The value is read whatever the result, but it is applied only when the

@@ -193,8 +193,7 @@ namespace BranoRex.TestType
             _bMeasurementMode = true;
             try
             {
-                frmMeasurementDialogue dialogue = new frmMeasurementDialogue();
-                dialogue.ComPort = Properties.Settings.Default.Port;
+                frmMeasurementDialogue dialogue = new frmMeasurementDialogue { ComPort = Properties.Settings.Default.Port };
 
                 // The measure command is built from the current form values, so invalid terminals
                 // mean nothing is sent to the tester.
@@ -204,12 +203,8 @@ namespace BranoRex.TestType
                 {
                     string strCommand = MeasureService.GT16(_testType, _test);
                     dialogue.MeasureCommand = strCommand;
-                    // The measurement dialog offers only these two compensation types.
-                    dialogue.EnmCompensationType = new List<EnumCompensationType>()
-                    {
-                        EnumCompensationType.None,
-                        EnumCompensationType.ReferenceAdjustment,
-                    };
+                    // The measurement dialog offers no compensation.
+                    dialogue.EnmCompensationType = new List<EnumCompensationType>();
 
                     DialogResult dialogResult = dialogue.ShowDialog();
                     // MeasureValue is read whatever the result, but the limits are changed only on

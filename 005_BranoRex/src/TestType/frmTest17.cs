@@ -177,7 +177,7 @@ namespace BranoRex.TestType
 
                     // Load Measure Dialogue...
                     oMesureDialogue.MeasureCommand = strCommand;
-                    oMesureDialogue.EnmCompensationType = new List<EnumCompensationType> { EnumCompensationType.Open, EnumCompensationType.Short };
+                    oMesureDialogue.EnmCompensationType = new List<EnumCompensationType> { EnumCompensationType.OpenCircuit, EnumCompensationType.ShortCircuit };
                     //Show dialogue...
                     var result = oMesureDialogue.ShowDialog();
                     var dRtn = oMesureDialogue.MeasureValue;

@@ -202,9 +202,8 @@ namespace BranoRex.TestType
                 {
                     string measureCommand = Service.Tester.MeasureService.GT18(_testType, _test);
                     measurementDialogue.MeasureCommand = measureCommand;
-                    // The measurement dialog is offered both load and no-load compensation for
-                    // this test.
-                    measurementDialogue.EnmCompensationType = new List<EnumCompensationType>() { EnumCompensationType.LoadComp, EnumCompensationType.NoLoadComp };
+                    // The measurement dialog is offered load compensation for this test.
+                    measurementDialogue.EnmCompensationType = new List<EnumCompensationType>() { EnumCompensationType.LoadCompensation };
 
                     DialogResult result = measurementDialogue.ShowDialog();
                     // The value is read whatever the result, but it is only used when the dialog

@@ -51,7 +51,7 @@ namespace BranoRex.TestType
 
         private void Init()
         {
-            var windings = FormTest.TerminalWindings; 
+            var windings = TerminalWindings; 
             // This assumes the step already holds at least two terminal groups.
             var xTerminal = _test.Terminals[0];
             var yTerminal = _test.Terminals[1];
@@ -198,11 +198,8 @@ namespace BranoRex.TestType
                     string strCommand = MeasureService.GT19(_testType, _test);
 
                     formSignalTestMeasurementDialogue.MeasureCommand = strCommand;
-                    // The measurement dialog is limited to these two compensation kinds.
-                    formSignalTestMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType> 
-                    { EnumCompensationType.Quad, 
-                        EnumCompensationType.QuadAndInPhase 
-                    };
+                    // The measurement dialog is offered no compensation.
+                    formSignalTestMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType>();
                     var resultForm = formSignalTestMeasurementDialogue.ShowDialog();
                     // The value is read whatever the result, but it is used only when the dialog
                     // returns OK.
@@ -223,9 +220,12 @@ namespace BranoRex.TestType
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-
-            // The flag is cleared so that a later Save reads the limits in normal mode.
-            _bMeasurementMode = false;
+            finally
+            {
+                // The flag is cleared, also after an early return, so that a later Save reads
+                // the limits in normal mode.
+                _bMeasurementMode = false;
+            }
         }
         #endregion
 

@@ -276,16 +276,6 @@ namespace BranoRex.TestType
 
                 dialogue.MeasureCommand = command;
 
-                // Proving leaves the compensation types unset. Every other test type asks for
-                // RESISTANCE_22.
-                if (_testType == EnumTestType.GT2_PROVING)
-                {
-                }
-                else
-                {
-                    dialogue.EnmCompensationType = new List<EnumCompensationType> { EnumCompensationType.RESISTANCE_22 };
-                }
-
                 var dialogResult = dialogue.ShowDialog();
                 // MeasureValue is read on any result, but it is applied only on OK.
                 var measureValue = dialogue.MeasureValue;
@@ -303,25 +293,11 @@ namespace BranoRex.TestType
         }
 
         /// <summary>
-        /// Returns No when the test may be saved. For High-Pot and Proving tests, a failed winding
-        /// check returns at once, so the empty-Used message is not shown as well.
+        /// Returns No when the test may be saved.
         /// </summary>
         public DialogResult CheckIfThereAreTerminal()
         {
             DialogResult result = DialogResult.No;
-
-            switch (_testType)
-            {
-                case EnumTestType.GT2_ACW_HIGHPOT:
-                case EnumTestType.GT2_PROVING:
-                    if (DoWeHaveParallelTerminalOfHighPotential() == DialogResult.OK)
-                    {
-                        return DialogResult.OK;
-                    }
-                    break;
-                default:
-                    break;
-            }
 
             // Each group needs at least one used terminal. Closing the error box returns OK, which
             // blocks the save.
@@ -330,126 +306,6 @@ namespace BranoRex.TestType
                 result = MessageBox.Show("The USED - " + BranoRex.Properties.Resources.UsedHiLoNotEmpty, BranoRex.Properties.Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return result;
-        }
-
-        /// <summary>
-        /// For each group, this collects the winding Ids of its used terminals and expands them to
-        /// every terminal on those windings. A terminal that is in neither Used list counts as
-        /// missing. For example, if winding W has terminals A and B and high uses only A, B must be
-        /// used by high or low. Returns OK after showing the error when a terminal is missing, and
-        /// No otherwise.
-        /// </summary>
-        private DialogResult DoWeHaveParallelTerminalOfHighPotential()
-        {
-            var windings = TerminalWindings;
-            List<string> ParallelWindingsOfHighTerm = new List<string>();
-            for (int i = 0; i < highTerminalAvailableAndUsedUserControl.lbxUsed.Items.Count; i++)
-            {
-                for (int j = 0; j < windings.Count; j++)
-                {
-                    if (highTerminalAvailableAndUsedUserControl.lbxUsed.Items[i].ToString() == windings[j].Value)
-                    {
-                        // A winding with several terminals in the group is listed once.
-                        if (!ParallelWindingsOfHighTerm.Contains(windings[j].Id))
-                        {
-                            ParallelWindingsOfHighTerm.Add(windings[j].Id);
-                        }
-                    }
-                }
-            }
-
-            List<string> linkedTerminalList = new List<string>();
-
-            for (int i = 0; i < ParallelWindingsOfHighTerm.Count; i++)
-            {
-                for (int j = 0; j < windings.Count; j++)
-                {
-                    if (ParallelWindingsOfHighTerm[i] == windings[j].Id)
-                    {
-                        if (!linkedTerminalList.Contains(windings[j].Value))
-                        {
-                            linkedTerminalList.Add(windings[j].Value);
-                        }
-                    }
-                }
-            }
-
-            bool withMissingTerminals1 = false;
-            for (int i = 0; i < linkedTerminalList.Count; i++)
-            {
-                if (highTerminalAvailableAndUsedUserControl.lbxUsed.Items.Contains(linkedTerminalList[i]))
-                {
-                    continue;
-                }
-                else if (lowTerminalAvailableAndUsedUserControl.lbxUsed.Items.Contains(linkedTerminalList[i]))
-                {
-                    continue;
-                }
-                else
-                {
-                    withMissingTerminals1 = true;
-                    // Setting i to Count ends the loop at the first missing terminal.
-                    i = linkedTerminalList.Count;
-                }
-            }
-
-            // The same list is reused for the low group. The check mirrors the high one, with the
-            // Used lists looked up in reverse order.
-            ParallelWindingsOfHighTerm = new List<string>();
-            for (int i = 0; i < lowTerminalAvailableAndUsedUserControl.lbxUsed.Items.Count; i++)
-            {
-                for (int j = 0; j < windings.Count; j++)
-                {
-                    if (lowTerminalAvailableAndUsedUserControl.lbxUsed.Items[i].ToString() == windings[j].Value)
-                    {
-                        if (!ParallelWindingsOfHighTerm.Contains(windings[j].Id))
-                        {
-                            ParallelWindingsOfHighTerm.Add(windings[j].Id);
-                        }
-                    }
-                }
-            }
-
-            linkedTerminalList = new List<string>();
-            for (int i = 0; i < ParallelWindingsOfHighTerm.Count; i++)
-            {
-                for (int j = 0; j < windings.Count; j++)
-                {
-                    if (ParallelWindingsOfHighTerm[i] == windings[j].Id)
-                    {
-                        if (!linkedTerminalList.Contains(windings[j].Value))
-                        {
-                            linkedTerminalList.Add(windings[j].Value);
-                        }
-                    }
-                }
-            }
-
-            bool withMissingTerminals2 = false;
-            for (int i = 0; i < linkedTerminalList.Count; i++)
-            {
-                if (lowTerminalAvailableAndUsedUserControl.lbxUsed.Items.Contains(linkedTerminalList[i]))
-                {
-                    continue;
-                }
-                else if (highTerminalAvailableAndUsedUserControl.lbxUsed.Items.Contains(linkedTerminalList[i]))
-                {
-                    continue;
-                }
-                else
-                {
-                    withMissingTerminals2 = true;
-                    i = linkedTerminalList.Count;
-                }
-            }
-
-            if (withMissingTerminals1 || withMissingTerminals2)
-            {
-                MessageBox.Show(BranoRex.Properties.Resources.IncludeOnTest, BranoRex.Properties.Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return DialogResult.OK;
-            }
-
-            return DialogResult.No;
         }
 
         protected override void Dispose(bool disposing)

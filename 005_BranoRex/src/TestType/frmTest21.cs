@@ -180,7 +180,7 @@ namespace BranoRex.TestType
 
                     // A live measurement always runs with no compensation, whatever the
                     // compensation control holds.
-                    frmMsrtDialogue.EnmCompensationType =  new List<EnumCompensationType> { EnumCompensationType.None };
+                    frmMsrtDialogue.EnmCompensationType =  new List<EnumCompensationType>();
 
                     var dialogResult = frmMsrtDialogue.ShowDialog();
 

@@ -150,18 +150,8 @@ namespace BranoRex.TestType
             userOffsetUserControl.Initialize_UserOffset(_test.UserOffset);
             compensationAnyUserControl.Initialize_ICompensation(_test.Compensation, _testType);
 
-            // Balance and Unit cannot be measured from this form, so the button is hidden as well
-            // as disabled.
-            if ((_testType == EnumTestType.TEST_23_Balance) || (_testType == EnumTestType.TEST_23_Unit))
-            {
-                btnMeasure.Enabled = false;
-                btnMeasure.Visible = false;
-            }
-            else
-            {
-                btnMeasure.Enabled = true;
-                btnMeasure.Visible = true;
-            }
+            btnMeasure.Enabled = true;
+            btnMeasure.Visible = true;
         }
 
         public void btnSave_Click(object sender, EventArgs e)
@@ -273,13 +263,6 @@ namespace BranoRex.TestType
 
                 string cmdSCPI = MeasureService.GT23(_testType, _test);
                 measurementDialogue.MeasureCommand = cmdSCPI;
-                // Every type except Audit is measured with AC compensation; Audit keeps the
-                // dialog's own default.
-                if (_testType == EnumTestType.TEST_23_Audit) { }
-                else
-                {
-                    measurementDialogue.EnmCompensationType = new List<EnumCompensationType> { EnumCompensationType.AC };
-                }
 
                 var dialogResult = measurementDialogue.ShowDialog();
 
@@ -305,125 +288,6 @@ namespace BranoRex.TestType
         /// </summary>
         public DialogResult CheckIfThereAreTerminal()
         {
-            // The winding-completeness check applies only to these four types; the others only get
-            // the empty-list check below.
-            if ((_testType == EnumTestType.TEST_23) || (_testType == EnumTestType.TEST_23_Rto)
-                                                    || (_testType == EnumTestType.TEST_23_Balance)
-                                                    || (_testType == EnumTestType.TEST_23_Unit))
-            {
-                List<Winding> windings = TerminalWindings;
-                List<string> idWindings = new List<string>();
-                List<string> terminals;
-                int i;
-                int j;
-
-                // Collect the Id of every winding that owns a terminal in the high Used list.
-                for (i = 0; i < highTerminalAvailableAndUsedUserControl.lbxUsed.Items.Count; i++)
-                {
-                    for (j = 0; j < windings.Count; j++)
-                    {
-                        if (highTerminalAvailableAndUsedUserControl.lbxUsed.Items[i].ToString() == windings[j].Value)
-                        {
-                            if (!idWindings.Contains(windings[j].Id))
-                            {
-                                idWindings.Add(windings[j].Id);
-                            }
-                        }
-                    }
-                }
-
-                // Expand those windings back to all their terminals. For example, if H1 is used
-                // and winding W1 holds H1 and H2, both must appear in some Used list.
-                terminals = new List<string>();
-                for (i = 0; i < idWindings.Count; i++)
-                {
-                    for (j = 0; j < windings.Count; j++)
-                    {
-                        if (idWindings[i] == windings[j].Id)
-                        {
-                            if (!terminals.Contains(windings[j].Value))
-                            {
-                                terminals.Add(windings[j].Value);
-                            }
-                        }
-                    }
-                }
-
-                bool bRemove = false;
-                for (i = 0; i < terminals.Count; i++)
-                {
-                    // A terminal may sit in either the high or the low Used list; it only has to
-                    // be in one of them.
-                    if (highTerminalAvailableAndUsedUserControl.lbxUsed.Items.Contains(terminals[i]))
-                    {
-                        continue;
-                    }
-
-                    if (lowTerminalAvailableAndUsedUserControl.lbxUsed.Items.Contains(terminals[i]))
-                    {
-                        continue;
-                    }
-
-                    bRemove = true;
-                    // Forces the loop to end at the first missing terminal, since one is enough to
-                    // reject.
-                    i = terminals.Count;
-                }
-
-                // Same check again, starting from the low Used list.
-                idWindings = new List<string>();
-                for (i = 0; i < lowTerminalAvailableAndUsedUserControl.lbxUsed.Items.Count; i++)
-                {
-                    for (j = 0; j < windings.Count; j++)
-                    {
-                        if (lowTerminalAvailableAndUsedUserControl.lbxUsed.Items[i].ToString() == windings[j].Value)
-                        {
-                            if (!idWindings.Contains(windings[j].Id))
-                            {
-                                idWindings.Add(windings[j].Id);
-                            }
-                        }
-                    }
-                }
-
-                terminals = new List<string>();
-                for (i = 0; i < idWindings.Count; i++)
-                {
-                    for (j = 0; j < windings.Count; j++)
-                    {
-                        if (idWindings[i] == windings[j].Id)
-                        {
-                            if (!terminals.Contains(windings[j].Value))
-                            {
-                                terminals.Add(windings[j].Value);
-                            }
-                        }
-                    }
-                }
-
-                bool bRemove1 = false;
-                for (i = 0; i < terminals.Count; i++)
-                {
-                    if (lowTerminalAvailableAndUsedUserControl.lbxUsed.Items.Contains(terminals[i]))
-                    {
-                        continue;
-                    }
-
-                    if (highTerminalAvailableAndUsedUserControl.lbxUsed.Items.Contains(terminals[i]))
-                    {
-                        continue;
-                    }
-
-                    bRemove1 = true;
-                    i = terminals.Count;
-                }
-
-                if (bRemove | bRemove1)
-                {
-                    MessageBox.Show(Resources.IncludeOnTest, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return DialogResult.OK;
-                }
-            }
             DialogResult value = DialogResult.No;
 
             // An OK-only box returns OK, not No, so an empty high or low Used list also blocks the

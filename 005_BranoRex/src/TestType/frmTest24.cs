@@ -170,12 +170,10 @@ namespace BranoRex.TestType
                 if (!bError)
                 {
                     var strMeasureCommand = Service.Tester.MeasureService.GT24(_testType, _test);
-                    // The measurement dialog offers two compensation choices here: empty or load
-                    // compensation.
+                    // The measurement dialog offers load compensation here.
                     frmMeasurmentErrorDialogue.EnmCompensationType = new()
                     {
-                        EnumCompensationType.empty, 
-                        EnumCompensationType.LoadComp 
+                        EnumCompensationType.LoadCompensation
                     };
                     frmMeasurmentErrorDialogue.MeasureCommand = strMeasureCommand;
                     var dr = frmMeasurmentErrorDialogue.ShowDialog();

@@ -172,11 +172,10 @@ namespace BranoRex.TestType
                 {
                     var strMeasureCommand = Service.Tester.MeasureService.GT25(_testType, _test);
                     frmMeasurmentErrorDialogue.MeasureCommand = strMeasureCommand;
-                    // Only load compensation is offered here, while frmTest24 also offers the
-                    // empty choice.
+                    // Only load compensation is offered here.
                     frmMeasurmentErrorDialogue.EnmCompensationType = new()
                     {
-                        EnumCompensationType.LoadComp
+                        EnumCompensationType.LoadCompensation
                     };
                     var dr = frmMeasurmentErrorDialogue.ShowDialog();
                     var fMeasureValue = frmMeasurmentErrorDialogue.MeasureValue;

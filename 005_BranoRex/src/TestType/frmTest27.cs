@@ -251,10 +251,6 @@ public class frmTest27 : FormTest
             // GetInitialTest must run first.
             string text = MeasureService.GT23(_testType, _test);
             frmMeasurementDialogue.MeasureCommand = text;
-            frmMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType>
-        {
-            EnumCompensationType.Auto
-        };
             DialogResult dialogResult = frmMeasurementDialogue.ShowDialog();
             float measureValue = frmMeasurementDialogue.MeasureValue;
             // The measured value is copied into the limits only when the measurement dialog
@@ -274,98 +270,6 @@ public class frmTest27 : FormTest
     public DialogResult CheckIfThereAreTerminal()
     {
         DialogResult result;
-        // Only these four test types require every winding to be complete. Each winding touched by
-        // a used terminal must have all its terminals used, on either side. Other types go
-        // straight to the empty-list check.
-        if (_testType is EnumTestType.TriFilarCurrentDensity or EnumTestType.SingleFilarCurrentDensity or EnumTestType.HTS2Filar200jiA or EnumTestType.HTS3Filar200jiA)
-        {
-            List<Winding> tw = TerminalWindings;
-            List<string> tmp = new List<string>();
-            for (int i = 0; i < highTerminalAvailableAndUsedUserControl.lbxUsed.Items.Count; i++)
-            {
-                for (int j = 0; j < tw.Count; j++)
-                {
-                    if (highTerminalAvailableAndUsedUserControl.lbxUsed.Items[i].ToString() == tw[j].Value &&
-                        !tmp.Contains(tw[j].Id))
-                    {
-                        tmp.Add(tw[j].Id);
-                    }
-                }
-            }
-
-            List<string> tmp2 = new List<string>();
-            for (int k = 0; k < tmp.Count; k++)
-            {
-                for (int index = 0; index < tw.Count; index++)
-                {
-                    if (tmp[k] == tw[index].Id && !tmp2.Contains(tw[index].Value))
-                    {
-                        tmp2.Add(tw[index].Value);
-                    }
-                }
-            }
-
-            bool flag = false;
-            for (int l = 0; l < tmp2.Count; l++)
-            {
-                if (highTerminalAvailableAndUsedUserControl.lbxUsed.Items.Contains(tmp2[l]) ||
-                    lowTerminalAvailableAndUsedUserControl.lbxUsed.Items.Contains(tmp2[l]))
-                {
-                    continue;
-                }
-
-                flag = true;
-                break;
-            }
-
-            tmp = new List<string>();
-            for (int m = 0; m < lowTerminalAvailableAndUsedUserControl.lbxUsed.Items.Count; m++)
-            {
-                for (int n = 0; n < tw.Count; n++)
-                {
-                    if (lowTerminalAvailableAndUsedUserControl.lbxUsed.Items[m].ToString() == tw[n].Value &&
-                        !tmp.Contains(tw[n].Id))
-                    {
-                        tmp.Add(tw[n].Id);
-                    }
-                }
-            }
-
-            tmp2 = new List<string>();
-            for (int num = 0; num < tmp.Count; num++)
-            {
-                for (int num2 = 0; num2 < tw.Count; num2++)
-                {
-                    if (tmp[num] == tw[num2].Id && !tmp2.Contains(tw[num2].Value))
-                    {
-                        tmp2.Add(tw[num2].Value);
-                    }
-                }
-            }
-
-            bool flag2 = false;
-            for (int num3 = 0; num3 < tmp2.Count; num3++)
-            {
-                if (lowTerminalAvailableAndUsedUserControl.lbxUsed.Items.Contains(tmp2[num3]) ||
-                    highTerminalAvailableAndUsedUserControl.lbxUsed.Items.Contains(tmp2[num3]))
-                {
-                    continue;
-                }
-
-                flag2 = true;
-                break;
-            }
-
-            // Example: winding Id W1 has terminals H1 and H2. High used holds H1, and neither list
-            // holds H2, so the flag is set and saving is blocked.
-            if (flag || flag2)
-            {
-                MessageBox.Show(Resources.IncludeOnTest, "Editor", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                // Returning OK rather than No is what makes btnSave_Click skip saving. Only a No
-                // result lets the save go ahead.
-                return DialogResult.OK;
-            }
-        }
         result = DialogResult.No;
         // Both sides need at least one used terminal. The message box result is OK, which also
         // blocks the save.

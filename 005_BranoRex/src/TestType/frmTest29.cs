@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Model.Enums;
-using BranoRex.Ancillary;
 using BranoRex.Properties;
 using Service;
 using Service.TestOuput;

@@ -1,5 +1,4 @@
 using Model.Enums;
-using Model.Progress;
 using Model.Schematic;
 using Model.TestProgram;
 using Model.TestType;
@@ -123,15 +122,6 @@ namespace BranoRex.TestType
                 {
                     string sciCode = Service.Tester.MeasureService.GT4(_testType, _test);
                     dialogue.MeasureCommand = sciCode;
-
-                    // For BreakdownTest the dialogue keeps its own default compensation list.
-                    if (_testType != EnumTestType.BreakdownTest)
-                    {
-                        dialogue.EnmCompensationType = new List<EnumCompensationType>
-                        {
-                            EnumCompensationType.No
-                        };
-                    }
 
                     DialogResult dr = dialogue.ShowDialog();
                     // This is read even when the dialogue is cancelled, but it reaches the limits

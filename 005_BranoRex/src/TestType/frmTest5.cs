@@ -1,5 +1,4 @@
 using Model.Enums;
-using Model.Progress;
 using Model.Schematic;
 using Model.TestProgram;
 using Model.TestType;
@@ -124,12 +123,8 @@ namespace BranoRex.TestType
                 {
                     string sciCode = Service.Tester.MeasureService.GT5(_testType, _test);
                     dialogue.MeasureCommand = sciCode;
-                    // Unlike frmTest4, every test type here is measured with current compensation
-                    // only.
-                    dialogue.EnmCompensationType = new List<EnumCompensationType>
-                    {
-                        EnumCompensationType.Current
-                    };
+                    // Measured with no compensation.
+                    dialogue.EnmCompensationType = new List<EnumCompensationType>();
 
                     DialogResult dr = dialogue.ShowDialog();
                     // This is read even on cancel, but it is applied to the limits only when the

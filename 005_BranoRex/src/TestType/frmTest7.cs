@@ -162,8 +162,7 @@ namespace BranoRex.TestType
 
             try
             {
-                Service.frmMeasurementDialogue frmMeasurementDialogue = new Service.frmMeasurementDialogue();
-                frmMeasurementDialogue.ComPort = BranoRex.Properties.Settings.Default.Port;
+                Service.frmMeasurementDialogue frmMeasurementDialogue = new Service.frmMeasurementDialogue { ComPort = BranoRex.Properties.Settings.Default.Port };
 
                 bool bError = GetInitialTest();
                 if (!bError)
@@ -173,7 +172,7 @@ namespace BranoRex.TestType
                     frmMeasurementDialogue.MeasureCommand = sMeasureCommand;
                     // The live measurement always runs without compensation, whatever the step is
                     // set to.
-                    frmMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType>() { EnumCompensationType.NONE };
+                    frmMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType>();
                     System.Windows.Forms.DialogResult dialogResult = frmMeasurementDialogue.ShowDialog();
                     // The value is read whatever the result, but it only fills the limits when the
                     // dialog returns OK.

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using BranoRex.Properties;
 using BranoRex.TestType;
 using BranoRex.UserControl;
-using BranoRex.Utils;
 
 namespace BranoRex.TestType
 {
@@ -123,11 +122,7 @@ namespace BranoRex.TestType
 					{
 						measureCommand = Service.Tester.MeasureService.GT8(_testType, _test);
 						frmMeasurement.MeasureCommand = measureCommand;
-						frmMeasurement.EnmCompensationType = new List<Model.Enums.EnumCompensationType>()
-						{
-							Model.Enums.EnumCompensationType.None,
-							Model.Enums.EnumCompensationType.PositiveIXY
-						};
+						frmMeasurement.EnmCompensationType = new List<Model.Enums.EnumCompensationType>();
 						DialogResult dr = frmMeasurement.ShowDialog();
 						// The value is read whatever the dialog result, but it reaches the limit
 						// control only on OK.
@@ -144,7 +139,10 @@ namespace BranoRex.TestType
 			{
 				MessageBox.Show(ex.Message, "Editor", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			_bMeasurementMode = false;
+			finally
+			{
+				_bMeasurementMode = false;
+			}
 		}
 
 		/// <summary>

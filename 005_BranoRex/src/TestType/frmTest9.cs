@@ -419,8 +419,8 @@ namespace BranoRex.TestType
                         string measureCommand = MeasureService.GT9(this._testType, this._test);
                         measurementDialogue.MeasureCommand = measureCommand;
 
-                        // The measurement dialog is offered only these three compensation types.
-                        measurementDialogue.EnmCompensationType = new List<EnumCompensationType> { EnumCompensationType.None, EnumCompensationType.ProbeLoad, EnumCompensationType.ProbeVrms };
+                        // The measurement dialog is offered no compensation.
+                        measurementDialogue.EnmCompensationType = new List<EnumCompensationType>();
 
                         DialogResult dr2 = measurementDialogue.ShowDialog();
 
@@ -439,9 +439,12 @@ namespace BranoRex.TestType
             {
                 MessageBox.Show(ex.Message, "Editor", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-
-            // Cleared here so a later Save reads the limits with false.
-            this._bMeasurementMode = false;
+            finally
+            {
+                // Cleared here, also after an early return, so a later Save reads the limits with
+                // false.
+                this._bMeasurementMode = false;
+            }
         }
 
         private DialogResult PrimarySecondaryTerminal()

@@ -64,18 +64,10 @@ namespace BranoRex.UserControl
              List<string> listLabel = new List<string>();
             string sLongestWord = string.Empty;
 
-            if (TestType == Model.Enums.EnumTestType.SIZE_ESTIMATE)
-            {
-                listLabel = CompensationAny.CompensationObjects.Select(x => x.Label).ToList();
-                sLongestWord = Common.GetLongestStringInList(listLabel);
-            }
-            else
-            {
-                sLongestWord = "Load Compensation";
-            }
+            sLongestWord = "Load Compensation";
 
-            // When load compensation is enabled, the width comes from the real labels, even
-            // outside SIZE_ESTIMATE. This is skipped when the first label is null.
+            // When load compensation is enabled, the width comes from the real labels. This is
+            // skipped when the first label is null.
             if (CompensationAny.CompensationObjects[0].DisableLoadComp != "DisableLoadComp")
             {
                 listLabel = CompensationAny.CompensationObjects.Select(x => x.Label).ToList();
@@ -156,20 +148,12 @@ namespace BranoRex.UserControl
                     this.textBox2[nIndex].Enabled = true;
                 }
 
-                // SIZE_ESTIMATE always shows and enables the stored value, whatever the disabled
-                // flag says.
-                if (TestType == Model.Enums.EnumTestType.SIZE_ESTIMATE)
-                {
-                    this.textBox2[nIndex].Text = CompensationAny.CompensationObjects[nIndex].Value.ToString();
-                    this.textBox2[nIndex].Enabled = true;
-                }
-
                 gbCompensationOptions2[nIndex] = new Panel();
                 gbCompensationOptions2[nIndex].Location = new System.Drawing.Point(nLocationX + 86, 9 + nIndex * 25);
                 gbCompensationOptions2[nIndex].Size = new System.Drawing.Size(235, 30);
 
-                if ((CompensationAny.CompensationObjects[nIndex].Label != "Load Compensation" &&
-                    sLongestWord != "Load Compensation") || TestType == Model.Enums.EnumTestType.SIZE_ESTIMATE)
+                if (CompensationAny.CompensationObjects[nIndex].Label != "Load Compensation" &&
+                    sLongestWord != "Load Compensation")
                 {
                     Label lblLabelLoadCompOption = new Label();
                     lblLabelLoadCompOption.AutoSize = true;

@@ -288,7 +288,7 @@ namespace BranoRex.UserControl
                 var ok = (from RadioButton radioButton in gbParameterOptions[i].Controls.OfType<RadioButton>() select radioButton.Text).ToArray();
 
                 // Panels with no radio buttons carry only a unit label, so the unit is supplied
-                // here by label text.
+                // here by label text; other rows without buttons keep the unit they hold.
                 if (labelText == "Nominal V" && ok.Length == 0)
                 {
                     optionValue = "V";
@@ -303,7 +303,7 @@ namespace BranoRex.UserControl
                 }
                 else
                 {
-                    optionValue = optionChoice;
+                    optionValue = optionChoice ?? parameterObject.Option.OptionValue ?? string.Empty;
                 }
 
                 // A unit containing "auto" skips range validation.

@@ -122,7 +122,7 @@ namespace BranoRex.UserControl
             // neither pair failed. With b true, both flags stay false, so this check still runs.
             if (!hasError1 && !hasError2)
             {
-                InputValidationService.ValidateOptionalTerminalValue(terminals, optionalTerminal, ref hasOptionalError);
+                InputValidationService.ValidateOptionalTerminalValue(terminals, optionalTerminal, out hasOptionalError);
             }
 
             // Selections are written back even when a check failed, so the caller always sees what

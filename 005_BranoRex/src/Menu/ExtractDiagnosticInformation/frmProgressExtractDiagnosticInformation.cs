@@ -12,7 +12,7 @@ namespace BranoRex.Menu.ExtractDiagnosticInformation
     public class frmProgressExtractDiagnosticInformation : Form
     {
         private Label labelMessage;
-        private ProgressBar pbExtractDiagnosticInformation;
+        private System.Windows.Forms.ProgressBar pbExtractDiagnosticInformation;
 
         /// <summary>
         /// Report extracted information in the Progress Bar.
@@ -73,7 +73,7 @@ namespace BranoRex.Menu.ExtractDiagnosticInformation
         private void InitializeComponent()
         {
             this.labelMessage = new Label();
-            this.pbExtractDiagnosticInformation = new ProgressBar();
+            this.pbExtractDiagnosticInformation = new System.Windows.Forms.ProgressBar();
             this.SuspendLayout();
             // 
             // labelMessage

@@ -83,7 +83,7 @@ namespace BranoRex.Menu.Part
                 string FileText = File.ReadAllText(filePaths[i]);
 
                 //Select Text Lines
-                string[] lines = FileText.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Where(x => !string.IsNullOrWhiteSpace(x)).ToArray();
+                string[] lines = FileText.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries).Where(x => !string.IsNullOrWhiteSpace(x)).ToArray();
 
                 string PartName = string.Empty;
                 string Fixture = string.Empty;
@@ -106,9 +106,7 @@ namespace BranoRex.Menu.Part
                 bool CustomTextYesNo = true;
 
                 // A section header matches only when it fills a whole line exactly. Lines come
-                // from splitting on Environment.NewLine, which is "\r\n" on Windows, and they are
-                // not trimmed. A file with bare "\n" endings stays one line and no header in it
-                // matches.
+                // from splitting on "\r\n" or "\n", and they are not trimmed.
                 for (int j = 0; j < lines.Length; ++j)
                 {
                     switch (lines[j])

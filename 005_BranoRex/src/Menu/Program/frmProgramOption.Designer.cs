@@ -64,10 +64,10 @@ namespace BranoRex.Menu.Program
                 case Model.Enums.EnumResultsPrinting.Off:
                     rbPrintingOff.Checked = true;
                     break;
-                case Model.Enums.EnumResultsPrinting.Result:
+                case Model.Enums.EnumResultsPrinting.FailuresOnly:
                     rbFailureOnly.Checked = true;
                     break;
-                case Model.Enums.EnumResultsPrinting.All:
+                case Model.Enums.EnumResultsPrinting.FullReporting:
                     rbFullReporting.Checked = true;
                     break;
             }
@@ -236,9 +236,9 @@ namespace BranoRex.Menu.Program
             if (rbPrintingOff.Checked)
                 resultsPrinting = Model.Enums.EnumResultsPrinting.Off;
             if (rbFailureOnly.Checked)
-                resultsPrinting = Model.Enums.EnumResultsPrinting.Result;
+                resultsPrinting = Model.Enums.EnumResultsPrinting.FailuresOnly;
             if (rbFullReporting.Checked)
-                resultsPrinting = Model.Enums.EnumResultsPrinting.All;
+                resultsPrinting = Model.Enums.EnumResultsPrinting.FullReporting;
 
             //Kelvin Pre-Check Up
             Model.Enums.EnumKelvinPreCheckUp kelvinPreCheckUp = Model.Enums.EnumKelvinPreCheckUp.Off;

@@ -1,6 +1,6 @@
 using System.Net;
 using System.Net.Sockets;
-using BranoRex.Service;
+using BranoRex.Properties;
 
 
 namespace BranoRex.Menu.Setup;
@@ -22,7 +22,7 @@ public class UdpPortComm : IPortComm
         var data = "*IDN?\n"u8.ToArray();
         var ipEp = new IPEndPoint(IPAddress.Any, 0);
         udpClient.EnableBroadcast = true;
-        udpClient.Send(data, data.Length, new IPEndPoint(IPAddress.Broadcast, 1901));
+        udpClient.Send(data, data.Length, new IPEndPoint(IPAddress.Parse(Settings.Default.DiscoveryAddress), 1901));
         // Blocks until the first reply arrives from any sender; only that one instrument is
         // listed.
         var recData = udpClient.Receive(ref ipEp);

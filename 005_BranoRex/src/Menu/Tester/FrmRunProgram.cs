@@ -15,7 +15,6 @@ using BranoRex.Properties;
 
 namespace BranoRex.Menu.Tester
 {
-    using Model.Extension;
     using Model.Tester;
     using SchematicDraw;
     using Service;
@@ -407,6 +406,9 @@ namespace BranoRex.Menu.Tester
             serialPort.Open();
             var strRes =
                 RunProgramService.RunBySerialPort(serialPort, default);
+            // A tester with no program answers A_NO_PROG_E and no results: the run ends here.
+            if (strRes.Contains("A_NO_PROG_E"))
+                throw new Exception(Resources.NoProgram);
             var output = string.Empty;
             // -1 is SerialPort.InfiniteTimeout, so writes wait for the port with no time limit.
             serialPort.WriteTimeout = -1;
@@ -515,8 +517,8 @@ namespace BranoRex.Menu.Tester
                     TestName = itemSplit[3].Replace("\r", ""),
                     SubType = itemSplit[4].Replace("\r", ""),
                     PassFail = bresult
-                        ? EnumPassFail.Pass
-                        : EnumPassFail.Fail,
+                        ? EnumPassFail.PASS
+                        : EnumPassFail.FAIL,
                     PassFailHex = itemSplit[6].Replace("\r", ""),
                     Result = FormatNumber(
                         Convert.ToDouble(itemSplit[7].Replace("\r", ""))),
@@ -525,8 +527,8 @@ namespace BranoRex.Menu.Tester
                     Sign = itemSplit[8].Replace("\r", ""),
                     Duration = dur,
                     PolResults = bpol
-                        ? EnumPolPassFail.Pass
-                        : EnumPolPassFail.Fail
+                        ? EnumPolPassFail.PASS
+                        : EnumPolPassFail.FAIL
                 });
             }
 
@@ -544,7 +546,7 @@ namespace BranoRex.Menu.Tester
                 // The overall verdict latches: once one test fails, passfailstring stays FAIL for
                 // every later test, so after the loop it is FAIL if any test failed. It stays
                 // empty when there are no result lines.
-                if ((Info.PassFail == EnumPassFail.Pass) && (validpassfail))
+                if ((Info.PassFail == EnumPassFail.PASS) && (validpassfail))
                 {
                     passfailstring = "PASS";
                 }
@@ -556,7 +558,7 @@ namespace BranoRex.Menu.Tester
 
                 // Polarity latches the same way, so one polarity failure makes the overall
                 // polarity verdict FAIL.
-                if ((Info.PolResults == EnumPolPassFail.Pass) && (validpolpassfail))
+                if ((Info.PolResults == EnumPolPassFail.PASS) && (validpolpassfail))
                 {
                     polpassfailstring = "PASS";
                 }
@@ -585,7 +587,7 @@ namespace BranoRex.Menu.Tester
                         sign = Info.Sign;
                     }
 
-                    if (Info.PolResults == EnumPolPassFail.Pass)
+                    if (Info.PolResults == EnumPolPassFail.PASS)
                     {
                         polresult = "PASS";
                     }
@@ -626,31 +628,14 @@ namespace BranoRex.Menu.Tester
                     _lsViewItem.Add(listtemp);
                 }
                 var saves = string.Empty;
-                var saveterminalhigh = string.Empty;
-                var saveterminallow = string.Empty;
                 // Pairs each result with its program test by position. i2 walks the General list,
                 // then Audit, then Diagnostic, and resets to 0 at each switch. Results must arrive
                 // in that order. Once all three lists are used up, saves stays empty for any
                 // further result.
                 if ((genok == false) && (GlobalVariableService.TestTakenListGeneral.Count > 0))
                 {
-                    var test = GlobalVariableService.TestTakenListGeneral[i2].EnmTestType;
-                    if (test == Model.Enums.EnumTestType.DigitalInput ||
-                        test == Model.Enums.EnumTestType.ProgrammableCurrent ||
-                        test == Model.Enums.EnumTestType.ProgrammableCurrentFloating ||
-                        test == Model.Enums.EnumTestType.ProgrammableResistance ||
-                        test == Model.Enums.EnumTestType.ProgrammableResistanceFloating ||
-                        test == Model.Enums.EnumTestType.ProgrammableVoltage)
-                    {
-                        // For these test types the terminals come from the test itself, with
-                        // Terminals[0] as high and Terminals[1] as low. ToReturn rewrites the
-                        // terminal part of the text with them.
-                        saveterminalhigh = GlobalVariableService.TestTakenListGeneral[i2].Test.Used.Terminals[0];
-                        saveterminallow = GlobalVariableService.TestTakenListGeneral[i2].Test.Used.Terminals[1];
-                    }
                     saves = GlobalVariableService.TestTakenListGeneral[i2].UIOutput;
-                    saves = ToReturn(GlobalVariableService.TestTakenListGeneral[i2].EnmTestType, saves, saveterminalhigh,
-                        saveterminallow);
+                    saves = ToReturn(GlobalVariableService.TestTakenListGeneral[i2].EnmTestType, saves);
                     i2++;
                     if (i2 == GlobalVariableService.TestTakenListGeneral.Count)
                     {
@@ -660,20 +645,8 @@ namespace BranoRex.Menu.Tester
                 }
                 else if ((auditok == false) && (GlobalVariableService.TestTakenListAudit.Count > 0))
                 {
-                    var test = GlobalVariableService.TestTakenListAudit[i2].EnmTestType;
-                    if (test == Model.Enums.EnumTestType.DigitalInput ||
-                        test == Model.Enums.EnumTestType.ProgrammableCurrent ||
-                        test == Model.Enums.EnumTestType.ProgrammableCurrentFloating ||
-                        test == Model.Enums.EnumTestType.ProgrammableResistance ||
-                        test == Model.Enums.EnumTestType.ProgrammableResistanceFloating ||
-                        test == Model.Enums.EnumTestType.ProgrammableVoltage)
-                    {
-                        saveterminalhigh = GlobalVariableService.TestTakenListAudit[i2].Test.Used.Terminals[0];
-                        saveterminallow = GlobalVariableService.TestTakenListAudit[i2].Test.Used.Terminals[1];
-                    }
                     saves = GlobalVariableService.TestTakenListAudit[i2].UIOutput;
-                    saves = ToReturn(GlobalVariableService.TestTakenListAudit[i2].EnmTestType, saves, saveterminalhigh,
-                        saveterminallow);
+                    saves = ToReturn(GlobalVariableService.TestTakenListAudit[i2].EnmTestType, saves);
                     i2++;
                     if (i2 == GlobalVariableService.TestTakenListAudit.Count)
                     {
@@ -683,20 +656,8 @@ namespace BranoRex.Menu.Tester
                 }
                 else if ((diaok == false) && (GlobalVariableService.TestTakenListDiagnostic.Count > 0))
                 {
-                    var test = GlobalVariableService.TestTakenListDiagnostic[i2].EnmTestType;
-                    if (test == Model.Enums.EnumTestType.DigitalInput ||
-                        test == Model.Enums.EnumTestType.ProgrammableCurrent ||
-                        test == Model.Enums.EnumTestType.ProgrammableCurrentFloating ||
-                        test == Model.Enums.EnumTestType.ProgrammableResistance ||
-                        test == Model.Enums.EnumTestType.ProgrammableResistanceFloating ||
-                        test == Model.Enums.EnumTestType.ProgrammableVoltage)
-                    {
-                        saveterminalhigh = GlobalVariableService.TestTakenListDiagnostic[i2].Test.Used.Terminals[0];
-                        saveterminallow = GlobalVariableService.TestTakenListDiagnostic[i2].Test.Used.Terminals[1];
-                    }
                     saves = GlobalVariableService.TestTakenListDiagnostic[i2].UIOutput;
-                    saves = ToReturn(GlobalVariableService.TestTakenListDiagnostic[i2].EnmTestType, saves,
-                        saveterminalhigh, saveterminallow);
+                    saves = ToReturn(GlobalVariableService.TestTakenListDiagnostic[i2].EnmTestType, saves);
                     i2++;
                     if (i2 == GlobalVariableService.TestTakenListDiagnostic.Count)
                     {
@@ -915,9 +876,9 @@ namespace BranoRex.Menu.Tester
         {
             // The part number is the first non-empty line after a line that is exactly "[Part]".
             // The result is "UNTITLED" when there is no such line or nothing follows it. Lines are
-            // split on \r\n only, so text with bare \n breaks is read as one line.
+            // split on \r\n or \n.
             string s = "UNTITLED";
-            string[] ss = Regex.Split(GlobalVariableService.FileOutput, "\r\n");
+            string[] ss = Regex.Split(GlobalVariableService.FileOutput, "\r?\n");
             for (int i = 0; i < ss.Length; i++)
             {
                 if (ss[i] == "[Part]")
@@ -2960,7 +2921,7 @@ namespace BranoRex.Menu.Tester
         /// </summary>
         /// <param name="Output">The output.</param>
         /// <returns></returns>
-        private string GetTestName(string Output)
+        internal static string GetTestName(string Output)
         {
             // Returns the first line of the block, split on either \r or \n.
             var Analyse = Output;
@@ -2975,6 +2936,16 @@ namespace BranoRex.Menu.Tester
         /// <param name="Output">The output.</param>
         /// <returns></returns>
         private int CheckTestFitOnPage(string TestName, string Output, PrintPageEventArgs e)
+        {
+            return _iSecondPageLimit_Y = CheckTestFitOnPage(TestName, Output, e, _iSecondPageLimit_Y,
+                (_bGeneralHeader || _bAuditHeader) || _bDiagnosticHeader);
+        }
+
+        /// <summary>
+        /// The same for any printout: _iSecondPageLimit_Y is the position before the test,
+        /// headerPending whether a section header is still to come.
+        /// </summary>
+        internal static int CheckTestFitOnPage(string TestName, string Output, PrintPageEventArgs e, int _iSecondPageLimit_Y, bool headerPending)
         {
             // Moves _iSecondPageLimit_Y down by the measured height of the bold name and the rest,
             // plus the 20 gap. It adds 30 more while any section header is still pending, so the
@@ -2996,7 +2967,7 @@ namespace BranoRex.Menu.Tester
             p.DashPattern = dashValues;
             _iSecondPageLimit_Y += 20;
 
-            if ((_bGeneralHeader || _bAuditHeader) || _bDiagnosticHeader)
+            if (headerPending)
             {
                 _iSecondPageLimit_Y += 30;
             }
@@ -3010,7 +2981,7 @@ namespace BranoRex.Menu.Tester
         /// <param name="TestName">Name of the test.</param>
         /// <param name="Output">The output.</param>
         /// <returns></returns>
-        private string RestOfOutput(string TestName, string Output)
+        internal static string RestOfOutput(string TestName, string Output)
         {
             // Removes the name line together with its line break. The caller appends
             // Environment.NewLine, which matches the block's \r\n on Windows. Every occurrence is
@@ -3098,97 +3069,87 @@ namespace BranoRex.Menu.Tester
         /// </summary>
         /// <param name="TyepTest">The TYPE test.</param>
         /// <param name="ToSave">To save.</param>
-        /// <param name="HighTerminal">The high terminal.</param>
-        /// <param name="LowTerminal">The low terminal.</param>
         /// <returns></returns>
-        private static string ToReturn(Model.Enums.EnumTestType TyepTest, string ToSave, string HighTerminal, string LowTerminal)
+        private static string ToReturn(Model.Enums.EnumTestType TyepTest, string ToSave)
         {
-            // Drops the last four characters of the program text before reformatting. Text shorter
-            // than four characters throws.
+            // Line breaks become "\r\n", the form the markers below look for, whatever the
+            // platform writes. Then the last four characters, the two closing line breaks, are
+            // dropped before reformatting. Text shorter than four characters throws.
+            ToSave = ToSave.Replace("\r\n", "\n").Replace("\n", "\r\n");
             ToSave = ToSave.Remove(ToSave.Length - 4);
             int startIndex;
             int endIndex;
             int length;
             switch (TyepTest)
             {
-                case Model.Enums.EnumTestType.DigitalInput:
-                case Model.Enums.EnumTestType.ProgrammableCurrent:
-                case Model.Enums.EnumTestType.ProgrammableCurrentFloating:
-                case Model.Enums.EnumTestType.ProgrammableResistance:
-                case Model.Enums.EnumTestType.ProgrammableResistanceFloating:
-                case Model.Enums.EnumTestType.ProgrammableVoltage:
-                    // Replaces everything from "High Terminals:" up to the Maximum Current line
-                    // with one line built from the test's terminals. For example, terminals 1 and
-                    // 2 give "High Terminals:1 ; Low Terminals:2". Both markers must be present in
-                    // the text.
-                    startIndex = ToSave.IndexOf("High Terminals:");
-                    endIndex = ToSave.IndexOf("\r\n\tMaximum Current");
-                    length = (endIndex - startIndex);
-                    var sInsert = "High Terminals:" +
-                                  HighTerminal +
-                                  " ; Low Terminals:" + LowTerminal;
-                    return Terminal(ToSave, startIndex, length, sInsert);
-
-                case Model.Enums.EnumTestType.Cty:
-                case Model.Enums.EnumTestType.HipotPowerOnDc:
-                case Model.Enums.EnumTestType.HipotPowerOnAc:
-                case Model.Enums.EnumTestType.DigitalOutput:
-                case Model.Enums.EnumTestType.Resistance:
-                case Model.Enums.EnumTestType.ResistanceOpAmp:
-                case Model.Enums.EnumTestType.Capacitance:
-                case Model.Enums.EnumTestType.CapacitanceHighVoltage:
-                case Model.Enums.EnumTestType.Vdc:
-                case Model.Enums.EnumTestType.Loss:
-                case Model.Enums.EnumTestType.DigitalInputCount:
-                case Model.Enums.EnumTestType.Nvram:
-                case Model.Enums.EnumTestType.SurgeTest:
-                case Model.Enums.EnumTestType.Angle:
-                case Model.Enums.EnumTestType.DcContinuityAtPower:
-                case Model.Enums.EnumTestType.StrikeTest:
-                case Model.Enums.EnumTestType.Vac:
-                case Model.Enums.EnumTestType.SerialAction:
-                case Model.Enums.EnumTestType.Npel:
-                case Model.Enums.EnumTestType.FunctionalTest:
-                case Model.Enums.EnumTestType.SmartAudioSubTest:
-                case Model.Enums.EnumTestType.UserInstruction:
-                case Model.Enums.EnumTestType.J1708Action:
-                case Model.Enums.EnumTestType.Can:
-                case Model.Enums.EnumTestType.IoCmAction:
-                case Model.Enums.EnumTestType.J1939Action:
-                case Model.Enums.EnumTestType.Capacitance2:
+                case Model.Enums.EnumTestType.CTY:
+                case Model.Enums.EnumTestType.HPDC:
+                case Model.Enums.EnumTestType.HPAC:
+                case Model.Enums.EnumTestType.DCRT:
+                case Model.Enums.EnumTestType.ACRT:
+                case Model.Enums.EnumTestType.HPF:
+                case Model.Enums.EnumTestType.ILK:
+                case Model.Enums.EnumTestType.R:
+                case Model.Enums.EnumTestType.VS:
+                case Model.Enums.EnumTestType.C:
+                case Model.Enums.EnumTestType.C2:
+                case Model.Enums.EnumTestType.SURG:
+                case Model.Enums.EnumTestType.ANGL:
+                case Model.Enums.EnumTestType.LS:
+                case Model.Enums.EnumTestType.LP:
+                case Model.Enums.EnumTestType.LSB:
+                case Model.Enums.EnumTestType.LPB:
+                case Model.Enums.EnumTestType.ZB:
+                case Model.Enums.EnumTestType.LSBX:
+                case Model.Enums.EnumTestType.LPBX:
+                case Model.Enums.EnumTestType.ZBX:
+                case Model.Enums.EnumTestType.QL:
+                case Model.Enums.EnumTestType.D:
+                case Model.Enums.EnumTestType.RLS:
+                case Model.Enums.EnumTestType.RLP:
+                case Model.Enums.EnumTestType.MAGX:
+                case Model.Enums.EnumTestType.MAGP:
+                case Model.Enums.EnumTestType.WATX:
+                case Model.Enums.EnumTestType.WATP:
+                case Model.Enums.EnumTestType.MAGI:
+                case Model.Enums.EnumTestType.PWRF:
+                case Model.Enums.EnumTestType.Z:
+                case Model.Enums.EnumTestType.WATT:
+                case Model.Enums.EnumTestType.STRW:
+                case Model.Enums.EnumTestType.STRX:
+                case Model.Enums.EnumTestType.STRP:
                     // These helpers insert "  ; " before the listed labels. Once the caller strips
-                    // tabs and pairs of spaces, "X  ; \t\tLow Terminal:" reads "X; Low Terminal:".
+                    // tabs and pairs of spaces, "X    ; Low Terminal:" reads "X; Low Terminal:".
                     return InsertSeparatorForSpecificTest(ToSave);
 
-                case Model.Enums.EnumTestType.HeadPhoneDc:
-                case Model.Enums.EnumTestType.Hpf:
-                case Model.Enums.EnumTestType.Ir:
-                case Model.Enums.EnumTestType.Irf:
+                case Model.Enums.EnumTestType.LVOC:
+                case Model.Enums.EnumTestType.VOC:
+                case Model.Enums.EnumTestType.VOCX:
+                case Model.Enums.EnumTestType.VOCP:
                     return InsertSeparatorForSpecTest(ToSave);
 
-                case Model.Enums.EnumTestType.Tr:
-                case Model.Enums.EnumTestType.Trl:
-                case Model.Enums.EnumTestType.MagneticInductance:
-                case Model.Enums.EnumTestType.MagneticInductanceDc:
-                case Model.Enums.EnumTestType.HeadPhoneImpedance:
+                case Model.Enums.EnumTestType.TR:
+                case Model.Enums.EnumTestType.TRL:
+                case Model.Enums.EnumTestType.CTM:
+                case Model.Enums.EnumTestType.PHAS:
+                case Model.Enums.EnumTestType.CTP:
                     return InsertSeparatorForTest(ToSave);
 
-                case Model.Enums.EnumTestType.InductanceSeriesParallel:
+                case Model.Enums.EnumTestType.RLOS:
                     return InsertSepForTest(ToSave);
 
-                case Model.Enums.EnumTestType.InsertLoss:
+                case Model.Enums.EnumTestType.ILOS:
                     return InsertSeparatorForILOS(ToSave);
-                case Model.Enums.EnumTestType.Resistance2:
+                case Model.Enums.EnumTestType.R2:
                     return InsertSepForR2(ToSave);
-                case Model.Enums.EnumTestType.GainBalance:
-                case Model.Enums.EnumTestType.ResponseBalance:
+                case Model.Enums.EnumTestType.LBAL:
+                case Model.Enums.EnumTestType.RESP:
                     return InsertSepForLBALRESP(ToSave);
-                case Model.Enums.EnumTestType.GainBalanceDual:
+                case Model.Enums.EnumTestType.GBAL:
                     return InsertSepForGBAL(ToSave);
 
-                case Model.Enums.EnumTestType.InductanceDifferential:
-                case Model.Enums.EnumTestType.IoCm:
-                case Model.Enums.EnumTestType.SurgeTestDualBoard:
+                case Model.Enums.EnumTestType.DCVB:
+                case Model.Enums.EnumTestType.ACVB:
                     // Get the Index, Length and String
                     var endSurgeDual = string.Empty;
                     // The end marker is the first of Minimum, Maximum or Nominal Value that the
@@ -3198,34 +3159,30 @@ namespace BranoRex.Menu.Tester
                     length = (endIndex - startIndex);
                     return Terminal(ToSave, "Low Terminals:\r\n\t", endSurgeDual, "High Terminals:", "Low Terminals:",
                         startIndex, length);
-                case Model.Enums.EnumTestType.UnbalancedDcr:
-                case Model.Enums.EnumTestType.UnbalancedDcrDcr:
+                case Model.Enums.EnumTestType.IR:
+                case Model.Enums.EnumTestType.IRF:
                     startIndex = ToSave.IndexOf("High Terminals:");
                     endIndex = ToSave.IndexOf("\r\n\tMinimum Resistance");
                     length = (endIndex - startIndex);
                     return Terminal(ToSave, "Low Terminals:\r\n\t", "\r\n\tMinimum Resistance", "High Terminals:", "Low Terminals:",
                         startIndex, length);
-                case Model.Enums.EnumTestType.InductanceSeries:
-                    // Get the Index, Length and String
-                    startIndex = ToSave.IndexOf("High Terminals[X]:");
-                    // X terminals are rewritten first. The Y indexes are then looked up again in
-                    // the rewritten text, because the first pass changed its length.
-                    endIndex = ToSave.IndexOf("\r\n\t  High Terminals[Y]:");
-                    length = (endIndex - startIndex);
-                    // Low Terminal(X):
-                    var firstReturnInductance = Terminal(ToSave, "Low Terminals[X]:\r\n\t", "\r\n\t  High Terminals[Y]:",
-                        "High Terminals[X]:", "Low Terminals[X]:", startIndex, length);
-                    // We start where the newly formatted string is ending
-                    startIndex = firstReturnInductance.IndexOf("High Terminals[Y]:");
-                    endIndex = firstReturnInductance.IndexOf("\r\n\tNominal Ratio(X/Y):");
-                    length = (endIndex - startIndex);
-                    return Terminal(firstReturnInductance, "Low Terminals[Y]:\r\n\t", "\r\n\tNominal Ratio(X/Y):",
-                        "High Terminals[Y]:", "Low Terminals[Y]:", startIndex, length);
-                case Model.Enums.EnumTestType.InductanceParallel:
+                case Model.Enums.EnumTestType.L2:
+                    return InsertSepForL2(ToSave);
+                case Model.Enums.EnumTestType.LL:
                     return InsertSepForLL(ToSave);
                 default:
                     return ToSave;
             }
+        }
+
+        /// <summary>
+        /// Inserts "  ; " before the first occurrence of the label; text without the label is
+        /// returned unchanged.
+        /// </summary>
+        private static string InsertSeparatorBefore(string ToSave, string label)
+        {
+            var index = ToSave.IndexOf(label);
+            return index < 0 ? ToSave : ToSave.Insert(index, "  ; ");
         }
 
         /// <summary>
@@ -3242,35 +3199,33 @@ namespace BranoRex.Menu.Tester
             {
                 if (ToSave.Contains("Maximum Value:"))
                 {
-                    ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Terminal:"), "  ; ");
-                    return ToSave.Insert(ToSave.IndexOf("\t\tMaximum Value:"), "  ; ");
+                    ToSave = InsertSeparatorBefore(ToSave, "Low Terminal:");
+                    return InsertSeparatorBefore(ToSave, "Maximum Value:");
                 }
             }
             // Both "Low Terminals:" and "Low Terminal:" occur. The singular label with its colon
             // is not a substring of the plural, so each form needs its own lookup.
-            if (ToSave.Contains("\t\tLow Terminals"))
+            if (ToSave.Contains("Low Terminals"))
             {
-                ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Terminals:"), "  ; ");
+                ToSave = InsertSeparatorBefore(ToSave, "Low Terminals:");
             }
             else
             {
-                ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Terminal:"), "  ; ");
+                ToSave = InsertSeparatorBefore(ToSave, "Low Terminal:");
             }
             if (ToSave.Contains("Maximum Error:"))
             {
-                ToSave = ToSave.Insert(ToSave.IndexOf("\t\tMaximum Error:"), "  ; ");
+                ToSave = InsertSeparatorBefore(ToSave, "Maximum Error:");
             }
             return ToSave;
         }
         private static string InsertSeparatorForSpecTest(string ToSave)
         {
-            // Energized Low and Measured Low are required, since a missing label gives index -1
-            // and Insert throws.
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tEnergized Low:"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tMeasured Low:"), "  ; ");
+            ToSave = InsertSeparatorBefore(ToSave, "Energized Low:");
+            ToSave = InsertSeparatorBefore(ToSave, "Measured Low:");
             if (ToSave.Contains("Maximum Error:"))
             {
-                ToSave = ToSave.Insert(ToSave.IndexOf("\t\tMaximum Error:"), "  ; ");
+                ToSave = InsertSeparatorBefore(ToSave, "Maximum Error:");
             }
             return ToSave;
         }
@@ -3286,27 +3241,25 @@ namespace BranoRex.Menu.Tester
             {
                 if (ToSave.Contains("Maximum Value:"))
                 {
-                    ToSave = ToSave.Insert(ToSave.IndexOf("\t\tMaximum Value:"), "  ; ");
+                    ToSave = InsertSeparatorBefore(ToSave, "Maximum Value:");
                 }
             }
             // Both spellings, Energised and Energized, are accepted.
             if (ToSave.Contains("Energised Low:"))
             {
-                ToSave = ToSave.Insert(ToSave.IndexOf("\t\tEnergised Low:"), "  ; ");
+                ToSave = InsertSeparatorBefore(ToSave, "Energised Low:");
             }
             else if (ToSave.Contains("Energized Low:"))
             {
-                ToSave = ToSave.Insert(ToSave.IndexOf("\t\tEnergized Low:"), "  ; ");
+                ToSave = InsertSeparatorBefore(ToSave, "Energized Low:");
             }
 
-            // Primary Low and Secondary Low are required here, with no Contains check before the
-            // insert.
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tPrimary Low:"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tSecondary Low:"), "  ; ");
+            ToSave = InsertSeparatorBefore(ToSave, "Primary Low:");
+            ToSave = InsertSeparatorBefore(ToSave, "Secondary Low:");
 
             if (ToSave.Contains("Maximum Error:"))
             {
-                ToSave = ToSave.Insert(ToSave.IndexOf("\t\tMaximum Error:"), "  ; ");
+                ToSave = InsertSeparatorBefore(ToSave, "Maximum Error:");
             }
             return ToSave;
         }
@@ -3324,17 +3277,17 @@ namespace BranoRex.Menu.Tester
             {
                 if (ToSave.Contains("Maximum Value:"))
                 {
-                    ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Terminal:"), "  ; ");
-                    ToSave = ToSave.Insert(ToSave.IndexOf("\t\tImaginary Impedance"), "  ; ");
-                    return ToSave.Insert(ToSave.IndexOf("\t\tMaximum Value:"), "  ; ");
+                    ToSave = InsertSeparatorBefore(ToSave, "Low Terminal:");
+                    ToSave = InsertSeparatorBefore(ToSave, "Imaginary Impedance");
+                    return InsertSeparatorBefore(ToSave, "Maximum Value:");
                 }
             }
 
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Terminal:"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tImaginary Impedance"), "  ; ");
+            ToSave = InsertSeparatorBefore(ToSave, "Low Terminal:");
+            ToSave = InsertSeparatorBefore(ToSave, "Imaginary Impedance");
             if (ToSave.Contains("Maximum Error:"))
             {
-                ToSave = ToSave.Insert(ToSave.IndexOf("\t\tMaximum Error:"), "  ; ");
+                ToSave = InsertSeparatorBefore(ToSave, "Maximum Error:");
             }
             return ToSave;
         }
@@ -3353,18 +3306,18 @@ namespace BranoRex.Menu.Tester
             {
                 if (ToSave.Contains("Maximum Value:"))
                 {
-                    ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Input Terminal:"), "  ; ");
-                    ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Output Terminal:"), "  ; ");
-                    ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLoad resistance:"), "  ; ");
-                    return ToSave.Insert(ToSave.IndexOf("\t\tMaximum Value:"), "  ; ");
+                    ToSave = InsertSeparatorBefore(ToSave, "Low Input Terminal:");
+                    ToSave = InsertSeparatorBefore(ToSave, "Low Output Terminal:");
+                    ToSave = InsertSeparatorBefore(ToSave, "Load resistance:");
+                    return InsertSeparatorBefore(ToSave, "Maximum Value:");
                 }
             }
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Input Terminal:"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Output Terminal:"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLoad resistance:"), "  ; ");
+            ToSave = InsertSeparatorBefore(ToSave, "Low Input Terminal:");
+            ToSave = InsertSeparatorBefore(ToSave, "Low Output Terminal:");
+            ToSave = InsertSeparatorBefore(ToSave, "Load resistance:");
             if (ToSave.Contains("Maximum Error:"))
             {
-                ToSave = ToSave.Insert(ToSave.IndexOf("\t\tMaximum Error:"), "  ; ");
+                ToSave = InsertSeparatorBefore(ToSave, "Maximum Error:");
             }
 
             return ToSave;
@@ -3377,11 +3330,10 @@ namespace BranoRex.Menu.Tester
         /// <returns></returns>
         private static string InsertSepForR2(string ToSave)
         {
-            // All four labels must be present, as there are no Contains checks here.
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Terminal(X):"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Terminal(Y):"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tY Resistance:"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tMaximum Error:"), "  ; ");
+            ToSave = InsertSeparatorBefore(ToSave, "Low Terminal(X):");
+            ToSave = InsertSeparatorBefore(ToSave, "Low Terminal(Y):");
+            ToSave = InsertSeparatorBefore(ToSave, "Y Resistance:");
+            ToSave = InsertSeparatorBefore(ToSave, "Maximum Error:");
             return ToSave;
         }
         /// <summary>
@@ -3391,10 +3343,10 @@ namespace BranoRex.Menu.Tester
         /// <returns></returns>
         private static string InsertSepForL2(string ToSave)
         {
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Terminal(X):"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tLow Terminal(Y):"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tPositive Error:"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tMaximum Error:"), "  ; ");
+            ToSave = InsertSeparatorBefore(ToSave, "Low Terminal(X):");
+            ToSave = InsertSeparatorBefore(ToSave, "Low Terminal(Y):");
+            ToSave = InsertSeparatorBefore(ToSave, "Positive Error:");
+            ToSave = InsertSeparatorBefore(ToSave, "Maximum Error:");
             return ToSave;
         }
 
@@ -3405,8 +3357,8 @@ namespace BranoRex.Menu.Tester
         /// <returns></returns>
         private static string InsertSepForLL(string ToSave)
         {
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tPrimary Low:"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tSecondary Low:"), "  ; ");
+            ToSave = InsertSeparatorBefore(ToSave, "Primary Low:");
+            ToSave = InsertSeparatorBefore(ToSave, "Secondary Low:");
             return ToSave;
         }
 
@@ -3417,13 +3369,11 @@ namespace BranoRex.Menu.Tester
         /// <returns></returns>
         private static string InsertSepForLBALRESP(string ToSave)
         {
-            // Input Low and Output Low labels are required; Maximum Error gets a separator only
-            // when present.
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tInput Low Terminal:"), "  ; ");
-            ToSave = ToSave.Insert(ToSave.IndexOf("\t\tOutput Low Terminal:"), "  ; ");
+            ToSave = InsertSeparatorBefore(ToSave, "Input Low Terminal:");
+            ToSave = InsertSeparatorBefore(ToSave, "Output Low Terminal:");
             if (ToSave.Contains("Maximum Error:"))
             {
-                ToSave = ToSave.Insert(ToSave.IndexOf("\t\tMaximum Error:"), "  ; ");
+                ToSave = InsertSeparatorBefore(ToSave, "Maximum Error:");
             }
             return ToSave;
         }
@@ -3438,7 +3388,7 @@ namespace BranoRex.Menu.Tester
             // Only Maximum Error gets a separator, and only when it is present.
             if (ToSave.Contains("Maximum Error:"))
             {
-                ToSave = ToSave.Insert(ToSave.IndexOf("\t\tMaximum Error:"), "  ; ");
+                ToSave = InsertSeparatorBefore(ToSave, "Maximum Error:");
             }
             return ToSave;
         }

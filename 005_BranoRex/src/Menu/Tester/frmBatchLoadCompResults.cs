@@ -122,6 +122,7 @@ namespace BranoRex.Menu.Tester
             //Load prog by the testdata file on EEprom
             using (var port = GlobalVariableService.SetupCommunication( Settings.Default.Port))
             {
+                port.Open();
                 string ProgRes = RunProgramService.RunBySerialPort(port);
                 string durationStatus = string.Empty;
 
@@ -227,13 +228,13 @@ namespace BranoRex.Menu.Tester
                         Index = int.Parse(strin[2]),
                         TestName = strin[3],
                         SubType = strin[4],
-                        PassFail = pass ? EnumPassFail.Pass : EnumPassFail.Fail,
+                        PassFail = pass ? EnumPassFail.PASS : EnumPassFail.FAIL,
                         PassFailHex = strin[6],
                         Result = FormatNumber(Convert.ToDouble(strin[7])),
                         UnitPrefix = FormatNumberUnitPrefix(Convert.ToDouble(strin[7])),
-                        Sign = strin[8],
+                        Sign = strin[8].Replace("\r", ""),
                         Duration = duration,
-                        PolResults = polResult ? EnumPolPassFail.Pass : EnumPolPassFail.Fail
+                        PolResults = polResult ? EnumPolPassFail.PASS : EnumPolPassFail.FAIL
                     });
                 }
                 #region ******* For Report :Start *******
@@ -250,7 +251,7 @@ namespace BranoRex.Menu.Tester
                     // is read back.
                     string unit = GetTestBaseUnit(item.TestName.Trim());
                     #region PassFail
-                    if ((item.PassFail == EnumPassFail.Pass) && ResultPassFail)
+                    if ((item.PassFail == EnumPassFail.PASS) && ResultPassFail)
                     {
                         tester1 = "PASS";
                     }
@@ -259,7 +260,7 @@ namespace BranoRex.Menu.Tester
                         tester1 = "FAIL";
                         ResultPassFail = false;
                     }
-                    if ((item.PolResults == EnumPolPassFail.Pass) && ResultPolPassFail)
+                    if ((item.PolResults == EnumPolPassFail.PASS) && ResultPolPassFail)
                     {
                         tester2 = "PASS";
                     }
@@ -293,7 +294,7 @@ namespace BranoRex.Menu.Tester
                                     strSign = item.Sign;
                                 }
 
-                                if ((item.PolResults == EnumPolPassFail.Pass))
+                                if ((item.PolResults == EnumPolPassFail.PASS))
                                 {
                                     strPolResult = "PASS";
                                 }
@@ -1081,15 +1082,16 @@ namespace BranoRex.Menu.Tester
             {
 
                 // Collects the body lines of the Listing, Audit and Diagnostic sections in file
-                // order. Every loop stops at the first "[Custom Text]" line. If there is none,
-                // IndexOf gives -1 and nothing is collected from any section.
+                // order. Every loop stops at "[Error Codes]" or the first "[Custom Text]" line. If
+                // there is no "[Custom Text]", IndexOf gives -1 and nothing is collected from any
+                // section.
                 switch (strArray[i])
                 {
                     case "[Listing]":
                         {
                             for (int l = (i + 1); l < Array.IndexOf(strArray, "[Custom Text]"); l++)
                             {
-                                if (strArray[l] == "[Audit]" || strArray[l] == "[Diagnostic]")
+                                if (strArray[l] == "[Audit]" || strArray[l] == "[Diagnostic]" || strArray[l] == "[Error Codes]")
                                     break;
 
                                 // Advancing i along with l makes the outer loop resume after the
@@ -1108,7 +1110,7 @@ namespace BranoRex.Menu.Tester
                             bool First = true;
                             for (int l = (i + 1); l < Array.IndexOf(strArray, "[Custom Text]"); l++)
                             {
-                                if (strArray[l] == "[Diagnostic]")
+                                if (strArray[l] == "[Diagnostic]" || strArray[l] == "[Error Codes]")
                                     break;
 
                                 if (First)
@@ -1127,9 +1129,12 @@ namespace BranoRex.Menu.Tester
                         }
                     case "[Diagnostic]":
                         {
-                            // Unlike the other sections, this one stops only at "[Custom Text]".
+                            // This one stops at "[Error Codes]" or "[Custom Text]".
                             for (int l = (i + 1); l < Array.IndexOf(strArray, "[Custom Text]"); l++)
                             {
+                                if (strArray[l] == "[Error Codes]")
+                                    break;
+
                                 i++;
                                 runprogComparisonResults.Add(strArray[l]); ++diagnostics;
                             }
@@ -1378,8 +1383,9 @@ namespace BranoRex.Menu.Tester
         }
         /// <summary>
         /// Commas are removed first, so "1,234.5" reads as 1234.5, and the first signed number is
-        /// taken, so "-330 uH" gives -330. Blank input gives 0. The value comes back as a float, so
-        /// only about seven significant digits survive.
+        /// taken, so "-330 uH" gives -330. Blank input, or input with no number such as the dashes
+        /// of an unmeasured result, gives 0. The value comes back as a float, so only about seven
+        /// significant digits survive.
         /// </summary>
         public float GetFloatNumberOnly(string input)
         {
@@ -1389,7 +1395,8 @@ namespace BranoRex.Menu.Tester
             {
                 var pattern = @"-?\d+(\.\d+)?";
                 input = input.Replace(",", "");
-                return float.Parse(System.Text.RegularExpressions.Regex.Match(input, pattern).ToString().Trim().Replace(",", ""));
+                var number = System.Text.RegularExpressions.Regex.Match(input, pattern).ToString();
+                return number == "" ? 0 : float.Parse(number);
             }
 
         }

@@ -6,38 +6,24 @@ using System.Linq.Expressions;
 using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
 using Model.Enums;
-using Model.Files;
-using Model.Menu;
-using Model.Menu.AutoProgram.ExcelReader;
 using Model.Schematic;
-using Model.TestCommand;
 using Model.TestProgram;
 using Model.TestType;
 using Model.TestType.Interface;
 using Newtonsoft.Json;
 using Service;
-using Service.Error;
-using Service.Files;
-using Service.Global;
 using Service.TestOuput;
-using Service.TestOuput.PackageMarking;
 using Service.Tester;
 using Service.TestType;
-using BranoRex.Menu.Settings;
-using Model.Menu.Edit.GD;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using static Service.GlobalVariableService;
 using static Service.TestType.TestInstance;
-using Service.UserControlService;
 using BranoRex.Properties;
 using System.Resources;
 using static System.Resources.ResXFileRef;
-using BranoRex.Model;
 using System.Data.Common;
 using System.Dynamic;
 using System.ComponentModel.Design;
-using Model.Menu.Program;
-using BranoRex.Menu.Program.Model;
 using static Service.GlobalFunction;
 
 namespace BranoRex.Menu.Program.AutoProgram
@@ -94,7 +80,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                     var isChanged = false;
                     switch (testtype)
                     {
-                        case EnumTestType.EnumTestType_DCR:
+                        case EnumTestType.R:
                             if (SelectedPartType == "SMPS Transformer" || SelectedPartType == "Gate Drive Transformer")
                             {
                                 var added = true;
@@ -147,9 +133,9 @@ namespace BranoRex.Menu.Program.AutoProgram
                                         Id = "0",
                                         Node1 = HighTerminal,
                                         Node2 = LowTerminal,
-                                        EnmPlatformSide = EnumPlatformSide.Core
+                                        EnmPlatformSide = EnumPlatformSide.L
                                     };
-                                    // A core-side winding with Id "0" is inserted across
+                                    // A left-side winding with Id "0" is inserted across
                                     // HighTerminal and LowTerminal so that DCR also measures that
                                     // pair. isChanged marks that it must be taken out again after
                                     // DCR.
@@ -185,7 +171,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     dcr.Terminals.LowTerminal = windingDataTrans[loop].Node2;
                                 }
                                 testWithIntegration = dcr;
-                                TestTakenListGeneral.Add(TestTakenOutput.GT4(EnumTestType.EnumTestType_DCR, testWithIntegration));
+                                TestTakenListGeneral.Add(TestTakenOutput.GT4(EnumTestType.R, testWithIntegration));
                             }
 
                             if (SelectedPartType == "SMPS Transformer" || SelectedPartType == "Gate Drive Transformer")
@@ -202,7 +188,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                 }
                             }
                             break;
-                        case EnumTestType.EnumTestType_LP:
+                        case EnumTestType.LS:
                             for (var loop = 0; loop < totalLoop; loop++)
                             {
                                 // Each branch below builds a 1 V / 1 kHz (or 50 Hz) probe test and
@@ -230,7 +216,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     lp_silent.Parameter.ParametersObjects[1].ParameterValue = 1f;
                                     lp_silent.Parameter.ParametersObjects[1].Option.OptionValue = FrequencyUnit.kHz.ToString() + "";
                                     testWithIntegration = lp_silent;
-                                    var obj_silent = MeasureService.GT1(EnumTestType.EnumTestType_LP, testWithIntegration);
+                                    var obj_silent = MeasureService.GT1(EnumTestType.LS, testWithIntegration);
                                     GetValuesAndUnits.MeasureCommand = obj_silent;
                                     GetValuesAndUnits.IsTestMeasureSuccess(sp);
                                     var value_silent = GetValuesAndUnits.GetTestMeasureValue(sp);
@@ -249,7 +235,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     lp_silent.Parameter.ParametersObjects[1].ParameterValue = voltageAndFreq[1];
                                     lp_silent.Parameter.ParametersObjects[1].Option.OptionValue = units_silent[1];
                                     testWithIntegration = lp_silent;
-                                    TestTakenListGeneral.Add(TestTakenOutput.GT1(EnumTestType.EnumTestType_LP, testWithIntegration));
+                                    TestTakenListGeneral.Add(TestTakenOutput.GT1(EnumTestType.LS, testWithIntegration));
                                 }
                                 else if(isTestFilterLS)
                                 {
@@ -269,7 +255,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     lp_filter.Parameter.ParametersObjects[1].ParameterValue = 50f;
                                     lp_filter.Parameter.ParametersObjects[1].Option.OptionValue = FrequencyUnit.Hz.ToString() + "";
                                     testWithIntegration = lp_filter;
-                                    var obj_filter = MeasureService.GT1(EnumTestType.EnumTestType_LP, testWithIntegration);
+                                    var obj_filter = MeasureService.GT1(EnumTestType.LS, testWithIntegration);
                                     GetValuesAndUnits.MeasureCommand = obj_filter;
                                     GetValuesAndUnits.IsTestMeasureSuccess(sp);
                                     var value_filter = GetValuesAndUnits.GetTestMeasureValue(sp);
@@ -290,7 +276,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     cs_filter.Parameter.ParametersObjects[1].ParameterValue = 1f;
                                     cs_filter.Parameter.ParametersObjects[1].Option.OptionValue = "MHz";
                                     testWithIntegration = cs_filter;
-                                    var obj_capacitance = MeasureService.GT10(EnumTestType.EnumTestType_Capacitance_HighTerminalsToCore, testWithIntegration);
+                                    var obj_capacitance = MeasureService.GT10(EnumTestType.C, testWithIntegration);
                                     GetValuesAndUnits.MeasureCommand = obj_capacitance;
                                     GetValuesAndUnits.IsTestMeasureSuccess(sp);
                                     var value_capacitance = GetValuesAndUnits.GetTestMeasureValue(sp);
@@ -341,7 +327,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     lp_filter.Parameter.ParametersObjects[1].ParameterValue = resonantFrequency / 3f;
                                     lp_filter.Parameter.ParametersObjects[1].Option.OptionValue = resonantFrequencyUnit + FrequencyUnit.Hz.ToString();
                                     testWithIntegration = lp_filter;
-                                    TestTakenListGeneral.Add(TestTakenOutput.GT1(EnumTestType.EnumTestType_LP, testWithIntegration));
+                                    TestTakenListGeneral.Add(TestTakenOutput.GT1(EnumTestType.LS, testWithIntegration));
                                 }
                                 else
                                 {
@@ -358,7 +344,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     lp.Parameter.ParametersObjects[1].ParameterValue = 1f;
                                     lp.Parameter.ParametersObjects[1].Option.OptionValue = FrequencyUnit.kHz.ToString() + "";
                                     testWithIntegration = lp;
-                                    var obj = MeasureService.GT1(EnumTestType.EnumTestType_LP, testWithIntegration);
+                                    var obj = MeasureService.GT1(EnumTestType.LS, testWithIntegration);
                                     GetValuesAndUnits.MeasureCommand = obj;
                                     GetValuesAndUnits.IsTestMeasureSuccess(sp);
                                     var value = GetValuesAndUnits.GetTestMeasureValue(sp);
@@ -377,11 +363,11 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     lp.Parameter.ParametersObjects[1].ParameterValue = voltageAndFreq[1];
                                     lp.Parameter.ParametersObjects[1].Option.OptionValue = units[1];
                                     testWithIntegration = lp;
-                                    TestTakenListGeneral.Add(TestTakenOutput.GT1(EnumTestType.EnumTestType_LP, testWithIntegration));
+                                    TestTakenListGeneral.Add(TestTakenOutput.GT1(EnumTestType.LS, testWithIntegration));
                                 }
                             }
                             break;
-                        case EnumTestType.EnumTestType_TR:
+                        case EnumTestType.TR:
                             // A ratio needs a reference and at least one other winding, so fewer
                             // than two windings adds no ratio tests.
                             if(windingDataTrans.Count < 2)
@@ -409,7 +395,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                 lp.Parameter.ParametersObjects[1].ParameterValue = 1f;
                                 lp.Parameter.ParametersObjects[1].Option.OptionValue = FrequencyUnit.kHz.ToString() + "";
                                 testWithIntegration = lp;
-                                var obj = MeasureService.GT1(EnumTestType.EnumTestType_TR, testWithIntegration);
+                                var obj = MeasureService.GT1(EnumTestType.LS, testWithIntegration);
                                 GetValuesAndUnits.MeasureCommand = obj;
                                 GetValuesAndUnits.IsTestMeasureSuccess(sp);
                                 lsValues[index] = GetValuesAndUnits.GetTestMeasureValue(sp);
@@ -443,23 +429,23 @@ namespace BranoRex.Menu.Program.AutoProgram
                                 tr.Parameter.ParametersObjects[1].ParameterValue = trVoltageAndFreq[1];
                                 tr.Parameter.ParametersObjects[1].Option.OptionValue = trUnits[1];
                                 testWithIntegration = tr;
-                                TestTakenListGeneral.Add(TestTakenOutput.GT12(EnumTestType.EnumTestType_TR, testWithIntegration));
+                                TestTakenListGeneral.Add(TestTakenOutput.GT12(EnumTestType.TR, testWithIntegration));
                             }
                             break;
-                        case EnumTestType.EnumTestType_IR:
+                        case EnumTestType.IR:
                             // Insulation between windings is only meaningful with two or more
                             // windings. With fewer, this test type adds nothing.
                             if (windingDataTrans.Count < 2)
                             {
                                 break;
                             }
-                            // Interwinding insulation runs separately for core-side and
-                            // photovoltaic-side terminals, so windings on different sides are not
+                            // Interwinding insulation runs separately for left-side and
+                            // right-side terminals, so windings on different sides are not
                             // paired here. Pairs across sides are only handled by the cross-core
                             // call, and only when the part definition enables it.
-                            AutoProgramService.IR_Interwinding("General", terminals.Where(x => x.EnmPlatformSide == EnumPlatformSide.Core).ToList(), windingDataTrans.Where(x => x.EnmPlatformSide == EnumPlatformSide.Core).ToList(), sp);
+                            AutoProgramService.IR_Interwinding("General", terminals.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList(), windingDataTrans.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList(), sp);
 
-                            AutoProgramService.IR_Interwinding("General", terminals.Where(x => x.EnmPlatformSide == EnumPlatformSide.Photovoltaic).ToList(), windingDataTrans.Where(x => x.EnmPlatformSide == EnumPlatformSide.Photovoltaic).ToList(), sp);
+                            AutoProgramService.IR_Interwinding("General", terminals.Where(x => x.EnmPlatformSide == EnumPlatformSide.R).ToList(), windingDataTrans.Where(x => x.EnmPlatformSide == EnumPlatformSide.R).ToList(), sp);
 
                             var isCrossCase = XMLAutoProgram.UseIRCrossCore(SelectedPartType);
                             if (isCrossCase)
@@ -467,32 +453,32 @@ namespace BranoRex.Menu.Program.AutoProgram
                                 AutoProgramService.IR_CrossCore("General", terminals, windingDataTrans, sp);
                             }
                             break;
-                        case EnumTestType.EnumTestType_ACHCRORCOREHV:
-                        case EnumTestType.EnumTestType_DCHCRORCOREHV:
+                        case EnumTestType.HPAC:
+                        case EnumTestType.HPDC:
                             var isACHCRNorCORE = XMLAutoProgram.UseHPxCSCRNorCORE(SelectedPartType);
                             // Both case labels land here. When templates for both AC and DC exist,
                             // only the AC variant is built. If both types appear in the part
                             // definition, this block runs once for each.
-                            if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.EnumTestType_ACHCRORCOREHV))
+                            if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.HPAC))
                             {
-                                AutoProgramService.HPAC("General", terminals, windingDataTrans, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.EnumTestType_ACHCRORCOREHV).Test, EnumTestType.EnumTestType_ACHCRORCOREHV, SelectedPartType, isACHCRNorCORE);
+                                AutoProgramService.HPAC("General", terminals, windingDataTrans, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.HPAC).Test, EnumTestType.HPAC, SelectedPartType, isACHCRNorCORE);
                             }
-                            else if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.EnumTestType_DCHCRORCOREHV))
+                            else if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.HPDC))
                             {
-                                AutoProgramService.HPDC("General", terminals, windingDataTrans, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.EnumTestType_DCHCRORCOREHV).Test, EnumTestType.EnumTestType_DCHCRORCOREHV, SelectedPartType, isACHCRNorCORE);
+                                AutoProgramService.HPDC("General", terminals, windingDataTrans, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.HPDC).Test, EnumTestType.HPDC, SelectedPartType, isACHCRNorCORE);
                             }
                             break;
-                        case EnumTestType.EnumTestType_POLARITY:
+                        case EnumTestType.MAGI:
                             // First throws when no polarity template exists, and the catch block
                             // then aborts the run. VOC below also takes the polarity template
                             // rather than one of its own.
-                            AutoProgramService.MAGI("General", terminals, windingDataTrans, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.EnumTestType_POLARITY).Test);
+                            AutoProgramService.MAGI("General", terminals, windingDataTrans, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.MAGI).Test);
                             break;
-                        case EnumTestType.EnumTestType_VOC:
+                        case EnumTestType.VOC:
                             var isMagiLowTerminal = XMLAutoProgram.UseMagiLowTerminal(SelectedPartType);
-                            AutoProgramService.VOC("General", terminals, windingDataTrans, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.EnumTestType_POLARITY).Test, SelectedPartType, isMagiLowTerminal);
+                            AutoProgramService.VOC("General", terminals, windingDataTrans, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.MAGI).Test, SelectedPartType, isMagiLowTerminal);
                             break;
-                        case EnumTestType.EnumTestType_VS:
+                        case EnumTestType.VS:
                             for (var loop = 0; loop < totalLoop; loop++)
                             {
                                 var vs = testInstance.VS();
@@ -506,10 +492,10 @@ namespace BranoRex.Menu.Program.AutoProgram
                                 vs.Terminals.HighTerminal = windingDataTrans[loop].Node1;
                                 vs.Terminals.LowTerminal = windingDataTrans[loop].Node2;
                                 testWithIntegration = vs;
-                                TestTakenListGeneral.Add(TestTakenOutput.GT4(EnumTestType.EnumTestType_VS, testWithIntegration));
+                                TestTakenListGeneral.Add(TestTakenOutput.GT4(EnumTestType.VS, testWithIntegration));
                             }
                             break;
-                        case EnumTestType.EnumTestType_SURGEABC:
+                        case EnumTestType.SURG:
                             // surge test
                             for (var loop = 0; loop < totalLoop; loop++)
                             {
@@ -527,11 +513,11 @@ namespace BranoRex.Menu.Program.AutoProgram
                                 surge.Terminals.HighTerminal = HighTerminal;
                                 surge.Terminals.LowTerminal = LowTerminal;
                                 testWithIntegration = surge;
-                                TestTakenListGeneral.Add(TestTakenOutput.GT5(EnumTestType.EnumTestType_SURGEABC, testWithIntegration));
+                                TestTakenListGeneral.Add(TestTakenOutput.GT5(EnumTestType.SURG, testWithIntegration));
                             }
                             break;
-                        case EnumTestType.EnumTestType_MATHCORE:
-                        case EnumTestType.EnumTestType_MATHCORET2T3MAIN:
+                        case EnumTestType.CTM:
+                        case EnumTestType.CTP:
                             ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny> FC_Test = testInstance.TR();
                             FC_Test.Integration.IntegrationValue = default(EnumIntegration);
                             FC_Test.Limit.Primary = 1f;
@@ -557,23 +543,23 @@ namespace BranoRex.Menu.Program.AutoProgram
 
                             switch (testtype)
                             {
-                                case EnumTestType.EnumTestType_MATHCORE:
-                                    if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.EnumTestType_MATHCORE))
+                                case EnumTestType.CTM:
+                                    if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.CTM))
                                     {
-                                        AutoProgramService.CTM("General", PrimaryHighTerminal, PrimaryLowTerminal, SecondaryHighTerminal, SecondaryLowTerminal, Fc_Value, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.EnumTestType_MATHCORE).Test);
+                                        AutoProgramService.CTM("General", PrimaryHighTerminal, PrimaryLowTerminal, SecondaryHighTerminal, SecondaryLowTerminal, Fc_Value, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.CTM).Test);
                                     }
                                     break;
-                                case EnumTestType.EnumTestType_MATHCORET2T3MAIN:
-                                    if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.EnumTestType_MATHCORET2T3MAIN))
+                                case EnumTestType.CTP:
+                                    if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.CTP))
                                     {
-                                        AutoProgramService.CTP("General", PrimaryHighTerminal, PrimaryLowTerminal, SecondaryHighTerminal, SecondaryLowTerminal, Fc_Value, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.EnumTestType_MATHCORET2T3MAIN).Test);
+                                        AutoProgramService.CTP("General", PrimaryHighTerminal, PrimaryLowTerminal, SecondaryHighTerminal, SecondaryLowTerminal, Fc_Value, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.CTP).Test);
                                     }
                                     break;
                                 default:
                                     break;
                             }
                             break;
-                        case EnumTestType.EnumTestType_POWLT:
+                        case EnumTestType.L2:
                             for (var loop = 0; loop < totalLoop; loop++)
                             {
                                 var po = testInstance.L2();
@@ -597,10 +583,10 @@ namespace BranoRex.Menu.Program.AutoProgram
                                 terminalHiLo.LowTerminal = windingDataTrans[1].Node2;
                                 po.Terminals.Add(terminalHiLo);
                                 testWithIntegration = po;
-                                TestTakenListGeneral.Add(TestTakenOutput.GT8(EnumTestType.EnumTestType_POWLT, testWithIntegration));
+                                TestTakenListGeneral.Add(TestTakenOutput.GT8(EnumTestType.L2, testWithIntegration));
                             }
                             break;
-                        case EnumTestType.EnumTestType_Capacitance_HighTerminalsToCore:
+                        case EnumTestType.C:
                             for (var loop = 0; loop < totalLoop; loop++)
                             {
                                 if (loop == 0)
@@ -642,7 +628,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     terminalAvailable.Used = tmpNode2;
                                     cs.Terminals.Add(terminalAvailable);
                                     testWithIntegration = cs;
-                                    TestTakenListGeneral.Add(TestTakenOutput.GT10(EnumTestType.EnumTestType_Capacitance_HighTerminalsToCore, testWithIntegration));
+                                    TestTakenListGeneral.Add(TestTakenOutput.GT10(EnumTestType.C, testWithIntegration));
                                 }
                                 else
                                 {
@@ -676,24 +662,24 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     terminalAvailable.Used = tmpNode2;
                                     cs.Terminals.Add(terminalAvailable);
                                     testWithIntegration = cs;
-                                    TestTakenListGeneral.Add(TestTakenOutput.GT10(EnumTestType.EnumTestType_Capacitance_HighTerminalsToCore, testWithIntegration));
+                                    TestTakenListGeneral.Add(TestTakenOutput.GT10(EnumTestType.C, testWithIntegration));
                                 }
                             }
                             break;
-                        case EnumTestType.EnumTestType_ER:
-                            if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.EnumTestType_ER))
+                        case EnumTestType.ILK:
+                            if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.ILK))
                             {
                                 // The leakage test is built only when an ER template exists;
                                 // otherwise this test type adds nothing.
-                                AutoProgramService.ILK("General", _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.EnumTestType_ER).Test);
+                                AutoProgramService.ILK("General", _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.ILK).Test);
                             }
                             break;
-                        case EnumTestType.EnumTestType_HPFPRI:
+                        case EnumTestType.HPF:
                             for (var loop = 0; loop < totalLoop; loop++)
                             {
                                 // The loop index is passed through so HPF can pick the winding for
                                 // each iteration, using the lsLeft, lsRight and lsScreen fields.
-                                AutoProgramService.HPF("General", lsLeft, lsRight, lsScreen, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.EnumTestType_HPFPRI).Test, loop);
+                                AutoProgramService.HPF("General", lsLeft, lsRight, lsScreen, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.HPF).Test, loop);
                             }
                             break;
                     }

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using Model.Schematic;
 using Model;
 using BranoRex.Properties;
-using Model.EditorFile;
 
 namespace BranoRex.Menu.Program.AutoProgram
 {
@@ -317,7 +316,7 @@ namespace BranoRex.Menu.Program.AutoProgram
         private float Frequency { get; set; }
         public string PrimaryCurrentUnit { get; set; }
         public string BurdenResistanceUnit { get; set; }
-        public string FrequencyUnit { get; set; }
+        public string FrequencyUnitValue { get; set; }
         private string SecondaryHighTerminal { get; set; }
         private string SecondaryLowTerminal { get; set; }
         public string PrimaryHighTerminal { get; set; }
@@ -403,17 +402,17 @@ namespace BranoRex.Menu.Program.AutoProgram
                             _frmCTParamAndTerminal.btnOK_Click(null, null);
                             // An existing test of the same type is replaced in place rather than
                             // added, keeping one entry per test type in the list.
-                            if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.CTMagnetisingCurrent))
+                            if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.CTM))
                             {
-                                _testTakenGeneral[_testTakenGeneral.FindIndex(x => x.EnmTestType == EnumTestType.CTMagnetisingCurrent)] = _frmCTParamAndTerminal.ctm;
+                                _testTakenGeneral[_testTakenGeneral.FindIndex(x => x.EnmTestType == EnumTestType.CTM)] = _frmCTParamAndTerminal.ctm;
                             }
-                            if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.PrimaryCurrent))
+                            if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.CTP))
                             {
-                                _testTakenGeneral[_testTakenGeneral.FindIndex(x => x.EnmTestType == EnumTestType.PrimaryCurrent)] = _frmCTParamAndTerminal.ctp;
+                                _testTakenGeneral[_testTakenGeneral.FindIndex(x => x.EnmTestType == EnumTestType.CTP)] = _frmCTParamAndTerminal.ctp;
                             }
                             // New CT tests are added only when neither CT test type is present
                             // yet. A null test from the child form is not added.
-                            if (!_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.CTMagnetisingCurrent) && !_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.PrimaryCurrent))
+                            if (!_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.CTM) && !_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.CTP))
                             {
                                 if (_frmCTParamAndTerminal.ctm != null)
                                 {
@@ -429,7 +428,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                             BurdenResistance = _frmCTParamAndTerminal.BurdenResistance;
                             BurdenResistanceUnit = _frmCTParamAndTerminal.BurdenResistanceUnit;
                             Frequency = _frmCTParamAndTerminal.Frequency;
-                            FrequencyUnit = _frmCTParamAndTerminal.FrequencyUnit;
+                            FrequencyUnitValue = _frmCTParamAndTerminal.FrequencyUnit;
                             PrimaryHighTerminal = _frmCTParamAndTerminal.PrimaryHighTerminal;
                             PrimaryLowTerminal = _frmCTParamAndTerminal.PrimaryLowTerminal;
                             SecondaryHighTerminal = _frmCTParamAndTerminal.SecondaryHighTerminal;
@@ -438,9 +437,9 @@ namespace BranoRex.Menu.Program.AutoProgram
                         else if (isUseILKParameters)
                         {
                             _frmTest2Parameters.btnOK_Click(null, null);
-                            if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.Impedance))
+                            if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.ILK))
                             {
-                                _testTakenGeneral[_testTakenGeneral.FindIndex(x => x.EnmTestType == EnumTestType.Impedance)] = _frmTest2Parameters.TestTakenGeneral;
+                                _testTakenGeneral[_testTakenGeneral.FindIndex(x => x.EnmTestType == EnumTestType.ILK)] = _frmTest2Parameters.TestTakenGeneral;
                             }
                             else
                             {
@@ -461,9 +460,9 @@ namespace BranoRex.Menu.Program.AutoProgram
                         else
                         {
                             _frmtest21ParAndTerminal.btnOK_Click(null, null);
-                            if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.MagnetisingCurrentAC))
+                            if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.MAGI))
                             {
-                                _testTakenGeneral[_testTakenGeneral.FindIndex(x => x.EnmTestType == EnumTestType.MagnetisingCurrentAC)] = _frmtest21ParAndTerminal.TestTakenGeneral;
+                                _testTakenGeneral[_testTakenGeneral.FindIndex(x => x.EnmTestType == EnumTestType.MAGI)] = _frmtest21ParAndTerminal.TestTakenGeneral;
                             }
                             else
                             {
@@ -503,7 +502,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                         // The confirmation result is set before the worker starts, so the
                         // background activity can read that OK was chosen.
                         confirmation = DialogResult.OK;
-                        BgWorkerTrigger(EnumActivity.Learning);
+                        BgWorkerTrigger(EnumActivity.ProgramExecution);
                         break;
                     case 5:
                         confirmation = DialogResult.OK;
@@ -515,7 +514,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                         break;
                     case 7:
                         confirmation = DialogResult.OK;
-                        BgWorkerTrigger(EnumActivity.ProgramExecution);
+                        BgWorkerTrigger(EnumActivity.RunProgram);
                         break;
                 }
                 // Every step except schematic drawing advances through GetSelectedPartTypeIndex,

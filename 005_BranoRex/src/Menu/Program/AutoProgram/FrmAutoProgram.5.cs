@@ -59,7 +59,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                             Index = int.Parse(tmp[2]) - 1,
                             TestName = tmp[3],
                             SubType = tmp[4],
-                            PassFail = tmp[5].HexToInt() == 0 ? EnumPassFail.Pass : EnumPassFail.Fail,
+                            PassFail = tmp[5].HexToInt() == 0 ? EnumPassFail.PASS : EnumPassFail.FAIL,
                             PassFailHex = tmp[6],
                             Result = tmp[7],
                             Sign = tmp[8]
@@ -67,8 +67,8 @@ namespace BranoRex.Menu.Program.AutoProgram
                         // PassFail above comes from field 5, but the failure list is built from
                         // field 6, read as hex. Only a nonzero field 6 makes the test show up in
                         // the messages below.
-                        var tempPassFail = tmp[6].HexToInt() == 0 ? EnumPassFail.Pass : EnumPassFail.Fail;
-                        if (tempPassFail == EnumPassFail.Fail)
+                        var tempPassFail = tmp[6].HexToInt() == 0 ? EnumPassFail.PASS : EnumPassFail.FAIL;
+                        if (tempPassFail == EnumPassFail.FAIL)
                         {
                             listerrorindex.Add(int.Parse(tmp[2]) - 1);
                         }
@@ -125,7 +125,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                             // written back at the end.
                             switch (gdd.EnmTestType)
                             {
-                                case EnumTestType.DCResistance:
+                                case EnumTestType.R:
                                     // The stored Test is cast to the interface shape of its type.
                                     // A test whose object does not have that shape throws an
                                     // InvalidCastException here.
@@ -209,7 +209,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT4(gdd.EnmTestType,
                                         testInstruction));
                                     break;
-                                case EnumTestType.DCInductance:
+                                case EnumTestType.LS:
                                     var testInstruction2 = (ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)gdd.Test;
                                     // Inductance has no low-value branch. A min/max window is
                                     // always set from the measured value, with "H" as the unit.
@@ -240,7 +240,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT1(gdd.EnmTestType,
                                         testInstruction2));
                                     break;
-                                case EnumTestType.LprRatio:
+                                case EnumTestType.TR:
                                     var testInstruction12 = (ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny>)gdd.Test;
                                     // The measured ratio becomes Primary against a fixed Secondary
                                     // of 1, with a 10% tolerance either way. For example, a
@@ -264,7 +264,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT12(gdd.EnmTestType,
                                         testInstruction12));
                                     break;
-                                case EnumTestType.LvhAvailAndUsed:
+                                case EnumTestType.IR:
                                     var testInstruction13 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)gdd.Test;
                                     // The first limit entry is set to half the measured value. For
                                     // example, a reading of 2 Ohm stores 1 Ohm. This case writes
@@ -294,7 +294,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT2(gdd.EnmTestType,
                                         testInstruction13));
                                     break;
-                                case EnumTestType.LvhAvailAndUsedHPAC:
+                                case EnumTestType.HPAC:
                                     var testInstruction14 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)gdd.Test;
                                     // The limit is twice the measured current, but never less than
                                     // 0.000001 A. For example, 0.002 A gives 0.004 A, while
@@ -332,7 +332,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT23(gdd.EnmTestType,
                                         testInstruction14));
                                     break;
-                                case EnumTestType.LvhAvailAndUsedHPDC:
+                                case EnumTestType.HPDC:
                                     var testInstruction15 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)gdd.Test;
                                     // HPDC has no floor. The limit is always twice the measured
                                     // current, so a zero reading gives a zero limit.
@@ -356,7 +356,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT23(gdd.EnmTestType,
                                         testInstruction15));
                                     break;
-                                case EnumTestType.ACCurrent:
+                                case EnumTestType.MAGI:
                                     var testInstruction22 = (ITestWithMeasurement<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IFrequency, IMeasurement, ICompensationAny>)gdd.Test;
                                     // The threshold for AC current is 0.001 A. At or below it only
                                     // an upper bound is set with "<", and Minimum keeps its
@@ -414,7 +414,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT21(gdd.EnmTestType,
                                         testInstruction22));
                                     break;
-                                case EnumTestType.HpotAvailAndUsed:
+                                case EnumTestType.VOC:
                                     var testInstruction23 = (ITestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny>)gdd.Test;
                                     // Hipot limits have no unit prefix. The number is written as
                                     // plain volts, so its scale must already be in volts.
@@ -444,7 +444,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT14(gdd.EnmTestType,
                                         testInstruction23));
                                     break;
-                                case EnumTestType.VoltMicrosecond:
+                                case EnumTestType.VS:
                                     var testInstruction24 = (ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)gdd.Test;
                                     mint = FormatNumber(MinResult(myaverge));
                                     maxt = FormatNumber(MaxResult(myaverge));
@@ -474,7 +474,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT4(gdd.EnmTestType,
                                         testInstruction24));
                                     break;
-                                case EnumTestType.VoltSec:
+                                case EnumTestType.SURG:
                                     var testInstruction25 = (ITestNoIntegrationWithCompensation<IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)gdd.Test;
                                     mint = FormatNumber(MinResult(myaverge));
                                     maxt = FormatNumber(MaxResult(myaverge));
@@ -504,9 +504,9 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT5(gdd.EnmTestType,
                                         testInstruction25));
                                     break;
-                                case EnumTestType.LprRatioYD:
+                                case EnumTestType.CTM:
                                     var testInstruction26 = (ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny>)gdd.Test;
-                                    // Unlike LprRatio, the primary value is rounded through
+                                    // Unlike TR, the primary value is rounded through
                                     // FormatNumber, and the tolerance is 5%. For example, a
                                     // measured 4.33 gives 4.33:1 accepted from about 4.11 to 4.55.
                                     var x = FormatNumber(myaverge);
@@ -531,7 +531,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT13(gdd.EnmTestType,
                                         testInstruction26));
                                     break;
-                                case EnumTestType.ResistanceRatio:
+                                case EnumTestType.CTP:
                                     var testInstruction27 = (ITestWithManyTerminals<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)gdd.Test;
                                     // The window is ±5 in absolute terms, not a percentage. For
                                     // example, a measured 100 gives 95 to 105, and any value under
@@ -561,7 +561,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT29(gdd.EnmTestType,
                                         testInstruction27));
                                     break;
-                                case EnumTestType.NominalRatio:
+                                case EnumTestType.L2:
                                     var testInstruction28 = (ITestWith2TerminalsXY<IIntegration, IParameter, ITerminalHighAndLow, ILimitMatchingNominalRatio, IUserOffset, ICompensationAny>)gdd.Test;
                                     // The nominal ratio is taken as measured, without rounding,
                                     // with a fixed error of 1 on each side.
@@ -584,7 +584,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT8(gdd.EnmTestType,
                                         testInstruction28));
                                     break;
-                                case EnumTestType.LvlAvailAndUsed:
+                                case EnumTestType.C:
                                     var testInstruction18 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny>)gdd.Test;
                                     mint = FormatNumber(MinResult(myaverge));
                                     maxt = FormatNumber(MaxResult(myaverge));
@@ -616,7 +616,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT10(gdd.EnmTestType,
                                         testInstruction18));
                                     break;
-                                case EnumTestType.ACLvlAvailAndUsed:
+                                case EnumTestType.ILK:
                                     var testInstruction35 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)gdd.Test;
                                     // AC leakage limits use the measured value itself, not a
                                     // multiple of it, as the only limit entry.
@@ -641,7 +641,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     GTCow.Add(TestTakenOutput.GT2(gdd.EnmTestType,
                                         testInstruction35));
                                     break;
-                                case EnumTestType.ACLvhAvailAndUsed:
+                                case EnumTestType.HPF:
                                     var testInstruction36 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)gdd.Test;
                                     mint = FormatNumber(myaverge);
                                     testInstruction36.Limit.LimitsObjects[0].LimitValue = float.Parse(mint);

@@ -1,40 +1,17 @@
 using Model;
-using Model.Entity;
-using Model.Entity.Additional;
-using Model.Entity.DownloadElements;
-using Model.Entity.Faults.Table;
-using Model.Entity.Faults.Winding;
-using Model.Entity.Program;
-using Model.Entity.ProgramOption;
-using Model.Entity.ProgramOption.ServerOption;
-using Model.Entity.ProgramOption.WindingConfigurationOption;
-using Model.Entity.Results;
-using Model.Entity.Results.Compensation;
-using Model.Entity.Results.DiagnosticData;
-using Model.Entity.Results.ParameterResults;
-using Model.Entity.Results.TestTaken;
-using Model.Entity.Results.XMLDeviceResult;
-using Model.Entity.Test23;
 using Model.Enums;
-using Model.Param;
 using Model.Schematic;
 using Model.TestType;
 using Model.TestType.Interface;
 using Newtonsoft.Json;
 using Service;
-using Service.File;
 using Service.Tester;
 using Service.TestType;
-using SerialPortWrite;
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
-using BranoRex.Menu.File;
-using BranoRex.Menu.Program.AutoProgram.TestModel;
-using BranoRex.Menu.Search;
-using static AT5600ControlLibrary.Language.Language.LanguageTranslate;
 
 namespace BranoRex.Menu.Program.AutoProgram
 {
@@ -212,8 +189,8 @@ namespace BranoRex.Menu.Program.AutoProgram
                         .Where(x => x.Value.Contains("SCRN") == false && x.Value.Contains("CORE") == false);
 
                     // Get LeftWindings and RightWindings
-                    var leftWindings = windings.Where(x => x.EnmPlatformSide == EnumPlatformSide.Left).ToList();
-                    var rightWindings = windings.Where(x => x.EnmPlatformSide == EnumPlatformSide.Right).ToList();
+                    var leftWindings = windings.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList();
+                    var rightWindings = windings.Where(x => x.EnmPlatformSide == EnumPlatformSide.R).ToList();
                     // Windings on both sides are rejected for these part types. Each early return
                     // sets btnOK itself because the assignment at the end is skipped.
                     if (leftWindings.Count > 0 && rightWindings.Count > 0)
@@ -287,13 +264,13 @@ namespace BranoRex.Menu.Program.AutoProgram
                     txtMsg.Text = message;
                     flag = true;
                     var leftWindings = AutoProgramService.GetTerminalWindings().Where(x => x.Value.Contains("SCRN") == false && x.Value.Contains("CORE") == false);
-                    var leftWindinings = leftWindings.Where(x => x.EnmPlatformSide == EnumPlatformSide.Left).ToList();
-                    var rightWindinings = leftWindings.Where(x => x.EnmPlatformSide == EnumPlatformSide.Right).ToList();
+                    var leftWindinings = leftWindings.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList();
+                    var rightWindinings = leftWindings.Where(x => x.EnmPlatformSide == EnumPlatformSide.R).ToList();
                     var leftScreen = AutoProgramService.GetTerminalWindings().Where(x => x.Value.Contains("SCRN"));
-                    var leftScreens = leftScreen.Where(x => x.EnmPlatformSide == EnumPlatformSide.Left).ToList();
+                    var leftScreens = leftScreen.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList();
                     var right = AutoProgramService.GetTerminalWindings().Where(x => x.Value.Contains("CORE"));
-                    var leftCores = leftScreen.Where(x => x.EnmPlatformSide == EnumPlatformSide.Left).ToList();
-                    var rightScreens = leftScreen.Where(x => x.EnmPlatformSide == EnumPlatformSide.Left).ToList();
+                    var leftCores = leftScreen.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList();
+                    var rightScreens = leftScreen.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList();
 
 
                     // Needs exactly two left windings, two right windings and one left screen.

@@ -84,7 +84,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             // Only trailing whitespace is trimmed; an empty or space-padded item, or a trailing
             // comma, makes Enum.Parse throw.
             string[] parts = xstring.TrimEnd().Split(',');
-            return parts.Select(Enum.Parse<EnumTestType>).ToList();
+            return parts.Select(x => (EnumTestType)Enum.Parse(typeof(EnumTestType), x)).ToList();
         }
 
         /// <summary>

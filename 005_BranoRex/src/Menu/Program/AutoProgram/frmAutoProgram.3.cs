@@ -4,11 +4,9 @@ using System.IO.Ports;
 using AT5600ControlLibrary;
 using Model;
 using Model.Enums;
-using Model.LimitSubstitution;
 using Model.Schematic;
 using Model.TestType.Interface;
 using SchematicDefinition;
-using SchematicDefinition.Objs;
 using Service;
 using Service.TestType;
 
@@ -31,7 +29,7 @@ namespace BranoRex.Menu.Program.AutoProgram
 
             // These types loop over every winding group only when the part type is configured for
             // total winding, otherwise once.
-            if (testType == EnumTestType.TestExecute21 || testType == EnumTestType.TestExecute20 || testType == EnumTestType.TestExecute73)
+            if (testType == EnumTestType.R || testType == EnumTestType.C || testType == EnumTestType.HPF)
             {
                 if (isUseTotalWinding)
                     theNumberOfLoop = totalLoop;
@@ -39,13 +37,13 @@ namespace BranoRex.Menu.Program.AutoProgram
                     theNumberOfLoop = 1;
             }
             
-            if (testType == EnumTestType.TestExecute04 || testType == EnumTestType.TestExecute06 || testType == EnumTestType.TestExecute34 ||
-                testType == EnumTestType.TestExecute39 || testType == EnumTestType.TestExecute50 || testType == EnumTestType.TestExecute57 ||
-                testType == EnumTestType.TestExecute63)
+            if (testType == EnumTestType.LS || testType == EnumTestType.L2 || testType == EnumTestType.MAGI ||
+                testType == EnumTestType.ILK || testType == EnumTestType.IR || testType == EnumTestType.SURG ||
+                testType == EnumTestType.VS)
                 theNumberOfLoop = 1;
 
             // One loop fewer than the group count, e.g. 4 groups give 3. An empty list gives -1.
-            if (testType == EnumTestType.TestExecute23 || testType == EnumTestType.TestExecute35)
+            if (testType == EnumTestType.TR || testType == EnumTestType.VOC)
                 theNumberOfLoop = totalLoop - 1;
             return theNumberOfLoop;
         }
@@ -326,7 +324,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                 // The embedded form is rebuilt only on first use or after the part type changes,
                 // so values typed into it survive switching away and back for the same part type.
                 if (_frmCTParamAndTerminal == null || _PartTypeSelectedLoadInput != SelectedPartType)
-                    _frmCTParamAndTerminal = new frmCTParamAndTerminal(EnumTestType.TestExecute65, EnumTestType.TestExecute66, t1, t2);
+                    _frmCTParamAndTerminal = new frmCTParamAndTerminal(EnumTestType.CTM, EnumTestType.CTP, t1, t2);
 
                 // Recorded after the check above; moving this before it would stop the form from
                 // ever being rebuilt on a part-type change.
@@ -356,7 +354,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                     ICompensationAny>)getILKVal;
 
                 if (_frmTest2Parameters == null || _PartTypeSelectedLoadInput != SelectedPartType)
-                    _frmTest2Parameters = new frmTest2Parameters(EnumTestType.TestExecute39, lsILKHigh, lsILKLow, test);
+                    _frmTest2Parameters = new frmTest2Parameters(EnumTestType.ILK, lsILKHigh, lsILKLow, test);
 
                 _PartTypeSelectedLoadInput = SelectedPartType;
                 _frmTest2Parameters.TopLevel = false;
@@ -396,7 +394,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                 if (_enableLowTerminalInfrmTest21Terminal == false) test.Terminals = terminal;
 
                 if (_frmtest21Terminal == null || _PartTypeSelectedLoadInput != SelectedPartType)
-                    _frmtest21Terminal = new frmTest21Terminal(EnumTestType.TestExecute21, test, enableLowTerminal);
+                    _frmtest21Terminal = new frmTest21Terminal(EnumTestType.R, test, enableLowTerminal);
 
                 _PartTypeSelectedLoadInput = SelectedPartType;
                 _frmtest21Terminal.TopLevel = false;
@@ -441,7 +439,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                 if (_enableLowTerminalInfrmTest21ParamAndTerminal == false) test.Terminals = terminal;
 
                 if (_frmtest21ParAndTerminal == null || _PartTypeSelectedLoadInput != SelectedPartType)
-                    _frmtest21ParAndTerminal = new frmTest21ParamAndTerminal(EnumTestType.TestExecute34, test, enableLowTerminal);
+                    _frmtest21ParAndTerminal = new frmTest21ParamAndTerminal(EnumTestType.MAGI, test, enableLowTerminal);
 
                 _PartTypeSelectedLoadInput = SelectedPartType;
                 _frmtest21ParAndTerminal.TopLevel = false;
@@ -488,9 +486,9 @@ namespace BranoRex.Menu.Program.AutoProgram
             }
             else if (useILKParameters == true)
             {
-                // ILK part types always use TestExecute73 regardless of the HV radio choice, and
+                // ILK part types always use HPF regardless of the HV radio choice, and
                 // the field keeps that value for later calls.
-                _hipotEnmTestType = EnumTestType.TestExecute73;
+                _hipotEnmTestType = EnumTestType.HPF;
                 // The test object is fetched again because the one built above belongs to the
                 // previous test type.
                 testVal = testinst.GetType().GetMethod(_hipotEnmTestType.ToString())!.Invoke(testinst, null)!;
@@ -506,7 +504,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                 test.Parameter.ParametersObjects[1].ParameterValue = 0.5f;
                 UseParametersDefault = true;
             }
-            else if (test.TestType == EnumTestType.TestExecute51)
+            else if (test.TestType == EnumTestType.HPDC)
             {
                 test.Parameter.ParametersObjects[1].ParameterValue = Frequency;
                 test.Parameter.ParametersObjects[2].ParameterValue = 0.1f;
@@ -671,6 +669,11 @@ namespace BranoRex.Menu.Program.AutoProgram
                         break;
                 }
             }
+        }
+
+        private void BackgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            progressBar.Value = e.ProgressPercentage;
         }
     }
 }
