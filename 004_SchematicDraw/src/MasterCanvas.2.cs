@@ -596,7 +596,6 @@ namespace SchematicDraw
                 {
                     _isErrorDisplayed = true;
                     MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK);
-                    MessageBox.Show(WindingHeight.ToString());
                     Invalidate(true);
                 }
             }

@@ -944,7 +944,10 @@ namespace SchematicDraw
                 // Only the right button triggers the tool action.
                 if (e.Button == MouseButtons.Right)
                 {
-                    Point mLoc = e.Location;
+                    // The release point is read from the cursor: Mono's e.Location has Y = -1
+                    // when the release lies left of the pressed control (X < 0), as when a left
+                    // terminal is dragged to a left node.
+                    Point mLoc = ((Control)sender).PointToClient(MousePosition);
 
                     // Sums locations up the parent chain to get the point in this control's
                     // coordinates. The sender must be this control or one of its descendants;

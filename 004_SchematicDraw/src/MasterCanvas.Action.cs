@@ -27,8 +27,9 @@ namespace SchematicDraw
         /// <summary>
         /// FormLoad rebuilds GlobalVariableService.Schematic from the [Schematic] section of a
         /// program (a Model.TestProgram.Schematic); AddWinding, AddCore and AddScreen add the part;
-        /// Delete removes it. The canvas is repainted in that mode, which sizes it (DrawCore), and
-        /// then goes back to None. Faults are thrown for the caller to show.
+        /// Delete removes it; Edit (a rename) only redraws. The canvas is repainted in that mode,
+        /// which sizes it (DrawCore), and then goes back to None. Faults are thrown for the caller
+        /// to show.
         /// </summary>
         public void Action<T>(Tool eAddMode, T tAction, bool byTerminalOnly)
         {
@@ -50,6 +51,9 @@ namespace SchematicDraw
                     _bDelScreen = part.IsScreen;
                     GlobalVariableService.Schematic.RemovePartNumber(part.PartNumber);
                     break;
+                case Tool.Edit:
+                    // Rename Terminals has already set the part's names: only the repaint is left.
+                    break;
                 default:
                     throw new Exception(Properties.Resources.UnknownToolSelected);
             }
@@ -59,6 +63,18 @@ namespace SchematicDraw
             Refresh();
             _eAddMode = Tool.None;
             UpdateCursor();
+        }
+
+        /// <summary>
+        /// The overlay draws on this control and on every control inside it, so each repaint of
+        /// the canvas repaints them all. Mono's Invalidate(true) invalidates the direct children
+        /// only, which left the old drawing on the panels in front after an edit.
+        /// </summary>
+        protected override void OnInvalidated(InvalidateEventArgs e)
+        {
+            base.OnInvalidated(e);
+            foreach (Control control in Controls)
+                control.Invalidate(true);
         }
 
         /// <summary>

@@ -365,15 +365,21 @@ namespace BranoRex
 
         /// <summary>
         /// Renames the two terminals of the winding selected on the canvas, with the dialog and
-        /// checks of Add Winding.
+        /// checks of Add Winding. Tests keep the names they hold, as the warning says.
         /// </summary>
         private void MnuSchematicRenameTerminals_Click(object sender, EventArgs e)
         {
             ShowSchematicEdit();
 
-            if (GlobalVariableService.SchematicPartForDeletionOrRename is not SchematicWinding winding)
+            if (GlobalVariableService.SchematicPartForDeletionOrRename is null)
             {
                 MessageBox.Show(Resources.NoItemSelectedRename);
+                return;
+            }
+            // A core's or screen's name (CORE*, SCRN*) is what makes it one, so it is not renamed.
+            if (GlobalVariableService.SchematicPartForDeletionOrRename is not SchematicWinding winding)
+            {
+                MessageBox.Show(Resources.NotValidRenaming);
                 return;
             }
             if (MessageBox.Show(Resources.RenameWarning, Resources.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)

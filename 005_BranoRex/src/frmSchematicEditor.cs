@@ -43,11 +43,7 @@ namespace BranoRex
             // program is not marked changed.
             try
             {
-                // A rename has already set the part's terminal names: the canvas is only redrawn.
-                if (byTerminalOnly)
-                    masterCanvas1.UpdateSelectedDelItem();
-                else
-                    masterCanvas1.Action<T>(eAddMode, tAction, byTerminalOnly);
+                masterCanvas1.Action<T>(eAddMode, tAction, byTerminalOnly);
                 UpdateControls();
             }
             catch (Exception ex)
@@ -201,6 +197,7 @@ namespace BranoRex
             this.Text = "Schematic Editor";
             this.WindowState = FormWindowState.Maximized;
             this.KeyDown += new KeyEventHandler(this.frmSchematicEditor_KeyDown);
+            this.KeyPreview = true;
             this.pScrolling.ResumeLayout(false);
             this.pMinimize.ResumeLayout(false);
             this.ResumeLayout(false);
