@@ -185,15 +185,18 @@ namespace BranoRex
                 string PartName = this.PartName;
                 mfrmTestProgram.Init();
                 mfrmTestProgram.Save(true, out _bSaveAs, ref PartName);
+                this.PartName = PartName;
                 mnuPartSaveAs.Enabled = true;
 
+                // The unsaved mark follows the program against what was last saved, so a
+                // cancelled dialog keeps it.
                 if (PartName?.Length == 0)
                 {
                     PartName = "UNTITLED";
                     this.Text = $"{PartName} - Mellato Test Program Editor";
                 }
                 else
-                    this.Text = $"{PartName} - Mellato Test Program Editor";
+                    UnsaveChanges();
             }
             else
             {
@@ -821,6 +824,16 @@ namespace BranoRex
             bool bFalse = false;
             bool bIsExist = false;
 
+            // Mono's libgdiplus puts text on a printer page in points whatever the page unit, so
+            // each page is drawn in points scaled to hundredths of an inch, where text and lines
+            // meet as they do in the preview. Its pages share one Graphics, hence the reset.
+            if (Type.GetType("Mono.Runtime") != null && !_pDocument.PrintController.IsPreview)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ResetTransform();
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
+
             // Page one writes the first-page layout and passes the real flags so the printing
             // routine can clear them.
             if (_b1stPage && (_CurrentPage == 1))
@@ -885,6 +898,10 @@ namespace BranoRex
                     }
                 }
             }
+
+            // A page range ends at its last page, though tests go on past it.
+            if (_ToPage != 0 && _CurrentPage > _ToPage)
+                e.HasMorePages = false;
         }
         #endregion
     }

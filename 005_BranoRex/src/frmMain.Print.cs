@@ -153,9 +153,13 @@ namespace BranoRex
                 // A new canvas is rendered off-screen to a bitmap at its own size. DrawImage then
                 // scales it into the 740 x 875 box under the header, which ends at 1045, just
                 // inside the 1050 frame.
-                var schematic = new MasterCanvas();
+                var schematic = new MasterCanvas().Read(GlobalVariableService.Schematic);
                 var MainBitmap = new Bitmap(schematic.Width, schematic.Height);
                 schematic.DrawToBitmap(MainBitmap, (schematic).ClientRectangle);
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    DrawChildrenToBitmap(schematic, MainBitmap, Point.Empty);
+                }
                 e.Graphics.DrawImage(MainBitmap, 55, 170, 740, 875);
             }
             else if (Convert.ToInt32(CurrentPage) == 2)
@@ -299,7 +303,7 @@ namespace BranoRex
                                 string tempTest = $"{_iTestNumber}.\t{lGeneral[_iIndexGeneralTest].UIOutput}";
                                 // The first part of the text becomes the bold name line. The
                                 // trailing line break is included in the measured height.
-                                string tempTestName = GetTestName(tempTest) + "\r\n"; //Test name test value split into array and use the first val of the array
+                                string tempTestName = GetTestName(tempTest) + Environment.NewLine; //Test name test value split into array and use the first val of the array
                                 string tempTestOutput = RestOfOutput(tempTestName, tempTest); //Get the rest of the output from test value
 
                                 // The returned value is the projected bottom of this test. It must
@@ -427,7 +431,7 @@ namespace BranoRex
                             {
                                 var tempSecondPageLimit = _iSecondPageLimit_Y;
                                 string tempTest = $"{_iTestNumber}.\t{lAudit[_iIndexAuditTest].UIOutput}";
-                                string tempTestName = GetTestName(tempTest) + "\r\n";
+                                string tempTestName = GetTestName(tempTest) + Environment.NewLine;
                                 string tempTestOutput = RestOfOutput(tempTestName, tempTest);
 
                                 int iTempChecker = CheckTestFitOnPage(tempTestName, tempTestOutput, e);
@@ -531,7 +535,7 @@ namespace BranoRex
                                 var tempSecondPageLimit = _iSecondPageLimit_Y;
                                 string tempTest =
                                     $"{_iTestNumber}.\t{lDiagnostic[_iIndexDiagnosticTest].UIOutput}";
-                                string tempTestName = GetTestName(tempTest) + "\r\n";
+                                string tempTestName = GetTestName(tempTest) + Environment.NewLine;
                                 string tempTestOutput = RestOfOutput(tempTestName, tempTest);
 
                                 int iTempChecker = CheckTestFitOnPage(tempTestName, tempTestOutput, e);
@@ -696,7 +700,7 @@ namespace BranoRex
                             {
                                 var tempSecondPageLimit = _iSecondPageLimit_Y; //last value of the second limit page
                                 string tempTest = $"{_iTestNumber}.\t{lGeneral[_iIndexGeneralTest].UIOutput}";
-                                string tempTestName = GetTestName(tempTest) + "\r\n"; //Test name test value split into array and use the first val of the array
+                                string tempTestName = GetTestName(tempTest) + Environment.NewLine; //Test name test value split into array and use the first val of the array
                                 string tempTestOutput = RestOfOutput(tempTestName, tempTest); //Get the rest of the output from test value
 
                                 int iTempChecker = CheckTestFitOnPage(tempTestName, tempTestOutput, e);
@@ -805,7 +809,7 @@ namespace BranoRex
                                 // The same numbering and fit rules as the General section apply
                                 // here, using the audit index.
                                 string tempTest = $"{_iTestNumber }.\t{lAudit[_iIndexAuditTest].UIOutput}";
-                                string tempTestName = GetTestName(tempTest) + "\r\n";
+                                string tempTestName = GetTestName(tempTest) + Environment.NewLine;
                                 string tempTestOutput = RestOfOutput(tempTestName, tempTest);
 
                                 int iTempChecker = CheckTestFitOnPage(tempTestName, tempTestOutput, e);
@@ -907,7 +911,7 @@ namespace BranoRex
                                 var tempSecondPageLimit = _iSecondPageLimit_Y;
                                 string tempTest =
                                     $"{_iTestNumber}.\t{lDiagnostic[_iIndexDiagnosticTest].UIOutput}";
-                                string tempTestName = GetTestName(tempTest) + "\r\n";
+                                string tempTestName = GetTestName(tempTest) + Environment.NewLine;
                                 string tempTestOutput = RestOfOutput(tempTestName, tempTest);
 
                                 int iTempChecker = CheckTestFitOnPage(tempTestName, tempTestOutput, e);
@@ -1014,6 +1018,21 @@ namespace BranoRex
         {
             return _iSecondPageLimit_Y = BranoRex.Menu.Tester.FrmRunProgram.CheckTestFitOnPage(TestName, Output, e, _iSecondPageLimit_Y,
                 _bGeneralHeader || _bAuditHeader || _bDiagnosticHeader);
+        }
+
+        /// <summary>
+        /// Mono's DrawToBitmap paints the control alone, so the canvas's children (the fixture
+        /// terminals) are painted in turn, back to front, each at its place in the canvas.
+        /// </summary>
+        private static void DrawChildrenToBitmap(Control parent, Bitmap bitmap, Point at)
+        {
+            for (var i = parent.Controls.Count - 1; i >= 0; i--)
+            {
+                var child = parent.Controls[i];
+                var location = new Point(at.X + child.Left, at.Y + child.Top);
+                child.DrawToBitmap(bitmap, new Rectangle(location, child.Size));
+                DrawChildrenToBitmap(child, bitmap, location);
+            }
         }
 
         /// <summary>

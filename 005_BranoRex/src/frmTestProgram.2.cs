@@ -360,7 +360,9 @@ namespace BranoRex
                 }
                 else                //if file path is read-only
                 {
-                    CloseSaveReadOnly();
+                    save = CloseSaveReadOnly();
+                    if (save)
+                        part = Path.GetFileNameWithoutExtension(GlobalVariableService.Saved.Fullpath);
                 }
             }
             else
@@ -400,9 +402,9 @@ namespace BranoRex
         /// <summary>
         /// Used when the saved path is read-only. It writes the already mapped _testProgramService
         /// to a newly chosen file and makes that file the current save target. Cancelling does
-        /// nothing.
+        /// nothing. Returns whether the file was written.
         /// </summary>
-        private void CloseSaveReadOnly()    //have to create a new Save As dialog if file is in read-only mode
+        private bool CloseSaveReadOnly()    //have to create a new Save As dialog if file is in read-only mode
         {
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "ATProgram file (*.atp)|*.atp";
@@ -419,8 +421,10 @@ namespace BranoRex
                     GlobalVariableService.Saved.IsSaved = true;
                     GlobalVariableService.Saved.Fullpath = saveFileDialog.FileName;
                     MessageBox.Show(Resources.SuccessfullySaved, Resources.CaptionSuccess, MessageBoxButtons.OK);
+                    return true;
                 }
             }
+            return false;
         }
     }
 }
