@@ -22,13 +22,13 @@ public class PartMenuTests
 
     const string LS = "LS, VPA, 12.5m, 12.5, M, A1, A2, 7n, 2n, -05.00, 05.00, 4n, **********";
 
-    // A program in the layout the program writes: terminal B1 is on no fixture node, the header
-    // sets operator numbering, serial, stop on fail, send retry, AQL and Kelvin "D".
-    static string Program(string part, string[] general, string extra = "", string source = "AMP1,1,20,0,0,5,C,100,1") =>
+    // A CRLF program: terminal B1 is on no fixture node, the header sets operator numbering,
+    // serial, stop on fail, send retry, AQL and Kelvin "D".
+    static string Program(string part, string[] general, string source = "AMP1,1,20,0,0,5,C,100,1") =>
         string.Join("\r\n", new[] { "[Definition]", "", "01", "", "[Part]", "", part, "", "[Fixture]", "", "FIX9", "",
             "[Schematic]", "", "1, L, 1, A1, 1", "1, L, 1, A2, 3", "1, R, 2, B1, 0", "1, R, 2, B2, 4", "",
             "[Header]", "", "1011000110001D", "1,5,0,0", "", "[Bins]", "", "[Listing]", "" }
-            .Concat(general).Concat(new[] { extra + "[Audit]", "", "7", "Z, VVA, 10m, 1k, M, A1, A2, 5m, 1, 2, 3m, **********",
+            .Concat(general).Concat(new[] { "[Audit]", "", "7", "Z, VVA, 10m, 1k, M, A1, A2, 5m, 1, 2, 3m, **********",
             "[Diagnostic]", "", "WAIT, 1, 500m, 1, **********", "[Error Codes]", "", "1, #FF0000, E1", "3, #00FF00, E3", "",
             "[Custom Text]", "", "TRUE", "Hello", "*", "*", "*", "*", "*", "*", "", "[External Source]", "", source, "" }));
 
@@ -101,6 +101,7 @@ public class PartMenuTests
             timer.Stop();
         });
         thread.SetApartmentState(ApartmentState.STA);
+        thread.IsBackground = true;     // a dialog left open must not keep the test run alive
         thread.Start();
         Assert.True(thread.Join(120000), "the program hung");
         Assert.Null(error);
@@ -145,7 +146,7 @@ public class PartMenuTests
     [InlineData("STRX, XA, 100, 50, 1, A1, A2, 1, 50, 2, **********", "XFRM,2,0,1,2,5,C,100,0")]
     public void OpenRefusesHiddenTestsAndStrxOver40W(string test, string source)
     {
-        string path = Write("REFUSED", Program("REFUSED", new[] { LS, test }, "", source));
+        string path = Write("REFUSED", Program("REFUSED", new[] { LS, test }, source));
         string title = null;
         var shown = Run(path, form => title = form.Text);
 
