@@ -250,8 +250,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     lp_filter.Parameter.ParametersObjects[0].ParameterValue = 1f;
                                     lp_filter.Parameter.ParametersObjects[0].Option.OptionValue = ElectricalUnit.V.ToString() + "";
                                     // The filter probe runs at 1 V and 50 Hz. The value read back
-                                    // is converted by GetVoltageAndFreq, and its value slot and
-                                    // unit strings are then used below as the inductance.
+                                    // is used below as the inductance.
                                     lp_filter.Parameter.ParametersObjects[1].ParameterValue = 50f;
                                     lp_filter.Parameter.ParametersObjects[1].Option.OptionValue = FrequencyUnit.Hz.ToString() + "";
                                     testWithIntegration = lp_filter;
@@ -282,28 +281,14 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     var value_capacitance = GetValuesAndUnits.GetTestMeasureValue(sp);
                                     var units_capacitance = new string[2];
                                     var capacitanceAndFreq = GetValuesAndUnits.GetVoltageAndFreq(value_capacitance, ref units_capacitance);
-                                    // The first character of the returned unit is taken as its SI
-                                    // prefix. A bare "H" means no prefix, so it is blanked before
-                                    // TrueValue scales the number. An empty unit string throws
-                                    // here, which ends the run in the catch block.
-                                    var prefixInductance = units_filter[0].Substring(0, 1);
-                                    var prefixCapacitance = units_capacitance[0].Substring(0, 1);
-                                    if (prefixInductance == "H")
-                                    {
-                                        prefixInductance = "";
-                                    }
-                                    if (prefixCapacitance == "H")
-                                    {
-                                        prefixCapacitance = "";
-                                    }
-                                    var trueInductance = AutoProgramService.TrueValue(voltageAndFreq[0], prefixInductance);
-                                    var trueCapacitance = AutoProgramService.TrueValue(capacitanceAndFreq[0], prefixCapacitance);
+                                    // The resonant frequency of the measured inductance (H) and
+                                    // capacitance (F), 1 / (2 pi sqrt(LC)), is kept as a number
+                                    // scaled to its SI prefix, e.g. 30 with prefix k for 30 kHz.
                                     // float.Parse uses the current culture and throws on text it
                                     // cannot read. That aborts the whole program build.
-                                    var inductance = float.Parse(trueInductance);
-                                    var capacitance = float.Parse(trueCapacitance);
-                                    var resonantFrequency = (float)Math.Sqrt(inductance * capacitance / 2f) / (2f * (float)Math.PI);
-                                    var resonantFrequencyUnit = AutoProgramService.GetUnit(resonantFrequency);
+                                    var resonantFrequencyHz = 1 / (2 * Math.PI * Math.Sqrt(value_filter * value_capacitance));
+                                    var resonantFrequencyUnit = AutoProgramService.GetUnit(resonantFrequencyHz);
+                                    var resonantFrequency = float.Parse(AutoProgramService.TrueValue(resonantFrequencyHz, resonantFrequencyUnit));
                                     // RF and RFUnit are fields. The POWLT and capacitance cases
                                     // read them later, so they only carry this measurement when
                                     // the filter LS case comes earlier in testTypesDistinct.
@@ -523,9 +508,9 @@ namespace BranoRex.Menu.Program.AutoProgram
                             FC_Test.Limit.Primary = 1f;
                             FC_Test.Limit.Secondary = 100000f;
                             FC_Test.Terminals[0].HighTerminal = PrimaryHighTerminal;
-                            FC_Test.Terminals[0].LowTerminal = PrimaryHighTerminal;
+                            FC_Test.Terminals[0].LowTerminal = PrimaryLowTerminal;
                             FC_Test.Terminals[1].HighTerminal = PrimaryHighTerminal;
-                            FC_Test.Terminals[1].LowTerminal = PrimaryHighTerminal;
+                            FC_Test.Terminals[1].LowTerminal = PrimaryLowTerminal;
                             FC_Test.Terminals[2].HighTerminal = SecondaryHighTerminal;
                             FC_Test.Terminals[2].LowTerminal = SecondaryLowTerminal;
                             FC_Test.Parameter.ParametersObjects[0].ParameterValue = 1f;
@@ -536,7 +521,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                             // One measurement is made across the primary and secondary terminals.
                             // The single value is passed to CTM or CTP, which build the actual
                             // test, and only when a matching template exists.
-                            var fc_obj = MeasureService.GT12(testtype, testWithIntegration);
+                            var fc_obj = MeasureService.GT12(EnumTestType.TR, testWithIntegration);
                             GetValuesAndUnits.MeasureCommand = fc_obj;
                             GetValuesAndUnits.IsTestMeasureSuccess(sp);
                             var Fc_Value = GetValuesAndUnits.GetTestMeasureValue(sp);
@@ -574,14 +559,12 @@ namespace BranoRex.Menu.Program.AutoProgram
                                 po.Parameter.ParametersObjects[0].Option.OptionValue = ElectricalUnit.V.ToString() + "";
                                 po.Parameter.ParametersObjects[2].ParameterValue = RF / 3f;
                                 po.Parameter.ParametersObjects[2].Option.OptionValue = RFUnit + FrequencyUnit.Hz;
-                                ITerminalHighAndLow terminalHiLo = null;
+                                var terminalHiLo = po.Terminals[0];
                                 terminalHiLo.HighTerminal = windingDataTrans[0].Node1;
                                 terminalHiLo.LowTerminal = windingDataTrans[0].Node2;
-                                po.Terminals.Add(terminalHiLo);
-                                terminalHiLo = null;
+                                terminalHiLo = po.Terminals[1];
                                 terminalHiLo.HighTerminal = windingDataTrans[1].Node1;
                                 terminalHiLo.LowTerminal = windingDataTrans[1].Node2;
-                                po.Terminals.Add(terminalHiLo);
                                 testWithIntegration = po;
                                 TestTakenListGeneral.Add(TestTakenOutput.GT8(EnumTestType.L2, testWithIntegration));
                             }
@@ -613,20 +596,18 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     cs.Parameter.ParametersObjects[1].ParameterValue = freq;
                                     cs.Parameter.ParametersObjects[1].Option.OptionValue = RFUnit + FrequencyUnit.Hz.ToString() + "";
 
-                                    ITerminalAvailableAndUsed terminalAvailable = null;
+                                    var terminalAvailable = cs.Terminals[0];
                                     terminalAvailable.Available = "";
                                     terminalAvailable.Label = "High Terminals";
                                     terminalAvailable.Note = "";
                                     var tmpNode1 = windingDataTrans[loop].Node1;
                                     terminalAvailable.Used = tmpNode1;
-                                    cs.Terminals.Add(terminalAvailable);
-                                    terminalAvailable = null;
+                                    terminalAvailable = cs.Terminals[1];
                                     terminalAvailable.Available = "";
                                     terminalAvailable.Label = "Low Terminals";
                                     terminalAvailable.Note = "";
                                     var tmpNode2 = windingDataTrans[loop].Node2;
                                     terminalAvailable.Used = tmpNode2;
-                                    cs.Terminals.Add(terminalAvailable);
                                     testWithIntegration = cs;
                                     TestTakenListGeneral.Add(TestTakenOutput.GT10(EnumTestType.C, testWithIntegration));
                                 }
@@ -647,20 +628,18 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     }
                                     cs.Parameter.ParametersObjects[1].ParameterValue = freq2;
                                     cs.Parameter.ParametersObjects[1].Option.OptionValue = RFUnit + FrequencyUnit.Hz.ToString() + "";
-                                    ITerminalAvailableAndUsed terminalAvailable = null;
+                                    var terminalAvailable = cs.Terminals[0];
                                     terminalAvailable.Available = "";
                                     terminalAvailable.Label = "High Terminals";
                                     terminalAvailable.Note = "";
                                     var tmpNode1 = windingDataTrans[loop].Node1;
                                     terminalAvailable.Used = tmpNode1;
-                                    cs.Terminals.Add(terminalAvailable);
-                                    terminalAvailable = null;
+                                    terminalAvailable = cs.Terminals[1];
                                     terminalAvailable.Available = "";
                                     terminalAvailable.Label = "Low Terminals";
                                     terminalAvailable.Note = "";
                                     var tmpNode2 = windingDataTrans[loop].Node2;
                                     terminalAvailable.Used = tmpNode2;
-                                    cs.Terminals.Add(terminalAvailable);
                                     testWithIntegration = cs;
                                     TestTakenListGeneral.Add(TestTakenOutput.GT10(EnumTestType.C, testWithIntegration));
                                 }
@@ -679,7 +658,9 @@ namespace BranoRex.Menu.Program.AutoProgram
                             {
                                 // The loop index is passed through so HPF can pick the winding for
                                 // each iteration, using the lsLeft, lsRight and lsScreen fields.
-                                AutoProgramService.HPF("General", lsLeft, lsRight, lsScreen, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.HPF).Test, loop);
+                                var hpf = testInstance.HPF();
+                                hpf.Parameter = _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.HPF).Test.Parameter;
+                                AutoProgramService.HPF("General", lsLeft, lsRight, lsScreen, hpf, loop);
                             }
                             break;
                     }

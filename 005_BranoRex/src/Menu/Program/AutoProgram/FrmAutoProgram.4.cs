@@ -83,7 +83,8 @@ namespace BranoRex.Menu.Program.AutoProgram
         /// </summary>
         private void ShortCircuitView()
         {
-            if (gbShortCircuitCompensation.InvokeRequired)
+            // The form is asked, as ShowMessage does: these views are shown from the worker.
+            if (InvokeRequired)
             {
                 Invoke(new MethodInvoker(delegate
                 {
@@ -99,7 +100,7 @@ namespace BranoRex.Menu.Program.AutoProgram
         }
         private void OpenCircuitView()
         {
-            if (gbOpenCircuitCompensation.InvokeRequired)
+            if (InvokeRequired)
             {
                 Invoke(new MethodInvoker(delegate
                 {
@@ -115,7 +116,7 @@ namespace BranoRex.Menu.Program.AutoProgram
         }
         private void ProgramExecutionView()
         {
-            if (gbProgramExecution.InvokeRequired)
+            if (InvokeRequired)
             {
                 Invoke(new MethodInvoker(delegate
                 {
@@ -137,7 +138,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             var TabControlList = this.Controls.Cast<Control>().Where(c => (c.GetType().Name.Equals("GroupBox"))).ToArray();
             foreach (Control child in TabControlList)
             {
-                if (child.InvokeRequired)
+                if (InvokeRequired)
                 {
                     Invoke(new MethodInvoker(delegate
                     {
@@ -335,7 +336,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                     string strMsg = Resources.SelectPartType;
                     // Messages run on a separate thread because ErrorMsg waits before hiding the
                     // message. Running it on the UI thread would block the form for that time.
-                    Thread th = new Thread(() => ErrorMsg(strMsg));
+                    Thread th = new Thread(() => ErrorMsg(strMsg)) { IsBackground = true };
                     th.Start();
                     return;
                 }
@@ -368,14 +369,14 @@ namespace BranoRex.Menu.Program.AutoProgram
                     if (anyPartMissing)
                     {
                         string strMsg = Resources.DrawSchematic;
-                        Thread th = new Thread(() => ErrorMsg(strMsg));
+                        Thread th = new Thread(() => ErrorMsg(strMsg)) { IsBackground = true };
                         th.Start();
                         return;
                     }
                     if (hasMissingNodes)
                     {
                         string strMsg = Resources.ConnectToNodes;
-                        Thread th = new Thread(() => ErrorMsg(strMsg));
+                        Thread th = new Thread(() => ErrorMsg(strMsg)) { IsBackground = true };
                         th.Start();
                         return;
                     }
@@ -529,7 +530,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                 // Any failure while collecting parameters is shown as a message and leaves Index
                 // unchanged.
                 string strMsg = ex.Message;
-                Thread th = new Thread(() => ErrorMsg(strMsg));
+                Thread th = new Thread(() => ErrorMsg(strMsg)) { IsBackground = true };
                 th.Start();
             }
         }

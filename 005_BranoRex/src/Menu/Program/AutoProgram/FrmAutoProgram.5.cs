@@ -22,7 +22,7 @@ namespace BranoRex.Menu.Program.AutoProgram
         /// Runs the loaded program once on the tester over the given port and learns new limits
         /// from the measured results. Each test in GlobalVariableService.TestTakenListGeneral gets
         /// new limits, each failed test or short circuit adds a line to the message, and then the
-        /// global list is replaced. Any answer other than Yes only shows the failed message.
+        /// global list is replaced. Any answer other than OK only shows the failed message.
         /// </summary>
         private void ProgExecution(DialogResult Confirmation, SerialPort sp)
         {
@@ -30,7 +30,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             int NumbersOfTestTaken = 0;
             var RunProgramDetailSet = new List<RunProgramDetail>();
             var rtemp = GlobalVariableService.TestTakenListGeneral;
-            if (Confirmation == DialogResult.Yes)
+            if (Confirmation == DialogResult.OK)
             {
                 // This loop always runs exactly once because of the unconditional break at its
                 // end. NumbersOfTestTaken is therefore 1 whenever it is read below.
@@ -506,11 +506,11 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     break;
                                 case EnumTestType.CTM:
                                     var testInstruction26 = (ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny>)gdd.Test;
-                                    // Unlike TR, the primary value is rounded through
-                                    // FormatNumber, and the tolerance is 5%. For example, a
-                                    // measured 4.33 gives 4.33:1 accepted from about 4.11 to 4.55.
-                                    var x = FormatNumber(myaverge);
-                                    var y = float.Parse(x);
+                                    // Unlike TR, the primary value is rounded to four decimals
+                                    // (FormatNumber would drop its prefix, 1000 giving 1), and the
+                                    // tolerance is 5%. For example, a measured 4.33 gives 4.33:1
+                                    // accepted from about 4.11 to 4.55.
+                                    var y = (float)Math.Round(myaverge, 4);
                                     testInstruction26.Limit.Primary = y;
                                     testInstruction26.Limit.Secondary = 1.0f;
                                     testInstruction26.Limit.NegativeErrorPercent = 5;

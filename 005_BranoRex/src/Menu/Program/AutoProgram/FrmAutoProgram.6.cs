@@ -21,12 +21,12 @@ namespace BranoRex.Menu.Program.AutoProgram
 
         /// <summary>
         /// Divides by the largest SI step the value reaches and prints up to four decimals; 2500
-        /// gives "2.5" and 0.0047 gives "4.7". Zero gives "0". Below 1e-18 no prefix applies and
-        /// "#,0" is used.
+        /// gives "2.5" and 0.0047 gives "4.7". Zero gives "0". Below 1e-18, negative values included,
+        /// no prefix applies and "#,0" is used.
         /// </summary>
         private static string FormatNumber(double num)
         {
-            double x = Math.Pow(10, Math.Max(0, Math.Log10(num) - 2));
+            double x = Math.Pow(10, Math.Max(0, Math.Log10(Math.Abs(num)) - 2));
             num = ((num / x) * x);
             if (num >= 1000000000000000000) return (num / 1000000000000000000).ToString("0.####");  // Exa    (1e18)
             else if (num >= 1000000000000000) return (num / 1000000000000000).ToString("0.####");  // Peta   (1e15)
@@ -69,7 +69,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             else if (num >= 0.000000000001) return "p";      // Pico   (1e-12)
             else if (num >= 0.000000000000001) return "f";    // Femto  (1e-15)
             else if (num >= 0.000000000000000001) return "a";// Atto   (1e-18)
-            else return num.ToString("#,0");  // No prefix
+            else return "";  // No prefix
         }
         private void BtnPrevious_Click(object sender, EventArgs e)
         {
@@ -89,6 +89,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                 if (Index == 1)
                 {
                     this.Close();
+                    return;
                 }
 
                 // Where Previous leads depends on the part type's index from XMLAutoProgram. Index
@@ -655,7 +656,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                             // Error is cleared before showing the message so the message buttons
                             // do not close the form. They close it only when Error is true.
                             Error = false;
-                            SetMessage(string.Empty);
+                            SetMessage(BranoRex.Properties.Resources.NoProgram);
                             Wait();
                             HideMsgEnableBtn();
                             break;
@@ -663,7 +664,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                         else
                         {
                             Error = false;
-                            SetRetryMessage(string.Empty);
+                            SetRetryMessage(BranoRex.Properties.Resources.ShortCircuitCompFail1 + Environment.NewLine + BranoRex.Properties.Resources.ShortCircuitCompFail2);
                             Wait();
                             HideRetryMsgEnableBtn();
                             if (!Retry)

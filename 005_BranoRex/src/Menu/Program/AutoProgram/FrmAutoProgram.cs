@@ -254,7 +254,9 @@ namespace BranoRex.Menu.Program.AutoProgram
 
         private void ShowMessage()
         {
-            if (gbMessage.InvokeRequired)
+            // The form is asked, not the panel: on Mono a control whose handle is not created yet
+            // reports no InvokeRequired, and a handle created on a worker thread is never painted.
+            if (InvokeRequired)
             {
                 Invoke(new MethodInvoker(() =>
                 {
@@ -279,7 +281,7 @@ namespace BranoRex.Menu.Program.AutoProgram
 
         private void HideMessage()
         {
-            if (gbMessage.InvokeRequired)
+            if (InvokeRequired)
             {
                 Invoke(new MethodInvoker(() =>
                 {
@@ -313,9 +315,8 @@ namespace BranoRex.Menu.Program.AutoProgram
 
         private void ShowRetryMessage()
         {
-            // The check uses gbMessage but changes gbRetryMsg; both belong to the same form
-            // thread, so either gives the same answer.
-            if (gbMessage.InvokeRequired)
+            // The check uses the form, as ShowMessage does.
+            if (InvokeRequired)
             {
                 Invoke(new MethodInvoker(() =>
                 {
@@ -338,7 +339,7 @@ namespace BranoRex.Menu.Program.AutoProgram
 
         private void HideRetryMessage()
         {
-            if (gbMessage.InvokeRequired)
+            if (InvokeRequired)
             {
                 Invoke(new MethodInvoker(() =>
                 {

@@ -473,14 +473,14 @@ namespace BranoRex.Menu.Program.AutoProgram
             var useILKParameters = XMLAutoProgram.UseILKParameters(SelectedPartType);
             if (isUseCT == true)
             {
-                // Parameter slots are positional: 0 voltage, 1 frequency, 2 and 3 further
-                // settings; each test type must define at least as many slots as are written here
-                // or the index throws.
+                // Parameter slots are positional: HPAC has voltage, frequency, ramp-up and dwell;
+                // HPDC has no frequency, so its ramp-up and dwell sit one slot lower.
+                var noFrequency = test.TestType == EnumTestType.HPDC ? 1 : 0;
                 test.Parameter.ParametersObjects[0].ParameterValue = 2.000f;
                 test.Parameter.ParametersObjects[0].Option.OptionValue = "kV";
-                test.Parameter.ParametersObjects[1].ParameterValue = Frequency;
-                test.Parameter.ParametersObjects[2].ParameterValue = 0.1f;
-                test.Parameter.ParametersObjects[3].ParameterValue = 0.5f;
+                if (noFrequency == 0) test.Parameter.ParametersObjects[1].ParameterValue = Frequency;
+                test.Parameter.ParametersObjects[2 - noFrequency].ParameterValue = 0.1f;
+                test.Parameter.ParametersObjects[3 - noFrequency].ParameterValue = 0.5f;
                 // Only the CT and ILK paths mark the values as defaults for the parameter form.
                 UseParametersDefault = true;
             }
@@ -506,8 +506,9 @@ namespace BranoRex.Menu.Program.AutoProgram
             }
             else if (test.TestType == EnumTestType.HPDC)
             {
-                test.Parameter.ParametersObjects[1].ParameterValue = Frequency;
-                test.Parameter.ParametersObjects[2].ParameterValue = 0.1f;
+                // Voltage, Ramp-Up Time, Dwell Time, as RbtnHPDC_CheckedChanged sets them.
+                test.Parameter.ParametersObjects[1].ParameterValue = 0.1f;
+                test.Parameter.ParametersObjects[2].ParameterValue = 1.0f;
             }
             else
             {
@@ -578,10 +579,8 @@ namespace BranoRex.Menu.Program.AutoProgram
                         ProgramExecutionView();
                         ShowProgressBar();
                         ButtonDisable();
-                        // General test settings are sent before the program download so the
-                        // download runs against them.
+                        // SetGeneralTest builds the tests and downloads the program once.
                         SetGeneralTest(port);
-                        DownloadProgram(port);
                         break;
                     case EnumActivity.ShortCircuitCompensation:
                         ShortCircuitView();
@@ -617,11 +616,9 @@ namespace BranoRex.Menu.Program.AutoProgram
             // revealed.
             if (e.Error != null)
             {
-                Error = false;
+                // The message waits for its OK on a thread of its own, so the UI thread stays free.
                 var msgError = e.Error.Message;
-                SetMessage(msgError);
-                Wait();
-                HideMsgEnableBtn();
+                new Thread(() => ErrorMsg(msgError)) { IsBackground = true }.Start();
             }
             else
             {

@@ -46,6 +46,8 @@ namespace BranoRex.Menu.Program.AutoProgram
 
         private void frmCTParamAndTerminal_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again each time the wizard re-adds this form to its panel.
+            Load -= frmCTParamAndTerminal_Load;
             InitCT();
         }
 

@@ -34,6 +34,8 @@ namespace BranoRex.Menu.Program.AutoProgram
 
         private void frmTest21ParamAndTerminal_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again each time the wizard re-adds this form to its panel.
+            Load -= frmTest21ParamAndTerminal_Load;
             Init();
         }
 

@@ -30,6 +30,8 @@ namespace BranoRex.Menu.Program.AutoProgram
 
         private void frmTest21Terminal_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again each time the wizard re-adds this form to its panel.
+            Load -= frmTest21Terminal_Load;
             Init();
         }
 

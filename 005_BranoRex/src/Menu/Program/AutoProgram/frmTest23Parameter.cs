@@ -27,6 +27,8 @@ namespace BranoRex.Menu.Program.AutoProgram
 
         private void frmTest23Parameter_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again each time the wizard re-adds this form to its panel.
+            Load -= frmTest23Parameter_Load;
             Init();
         }
 

@@ -41,6 +41,8 @@ namespace BranoRex.Menu.Program.AutoProgram
 
 		private void frmTest2Parameters_Load(object sender, EventArgs e)
 		{
+			// Mono raises Load again each time the wizard re-adds this form to its panel.
+			Load -= frmTest2Parameters_Load;
 			Init();
 		}
 
