@@ -1,0 +1,131 @@
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using BranoRex;
+using BranoRex.Menu.Program.AutoProgram;
+using SchematicDefinition;
+using Service;
+using Xunit;
+
+namespace Tests;
+
+// Program > Auto Program against the tester stand-in (stubs/tester) on its serial link. Mono's
+// SerialPort needs the pty shim preloaded in the test host (README's test command).
+[Collection("GlobalVariableService")]
+public class AutoProgramTests
+{
+    // Job: from the main window's menu, the wizard takes the part type and the schematic drawn in
+    // the main window, measures the part on the tester and generates and downloads its program:
+    // for a Current Transformer the tests AutoProgramming.xml lists for it, in its order.
+    [Fact]
+    public void GenerationStepBuildsTheTestsOfThePartType()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "autoprogram-" + Guid.NewGuid().ToString("N"));
+        StandIn(dir);
+        // The part types ship beside the program; the test host runs a shadow copy of it.
+        if (!File.Exists(DIR.Dir))
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AutoProgramming.xml"), DIR.Dir);
+        string port = Port;
+        string[] codes = null;
+        Exception error = null;
+        var thread = new Thread(() =>
+        {
+            try
+            {
+                var main = new frmMain(null);
+                main.Show();
+                Application.DoEvents();
+                // P1-P2 on the left, S1-S2 and S3-S4 on the right, wired to fixture nodes 1 to 6.
+                var schematic = new SchematicDefinition.Schematic();
+                schematic.AddPart(new SchematicWinding(CoreSide.Left, 1, "P1", "P2", 0, 0));
+                schematic.AddPart(new SchematicWinding(CoreSide.Right, 1, "S1", "S2", 0, 0));
+                schematic.AddPart(new SchematicWinding(CoreSide.Right, 1, "S3", "S4", 0, 0));
+                byte node = 1;
+                foreach (var n in schematic.Nodes)
+                {
+                    n.Node = node++;
+                }
+                GlobalVariableService.Schematic = schematic;
+                Port = Path.Combine(dir, "COM9");
+
+                var program = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(x => x.Text == "Program");
+                program.DropDownItems.OfType<ToolStripMenuItem>().Single(x => x.Text == "Auto Program").PerformClick();
+                var wizard = Application.OpenForms.OfType<FrmAutoProgram>().Single();
+                T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).First();
+                var ok = Find<Button>(wizard, "btnOK");
+                Find<ComboBox>(wizard, "cbxPartType").SelectedItem = "Current Transformer";
+                ok.PerformClick();
+                ok.PerformClick();
+                Application.DoEvents();
+                foreach (var (pair, high, low) in new[] { ("primary", "P1", "P2"), ("secondary", "S1", "S2") })
+                {
+                    var terminals = Find<Control>(wizard, pair + "TerminalHighAndLowUserControl");
+                    Find<ComboBox>(terminals, "cbxHighTerminal").SelectedItem = high;
+                    Find<ComboBox>(terminals, "cbxLowTerminal").SelectedItem = low;
+                }
+                GlobalVariableService.IsDownloadProgramSuccessful = false;
+                // Input winding, the preset stress test, then generate: the worker measures and
+                // downloads, and gives the buttons back when it has finished.
+                ok.PerformClick();
+                ok.PerformClick();
+                ok.PerformClick();
+                var clock = Stopwatch.StartNew();
+                while (!(GlobalVariableService.IsDownloadProgramSuccessful && ok.Enabled) && clock.Elapsed < TimeSpan.FromSeconds(60))
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                codes = GlobalVariableService.TestTakenListGeneral.Select(x => x.EnmTestType.ToString()).Distinct().ToArray();
+                wizard.Dispose();
+                main.Dispose();
+            }
+            catch (Exception e)
+            {
+                error = e;
+            }
+        }) { IsBackground = true };
+        try
+        {
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromSeconds(120)), "the wizard did not finish");
+        }
+        finally
+        {
+            Port = port;
+            StandIn("--stop", dir);
+            Directory.Delete(dir, true);
+        }
+        Assert.Null(error);
+        Assert.True(GlobalVariableService.IsDownloadProgramSuccessful);
+        Assert.Equal(new[] { "R", "LS", "CTM", "CTP", "IR", "HPAC" }, codes);
+    }
+
+    // The program's Port setting; its Settings class is internal to the program.
+    static readonly object Settings = typeof(frmMain).Assembly.GetType("BranoRex.Properties.Settings").GetProperty("Default").GetValue(null);
+
+    static string Port
+    {
+        get => (string)Settings.GetType().GetProperty("Port").GetValue(Settings);
+        set => Settings.GetType().GetProperty("Port").SetValue(Settings, value);
+    }
+
+    static readonly string Start = StartScript();
+
+    static string StartScript([CallerFilePath] string source = "") =>
+        Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(source)), "stubs", "tester", "start");
+
+    static void StandIn(params string[] args)
+    {
+        var info = new ProcessStartInfo("bash", string.Join(" ", new[] { Start }.Concat(args).Select(a => $"\"{a}\"")))
+        {
+            UseShellExecute = false,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+        };
+        using var process = Process.Start(info);
+        string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+        process.WaitForExit();
+        Assert.True(process.ExitCode == 0, output);
+    }
+}
