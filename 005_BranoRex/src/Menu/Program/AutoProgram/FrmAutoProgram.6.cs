@@ -73,7 +73,8 @@ namespace BranoRex.Menu.Program.AutoProgram
         }
         private void BtnPrevious_Click(object sender, EventArgs e)
         {
-            string selectedPartType = cbxPartType.GetItemText(cbxPartType.SelectedItem);
+            // The combo's text, "" before a part type is chosen (Mono's GetItemText(null) throws).
+            string selectedPartType = cbxPartType.Text;
             int getIndex = XMLAutoProgram.GetIndex(selectedPartType);
             if (Index <= 4)
             {
