@@ -83,8 +83,10 @@ public partial class frmMeasurementDialogue : Form
                 wk.ReportProgress(75);
                 MeasureValue = GetTestMeasureValue(sp);
                 wk.ReportProgress(100);
-                DialogResult = DialogResult.OK;
+                // Closing waits on Event, so it is set first; the dialog is closed on the UI
+                // thread (Mono runs FormClosing on the thread that sets DialogResult).
                 Event.Set();
+                Invoke(new MethodInvoker(() => DialogResult = DialogResult.OK));
             }
             else
             {

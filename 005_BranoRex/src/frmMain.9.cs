@@ -54,6 +54,7 @@ namespace BranoRex
             runSelftTestToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             viewSelfTestResultsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            mnuTesterBatchLoadCompensation = new System.Windows.Forms.ToolStripMenuItem();
             setupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             mnuSetupCommunications = new System.Windows.Forms.ToolStripMenuItem();
             externalSourcToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -280,7 +281,7 @@ namespace BranoRex
             // 
             // testerToolStripMenuItem
             // 
-            testerToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { mnuTesterDownloadProgram, mnuTesterCompensateFixture, mnuTesterRunProgram, toolStripSeparator2, getDiagnosticInfoToolStripMenuItem, firmwareDownloadToolStripMenuItem1, sendKeyCodeToolStripMenuItem, runSelftTestToolStripMenuItem, viewSelfTestResultsToolStripMenuItem, toolStripSeparator3 });
+            testerToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { mnuTesterDownloadProgram, mnuTesterCompensateFixture, mnuTesterRunProgram, toolStripSeparator2, getDiagnosticInfoToolStripMenuItem, firmwareDownloadToolStripMenuItem1, sendKeyCodeToolStripMenuItem, runSelftTestToolStripMenuItem, viewSelfTestResultsToolStripMenuItem, toolStripSeparator3, mnuTesterBatchLoadCompensation });
             testerToolStripMenuItem.Name = "testerToolStripMenuItem";
             testerToolStripMenuItem.Size = new System.Drawing.Size(49, 20);
             testerToolStripMenuItem.Text = "Tester";
@@ -350,6 +351,13 @@ namespace BranoRex
             // 
             toolStripSeparator3.Name = "toolStripSeparator3";
             toolStripSeparator3.Size = new System.Drawing.Size(231, 6);
+            // 
+            // mnuTesterBatchLoadCompensation
+            // 
+            mnuTesterBatchLoadCompensation.Name = "mnuTesterBatchLoadCompensation";
+            mnuTesterBatchLoadCompensation.Size = new System.Drawing.Size(234, 22);
+            mnuTesterBatchLoadCompensation.Text = "Batch Load Compensation";
+            mnuTesterBatchLoadCompensation.Click += new System.EventHandler(MnuTesterBatchLoadCompensation_Click);
             // 
             // setupToolStripMenuItem
             // 

@@ -80,6 +80,21 @@ namespace BranoRex
         #endregion
 
         #region Batch load compensation
+        private ToolStripMenuItem mnuTesterBatchLoadCompensation;
+
+        /// <summary>
+        /// Download in batch mode: after the download, compensation and a run whose results can be
+        /// accepted as the tests' load-compensation values. A download refused by its checks ends
+        /// the batch mode at once.
+        /// </summary>
+        private void MnuTesterBatchLoadCompensation_Click(object sender, EventArgs e)
+        {
+            _bRunBatchLoad = true;
+            MnuTesterDownloadProgram_Click(sender, e);
+            if (!bgWorker.IsBusy)
+                SetBackToFalseBatchLoad();
+        }
+
         /// <summary>
         /// Runs the downloaded program and lists its results for load compensation; the form
         /// shows itself once the run is done.
@@ -304,6 +319,7 @@ namespace BranoRex
             btnCancel.Text = "Cancel";
             btnCancel.DialogResult = DialogResult.Cancel;
 
+            label.AutoSize = true;
             label.SetBounds(12, 20, 70, 13);
             textBox.SetBounds(85, 17, 200, 20);
             btnOK.SetBounds(130, 52, 75, 23);

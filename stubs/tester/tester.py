@@ -289,6 +289,8 @@ class Tester:
             return ["A_RES_E,2,FAIL"]
         if code in ("WATX", "WATP", "MAGX", "MAGP"):
             f = f[:-3]                        # current transformer, its ratio, 0
+        elif code == "ILOS":
+            f = f[:-2]                        # input and output impedance
         nodes = []
         for x in reversed(f[1:]):
             if not re.fullmatch(r"\d+( \d+)*", x):
