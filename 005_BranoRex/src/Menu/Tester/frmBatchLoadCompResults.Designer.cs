@@ -60,7 +60,7 @@ namespace BranoRex.Menu.Tester
             this.tableLayoutPanel1.RowCount = 4;
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 5F));
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 27F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 29F));
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 5F));
             this.tableLayoutPanel1.Size = new System.Drawing.Size(829, 367);
             this.tableLayoutPanel1.TabIndex = 0;
@@ -69,7 +69,7 @@ namespace BranoRex.Menu.Tester
             // 
             this.btnReRun.Location = new System.Drawing.Point(587, 338);
             this.btnReRun.Name = "btnReRun";
-            this.btnReRun.Size = new System.Drawing.Size(73, 23);
+            this.btnReRun.Size = new System.Drawing.Size(73, 21);
             this.btnReRun.TabIndex = 0;
             this.btnReRun.Text = "Re-Run";
             this.btnReRun.UseVisualStyleBackColor = true;
@@ -79,7 +79,7 @@ namespace BranoRex.Menu.Tester
             // 
             this.btnAccept.Location = new System.Drawing.Point(667, 338);
             this.btnAccept.Name = "btnAccept";
-            this.btnAccept.Size = new System.Drawing.Size(73, 23);
+            this.btnAccept.Size = new System.Drawing.Size(73, 21);
             this.btnAccept.TabIndex = 3;
             this.btnAccept.Text = "Accept";
             this.btnAccept.UseVisualStyleBackColor = true;
@@ -89,7 +89,7 @@ namespace BranoRex.Menu.Tester
             // 
             this.btnCancel.Location = new System.Drawing.Point(747, 338);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(73, 23);
+            this.btnCancel.Size = new System.Drawing.Size(73, 21);
             this.btnCancel.TabIndex = 2;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.UseVisualStyleBackColor = true;
