@@ -1485,12 +1485,43 @@ namespace BranoRex.Menu.Tester
         #region Sub conceiving the Page - Document_PrintPage
 
         /// <summary>
+        /// Mono's libgdiplus puts text on a printer page in points whatever the page unit, so the
+        /// page is drawn in points scaled to hundredths of an inch, where text and lines meet as
+        /// they do in the preview. Its pages share one Graphics, hence the reset.
+        /// </summary>
+        private static void DrawInHundredthsOnMonoPrinter(PrintPageEventArgs e, PrintDocument document)
+        {
+            if (Type.GetType("Mono.Runtime") != null && !document.PrintController.IsPreview)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ResetTransform();
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
+        }
+
+        /// <summary>
+        /// Mono's DrawToBitmap paints the control alone; the fixture node boxes and the other
+        /// controls on the schematic canvas are painted into the bitmap here, back to front.
+        /// </summary>
+        private static void DrawChildrenToBitmap(Control parent, Bitmap bitmap, Point at)
+        {
+            for (var i = parent.Controls.Count - 1; i >= 0; i--)
+            {
+                var child = parent.Controls[i];
+                var location = new Point(at.X + child.Left, at.Y + child.Top);
+                child.DrawToBitmap(bitmap, new Rectangle(location, child.Size));
+                DrawChildrenToBitmap(child, bitmap, location);
+            }
+        }
+
+        /// <summary>
         /// Documents the print page.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The <see cref="PrintPageEventArgs"/> instance containing the event data.</param>
         private void Document_PrintPage(object sender, PrintPageEventArgs e)
         {
+            DrawInHundredthsOnMonoPrinter(e, _pDocument);
             InitializePrinting(e);
 
             if ((_iBodyHeight > 900 || _iBodyHeight < 900) && _bContinue)
@@ -2095,6 +2126,7 @@ namespace BranoRex.Menu.Tester
         /// <param name="e">The <see cref="PrintPageEventArgs"/> instance containing the event data.</param>
         private void Document_PrintPageProg(object sender, PrintPageEventArgs e)
         {
+            DrawInHundredthsOnMonoPrinter(e, _pDocumentProg);
             // Page 1 holds the schematic and always asks for a page 2.
             if (_b1stPage)
             {
@@ -2285,6 +2317,8 @@ namespace BranoRex.Menu.Tester
                 MasterCanvas masterCanvas = new MasterCanvas();
                 Bitmap b = new Bitmap(masterCanvas.Width, masterCanvas.Height);
                 masterCanvas.DrawToBitmap(b, masterCanvas.ClientRectangle);
+                if (Type.GetType("Mono.Runtime") != null)
+                    DrawChildrenToBitmap(masterCanvas, b, Point.Empty);
                 // The schematic is scaled into 740 by 875 at (55,170), filling the frame to x 795
                 // and y 1045 whatever the canvas size.
                 e.Graphics.DrawImage(b, 55, 170, 740, 875);
