@@ -824,15 +824,7 @@ namespace BranoRex
             bool bFalse = false;
             bool bIsExist = false;
 
-            // Mono's libgdiplus puts text on a printer page in points whatever the page unit, so
-            // each page is drawn in points scaled to hundredths of an inch, where text and lines
-            // meet as they do in the preview. Its pages share one Graphics, hence the reset.
-            if (Type.GetType("Mono.Runtime") != null && !_pDocument.PrintController.IsPreview)
-            {
-                e.Graphics.PageUnit = GraphicsUnit.Point;
-                e.Graphics.ResetTransform();
-                e.Graphics.ScaleTransform(0.72f, 0.72f);
-            }
+            FrmRunProgram.DrawInHundredthsOnMonoPrinter(e, _pDocument);
 
             // Page one writes the first-page layout and passes the real flags so the printing
             // routine can clear them.

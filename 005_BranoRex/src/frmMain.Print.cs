@@ -1021,21 +1021,6 @@ namespace BranoRex
         }
 
         /// <summary>
-        /// Mono's DrawToBitmap paints the control alone, so the canvas's children (the fixture
-        /// terminals) are painted in turn, back to front, each at its place in the canvas.
-        /// </summary>
-        private static void DrawChildrenToBitmap(Control parent, Bitmap bitmap, Point at)
-        {
-            for (var i = parent.Controls.Count - 1; i >= 0; i--)
-            {
-                var child = parent.Controls[i];
-                var location = new Point(at.X + child.Left, at.Y + child.Top);
-                child.DrawToBitmap(bitmap, new Rectangle(location, child.Size));
-                DrawChildrenToBitmap(child, bitmap, location);
-            }
-        }
-
-        /// <summary>
         /// Maps a boolean option to the On/Off text printed in the options table.
         /// </summary>
         private string Options(bool Value)

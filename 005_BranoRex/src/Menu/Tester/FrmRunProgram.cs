@@ -1489,7 +1489,7 @@ namespace BranoRex.Menu.Tester
         /// page is drawn in points scaled to hundredths of an inch, where text and lines meet as
         /// they do in the preview. Its pages share one Graphics, hence the reset.
         /// </summary>
-        private static void DrawInHundredthsOnMonoPrinter(PrintPageEventArgs e, PrintDocument document)
+        internal static void DrawInHundredthsOnMonoPrinter(PrintPageEventArgs e, PrintDocument document)
         {
             if (Type.GetType("Mono.Runtime") != null && !document.PrintController.IsPreview)
             {
@@ -1503,7 +1503,7 @@ namespace BranoRex.Menu.Tester
         /// Mono's DrawToBitmap paints the control alone; the fixture node boxes and the other
         /// controls on the schematic canvas are painted into the bitmap here, back to front.
         /// </summary>
-        private static void DrawChildrenToBitmap(Control parent, Bitmap bitmap, Point at)
+        internal static void DrawChildrenToBitmap(Control parent, Bitmap bitmap, Point at)
         {
             for (var i = parent.Controls.Count - 1; i >= 0; i--)
             {
