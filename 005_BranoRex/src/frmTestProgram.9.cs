@@ -60,7 +60,9 @@ namespace BranoRex
                         //Add error color code 
                         var output = $"{testNumber + 1},{hexColor},{ErrorCode}";
                         TestTakenGenErrorColorCode objtakentest1 = TestProgramService.ExtractGenErrorColorcode(output);
-                        GlobalVariableService.TestTakenListGenErrorColorCode.Add(objtakentest1);
+                        // The copy's entry goes right after the original's, ahead of the next
+                        // test's entry that has the same number until it is renumbered below.
+                        GlobalVariableService.TestTakenListGenErrorColorCode.Insert(ErrorCodeIndex + 1, objtakentest1);
 
                         List<TestTakenGenErrorColorCode> list1 = new List<TestTakenGenErrorColorCode>();
                         // The list is re-sorted by TestNumber so that list position follows test
@@ -140,7 +142,7 @@ namespace BranoRex
                         //Add error color code 
                         var output = $"{testNumber + 1},{hexColor},{ErrorCode}";
                         TestTakenAudErrorColorCode objtakentest1 = TestProgramService.ExtractAudErrorColorcode(output);
-                        GlobalVariableService.TestTakenListAudErrorColorCode.Add(objtakentest1);
+                        GlobalVariableService.TestTakenListAudErrorColorCode.Insert(ErrorCodeIndex + 1, objtakentest1);
 
                         List<TestTakenAudErrorColorCode> list1 = new List<TestTakenAudErrorColorCode>();
                         list1.AddRange(GlobalVariableService.TestTakenListAudErrorColorCode.OrderBy(a => a.TestNumber));
@@ -210,7 +212,7 @@ namespace BranoRex
                         //Add error color code 
                         var output = $"{testNumber + 1},{hexColor},{ErrorCode}";
                         TestTakenDiagErrorColorCode objtakentest1 = TestProgramService.ExtractDiagErrorColorcode(output);
-                        GlobalVariableService.TestTakenListDiagErrorColorCode.Add(objtakentest1);
+                        GlobalVariableService.TestTakenListDiagErrorColorCode.Insert(ErrorCodeIndex + 1, objtakentest1);
 
                         List<TestTakenDiagErrorColorCode> list1 = new List<TestTakenDiagErrorColorCode>();
                         list1.AddRange(GlobalVariableService.TestTakenListDiagErrorColorCode.OrderBy(a => a.TestNumber));

@@ -90,15 +90,14 @@ namespace BranoRex.UserControl
         {
             if (lbxAvailable.SelectedItem != null)
             {
-                // Count is taken once because removing an item also drops it from SelectedItems,
-                // and each pass moves the first item still selected. With B and D selected, pass
-                // one moves B and pass two moves D.
-                var amountOfItemsSelected = lbxAvailable.SelectedItems.Count;
-                for (var i = 0; i < amountOfItemsSelected; i++)
+                // The selection is copied first: Mono keeps the selected indices when an item is
+                // removed, so moving the first selected item each pass moved the wrong ones.
+                foreach (var item in lbxAvailable.SelectedItems.Cast<object>().ToList())
                 {
-                    lbxUsed.Items.Add(lbxAvailable.SelectedItem);
-                    lbxAvailable.Items.Remove(lbxAvailable.SelectedItem);
+                    lbxUsed.Items.Add(item);
+                    lbxAvailable.Items.Remove(item);
                 }
+                lbxAvailable.ClearSelected();
             }
             else
             {
@@ -111,12 +110,12 @@ namespace BranoRex.UserControl
         {
             if (lbxUsed.SelectedItem != null)
             {
-                var amountOfItemsSelected = lbxUsed.SelectedItems.Count;
-                for (var i = 0; i < amountOfItemsSelected; i++)
+                foreach (var item in lbxUsed.SelectedItems.Cast<object>().ToList())
                 {
-                    lbxAvailable.Items.Add(lbxUsed.SelectedItem);
-                    lbxUsed.Items.Remove(lbxUsed.SelectedItem);
+                    lbxAvailable.Items.Add(item);
+                    lbxUsed.Items.Remove(item);
                 }
+                lbxUsed.ClearSelected();
             }
             else
             {
@@ -194,12 +193,12 @@ namespace BranoRex.UserControl
         {
             if (lbxAvailable.SelectedItem != null)
             {
-                var amountOfItemsSelected = lbxAvailable.SelectedItems.Count;
-                for (var i = 0; i < amountOfItemsSelected; i++)
+                foreach (var item in lbxAvailable.SelectedItems.Cast<object>().ToList())
                 {
-                    lbxUsed.Items.Add(lbxAvailable.SelectedItem);
-                    lbxAvailable.Items.Remove(lbxAvailable.SelectedItem);
+                    lbxUsed.Items.Add(item);
+                    lbxAvailable.Items.Remove(item);
                 }
+                lbxAvailable.ClearSelected();
             }
         }
 
@@ -212,12 +211,12 @@ namespace BranoRex.UserControl
         {
             if (lbxUsed.SelectedItem != null)
             {
-                var amountOfItemsSelected = lbxUsed.SelectedItems.Count;
-                for (var i = 0; i < amountOfItemsSelected; i++)
+                foreach (var item in lbxUsed.SelectedItems.Cast<object>().ToList())
                 {
-                    lbxAvailable.Items.Add(lbxUsed.SelectedItem);
-                    lbxUsed.Items.Remove(lbxUsed.SelectedItem);
+                    lbxAvailable.Items.Add(item);
+                    lbxUsed.Items.Remove(item);
                 }
+                lbxUsed.ClearSelected();
             }
         }
     }
