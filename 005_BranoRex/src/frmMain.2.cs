@@ -595,7 +595,10 @@ namespace BranoRex
                         }
                     }
                     else
+                    {
                         MessageBox.Show(Properties.Resources.FailedGenDL, Properties.Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        SetBackToFalseBatchLoad();
+                    }
                     break;
 
                 case Model.Enums.EnumActivity.ShortCircuitCompensation:
