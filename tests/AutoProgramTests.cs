@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BranoRex;
 using BranoRex.Menu.Program.AutoProgram;
@@ -21,7 +20,7 @@ public class AutoProgramTests
     public void GenerationStepBuildsTheTestsOfThePartType()
     {
         string dir = Path.Combine(Path.GetTempPath(), "autoprogram-" + Guid.NewGuid().ToString("N"));
-        StandIn(dir);
+        TesterStandInTests.StandIn(dir);
         // The part types ship beside the program; the test host runs a shadow copy of it.
         if (!File.Exists(DIR.Dir))
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AutoProgramming.xml"), DIR.Dir);
@@ -93,7 +92,7 @@ public class AutoProgramTests
         finally
         {
             Port = port;
-            StandIn("--stop", dir);
+            TesterStandInTests.StandIn("--stop", dir);
             Directory.Delete(dir, true);
         }
         Assert.Null(error);
@@ -108,24 +107,5 @@ public class AutoProgramTests
     {
         get => (string)Settings.GetType().GetProperty("Port").GetValue(Settings);
         set => Settings.GetType().GetProperty("Port").SetValue(Settings, value);
-    }
-
-    static readonly string Start = StartScript();
-
-    static string StartScript([CallerFilePath] string source = "") =>
-        Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(source)), "stubs", "tester", "start");
-
-    static void StandIn(params string[] args)
-    {
-        var info = new ProcessStartInfo("bash", string.Join(" ", new[] { Start }.Concat(args).Select(a => $"\"{a}\"")))
-        {
-            UseShellExecute = false,
-            RedirectStandardOutput = true,
-            RedirectStandardError = true,
-        };
-        using var process = Process.Start(info);
-        string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
-        process.WaitForExit();
-        Assert.True(process.ExitCode == 0, output);
     }
 }

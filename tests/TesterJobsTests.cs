@@ -1,7 +1,5 @@
-using System.Diagnostics;
 using System.Globalization;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using BranoRex;
 using BranoRex.Menu.Tester;
@@ -498,13 +496,13 @@ public class TesterJobsTests
 
         public StandIn(params string[] options)
         {
-            Script(new[] { Dir }.Concat(options).ToArray());
+            TesterStandInTests.StandIn(new[] { Dir }.Concat(options).ToArray());
             Port = Path.Combine(Dir, "COM9");
         }
 
         public void Dispose()
         {
-            Script("--stop", Dir);
+            TesterStandInTests.StandIn("--stop", Dir);
             Directory.Delete(Dir, true);
         }
 
@@ -541,25 +539,6 @@ public class TesterJobsTests
                     form.Dispose();
             }, seconds);
             return dialogs;
-        }
-
-        static readonly string Start = StartScript();
-
-        static string StartScript([CallerFilePath] string source = "") =>
-            Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(source)), "stubs", "tester", "start");
-
-        static void Script(params string[] args)
-        {
-            var info = new ProcessStartInfo("bash", string.Join(" ", new[] { Start }.Concat(args).Select(a => $"\"{a}\"")))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            };
-            using var process = Process.Start(info);
-            string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
-            process.WaitForExit();
-            Assert.True(process.ExitCode == 0, output);
         }
     }
 

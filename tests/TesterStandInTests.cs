@@ -72,7 +72,8 @@ public class TesterStandInTests
     static string StartScript([CallerFilePath] string source = "") =>
         Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(source)), "stubs", "tester", "start");
 
-    static void StandIn(params string[] args)
+    // Runs stubs/tester/start with the arguments (start DIR, --stop DIR); the other tester tests use it too.
+    internal static void StandIn(params string[] args)
     {
         var info = new ProcessStartInfo("bash", string.Join(" ", new[] { Start }.Concat(args).Select(a => $"\"{a}\"")))
         {
