@@ -1854,7 +1854,6 @@ public class UIOutputService
         return Output.AddPadding(lines);
     }
 
-    /* 27. Relay + Extra */
     /// <summary>
     /// Trim: the header and the step's note.
     /// </summary>
@@ -1870,6 +1869,7 @@ public class UIOutputService
         return Output.AddPadding(lines);
     }
 
+    /* 27. Relay + Extra */
     public static string GT27(
         EnumTestType enumTestType,
         ITestRelay<IRelay> _test)

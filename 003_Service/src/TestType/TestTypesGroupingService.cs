@@ -1016,13 +1016,6 @@ namespace Service.TestType
             return s;
         }
         /// <summary>
-        /// TestType for (RELAY) 
-        /// </summary>
-        /// <param name="testType">Gets the Test Type</param>
-        /// <param name="specificTest">Gets the test object to fill</param>
-        /// <param name="l">The list of strings</param>
-        /// <returns>The filled test</returns>
-        /// <summary>
         /// TestType for Trim: the fields of TestTrim in order after the code
         /// (Label, Note, TestLabel, TestType, IsAdjusted).
         /// </summary>
@@ -1036,6 +1029,13 @@ namespace Service.TestType
             s.IsAdjusted = bool.Parse(l[5].Trim());
             return s;
         }
+        /// <summary>
+        /// TestType for (RELAY) 
+        /// </summary>
+        /// <param name="testType">Gets the Test Type</param>
+        /// <param name="specificTest">Gets the test object to fill</param>
+        /// <param name="l">The list of strings</param>
+        /// <returns>The filled test</returns>
         public ITestRelay<IRelay> GT27(EnumTestType testType, dynamic specificTest, string[] l)
         {
             var s = (ITestRelay<IRelay>)specificTest;
