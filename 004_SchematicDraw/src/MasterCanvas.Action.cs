@@ -67,8 +67,8 @@ namespace SchematicDraw
 
         /// <summary>
         /// The overlay draws on this control and on every control inside it, so each repaint of
-        /// the canvas repaints them all. Mono's Invalidate(true) invalidates the direct children
-        /// only, which left the old drawing on the panels in front after an edit.
+        /// the canvas repaints them all: Mono's Invalidate(true) invalidates the direct children
+        /// only.
         /// </summary>
         protected override void OnInvalidated(InvalidateEventArgs e)
         {

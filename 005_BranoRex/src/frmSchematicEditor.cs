@@ -66,9 +66,8 @@ namespace BranoRex
 
         public void UpdateControls()
         {
-            // The scroll panel fills the form, so it keeps its size; setting it to the form's
-            // PreferredSize (8x53 under Mono) left its scroll bars out of range there. The program
-            // is flagged as unsaved.
+            // The scroll panel fills the form and keeps its size; the program is flagged as
+            // unsaved.
             OwnerObjectSchematicEditor.UnsaveChanges();
         }
 
