@@ -146,13 +146,9 @@ namespace BranoRex.TestType
 
                         frmMeasurementDialogue.MeasureCommand = measureCommand;
                         
-                        // Only these two test types restrict the offered compensation types; for
-                        // others the property is left as the dialogue has it.
-                        if (_testType == EnumTestType.LVOC)
-                        {
-                            frmMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType>();
-                        }
-                        else if (_testType == EnumTestType.VOC)
+                        // These two test types are offered no compensation; for others the
+                        // property is left as the dialogue has it.
+                        if (_testType == EnumTestType.LVOC || _testType == EnumTestType.VOC)
                         {
                             frmMeasurementDialogue.EnmCompensationType = new List<EnumCompensationType>();
                         }

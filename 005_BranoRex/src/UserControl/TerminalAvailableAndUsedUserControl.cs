@@ -90,14 +90,7 @@ namespace BranoRex.UserControl
         {
             if (lbxAvailable.SelectedItem != null)
             {
-                // The selection is copied first: Mono keeps the selected indices when an item is
-                // removed, so moving the first selected item each pass moved the wrong ones.
-                foreach (var item in lbxAvailable.SelectedItems.Cast<object>().ToList())
-                {
-                    lbxUsed.Items.Add(item);
-                    lbxAvailable.Items.Remove(item);
-                }
-                lbxAvailable.ClearSelected();
+                MoveSelectedItems(lbxAvailable, lbxUsed);
             }
             else
             {
@@ -110,18 +103,27 @@ namespace BranoRex.UserControl
         {
             if (lbxUsed.SelectedItem != null)
             {
-                foreach (var item in lbxUsed.SelectedItems.Cast<object>().ToList())
-                {
-                    lbxAvailable.Items.Add(item);
-                    lbxUsed.Items.Remove(item);
-                }
-                lbxUsed.ClearSelected();
+                MoveSelectedItems(lbxUsed, lbxAvailable);
             }
             else
             {
                 MessageBox.Show(Resources.NoItemSelected);
             }
 
+        }
+
+        /// <summary>
+        /// Moves the selected items to the end of the other list, in list order. The selection is
+        /// copied first, since Mono keeps the selected indices when an item is removed.
+        /// </summary>
+        private static void MoveSelectedItems(ListBox from, ListBox to)
+        {
+            foreach (var item in from.SelectedItems.Cast<object>().ToList())
+            {
+                to.Items.Add(item);
+                from.Items.Remove(item);
+            }
+            from.ClearSelected();
         }
 
         /// <summary>
@@ -193,12 +195,7 @@ namespace BranoRex.UserControl
         {
             if (lbxAvailable.SelectedItem != null)
             {
-                foreach (var item in lbxAvailable.SelectedItems.Cast<object>().ToList())
-                {
-                    lbxUsed.Items.Add(item);
-                    lbxAvailable.Items.Remove(item);
-                }
-                lbxAvailable.ClearSelected();
+                MoveSelectedItems(lbxAvailable, lbxUsed);
             }
         }
 
@@ -211,12 +208,7 @@ namespace BranoRex.UserControl
         {
             if (lbxUsed.SelectedItem != null)
             {
-                foreach (var item in lbxUsed.SelectedItems.Cast<object>().ToList())
-                {
-                    lbxAvailable.Items.Add(item);
-                    lbxUsed.Items.Remove(item);
-                }
-                lbxUsed.ClearSelected();
+                MoveSelectedItems(lbxUsed, lbxAvailable);
             }
         }
     }
