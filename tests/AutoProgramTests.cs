@@ -5,11 +5,11 @@ using BranoRex.Menu.Program.AutoProgram;
 using SchematicDefinition;
 using Service;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests;
 
-// Program > Auto Program against the tester stand-in (stubs/tester) on its serial link. Mono's
-// SerialPort needs the pty shim preloaded in the test host (README's test command).
+// Program > Auto Program against the tester stand-in (stubs/tester) on its serial link.
 [Collection("GlobalVariableService")]
 public class AutoProgramTests
 {
@@ -19,17 +19,15 @@ public class AutoProgramTests
     [Fact]
     public void GenerationStepBuildsTheTestsOfThePartType()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "autoprogram-" + Guid.NewGuid().ToString("N"));
-        TesterStandInTests.StandIn(dir);
+        using var tester = new TesterStandIn();
         // The part types ship beside the program; the test host runs a shadow copy of it.
         if (!File.Exists(DIR.Dir))
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AutoProgramming.xml"), DIR.Dir);
-        string port = Port;
+        string port = Setting("Port");
         string[] codes = null;
-        Exception error = null;
-        var thread = new Thread(() =>
+        try
         {
-            try
+            RunSta(() =>
             {
                 var main = new frmMain(null);
                 main.Show();
@@ -45,10 +43,9 @@ public class AutoProgramTests
                     n.Node = node++;
                 }
                 GlobalVariableService.Schematic = schematic;
-                Port = Path.Combine(dir, "COM9");
+                SetSetting("Port", tester.Port);
 
-                var program = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(x => x.Text == "Program");
-                program.DropDownItems.OfType<ToolStripMenuItem>().Single(x => x.Text == "Auto Program").PerformClick();
+                Menu(main, "Program", "Auto Program").PerformClick();
                 var wizard = Application.OpenForms.OfType<FrmAutoProgram>().Single();
                 T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).First();
                 var ok = Find<Button>(wizard, "btnOK");
@@ -77,35 +74,13 @@ public class AutoProgramTests
                 codes = GlobalVariableService.TestTakenListGeneral.Select(x => x.EnmTestType.ToString()).Distinct().ToArray();
                 wizard.Dispose();
                 main.Dispose();
-            }
-            catch (Exception e)
-            {
-                error = e;
-            }
-        }) { IsBackground = true };
-        try
-        {
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(120)), "the wizard did not finish");
+            }, 120, "the wizard did not finish");
         }
         finally
         {
-            Port = port;
-            TesterStandInTests.StandIn("--stop", dir);
-            Directory.Delete(dir, true);
+            SetSetting("Port", port);
         }
-        Assert.Null(error);
         Assert.True(GlobalVariableService.IsDownloadProgramSuccessful);
         Assert.Equal(new[] { "R", "LS", "CTM", "CTP", "IR", "HPAC" }, codes);
-    }
-
-    // The program's Port setting; its Settings class is internal to the program.
-    static readonly object Settings = typeof(frmMain).Assembly.GetType("BranoRex.Properties.Settings").GetProperty("Default").GetValue(null);
-
-    static string Port
-    {
-        get => (string)Settings.GetType().GetProperty("Port").GetValue(Settings);
-        set => Settings.GetType().GetProperty("Port").SetValue(Settings, value);
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using BranoRex;
 using Service;
@@ -35,36 +34,24 @@ namespace Tests
             File.WriteAllText(path, string.Join("\r\n", ProgramLines) + "\r\n");
             string[] menus = null, general = null, audit = null, diagnostic = null;
             string title = null;
-            Exception error = null;
 
             // The window is built as Program.Main builds it, on an STA thread.
-            var thread = new Thread(() =>
+            Shared.RunSta(() =>
             {
-                try
-                {
-                    var form = new frmMain(path);
-                    form.Show();
-                    Application.DoEvents();
-                    var testProgram = form.MdiChildren.OfType<frmTestProgram>().Single();
-                    menus = form.MainMenuStrip.Items.Cast<ToolStripItem>().Where(x => x.Visible).Select(x => x.Text).ToArray();
-                    general = testProgram.lbxTestsTakenGeneral.Items.Cast<object>().Select(x => x.ToString()).ToArray();
-                    audit = testProgram.lbxTestsTakenAudit.Items.Cast<object>().Select(x => x.ToString()).ToArray();
-                    diagnostic = testProgram.lbxTestsTakenDiagnostic.Items.Cast<object>().Select(x => x.ToString()).ToArray();
-                    // A CRLF file just opened is not marked as changed.
-                    form.UnsaveChanges();
-                    title = form.Text;
-                    form.Dispose();
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+                var form = new frmMain(path);
+                form.Show();
+                Application.DoEvents();
+                var testProgram = form.MdiChildren.OfType<frmTestProgram>().Single();
+                menus = form.MainMenuStrip.Items.Cast<ToolStripItem>().Where(x => x.Visible).Select(x => x.Text).ToArray();
+                general = testProgram.lbxTestsTakenGeneral.Items.Cast<object>().Select(x => x.ToString()).ToArray();
+                audit = testProgram.lbxTestsTakenAudit.Items.Cast<object>().Select(x => x.ToString()).ToArray();
+                diagnostic = testProgram.lbxTestsTakenDiagnostic.Items.Cast<object>().Select(x => x.ToString()).ToArray();
+                // A CRLF file just opened is not marked as changed.
+                form.UnsaveChanges();
+                title = form.Text;
+                form.Dispose();
+            }, 120, "the window did not open");
 
-            Assert.Null(error);
             Assert.Equal(new[] { "Part", "Schematic", "Program", "Tester", "Setup", "About" }, menus);
             Assert.StartsWith("PART1 - ", title);
             Assert.StartsWith("Winding Inductance", Assert.Single(general));

@@ -5,12 +5,12 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using BranoRex;
 using BranoRex.Menu.Part;
 using Service;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests;
 
@@ -41,9 +41,7 @@ public class PartMenuTests
         return path;
     }
 
-    static void Click(frmMain form, string item) =>
-        form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(x => x.Text == "Part")
-            .DropDownItems.OfType<ToolStripMenuItem>().First(x => x.Text.Replace("&", "") == item).PerformClick();
+    static void Click(frmMain form, string item) => Menu(form, "Part", item).PerformClick();
 
     static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
@@ -62,49 +60,30 @@ public class PartMenuTests
     static List<string> Run(string file, Action<frmMain> body, params object[] answers)
     {
         var shown = new List<string>();
-        Exception error = null;
-        var thread = new Thread(() =>
+        RunSta(() =>
         {
             var queue = new Queue<object>(answers);
-            var handled = new HashSet<Form>();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && handled.Add(f)).ToList())
-                {
-                    shown.Add(dialog.Text);
-                    object answer = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
-                    if (answer is string path)
-                    {
-                        dialog.ActiveControl.Text = path;
-                        ((Button)dialog.AcceptButton).PerformClick();
-                    }
-                    else
-                        dialog.DialogResult = (DialogResult)answer;
-                }
-            };
             GlobalVariableService.Initialize();
-            timer.Start();
-            frmMain form = null;
-            try
+            using var timer = AnswerForms(dialog =>
             {
-                form = new frmMain(file);
-                form.Show();
-                Application.DoEvents();
-                body(form);
-            }
-            catch (Exception e)
-            {
-                error = e;
-            }
-            form?.Dispose();
-            timer.Stop();
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.IsBackground = true;     // a dialog left open must not keep the test run alive
-        thread.Start();
-        Assert.True(thread.Join(120000), "the program hung");
-        Assert.Null(error);
+                if (!dialog.Modal)
+                    return false;
+                shown.Add(dialog.Text);
+                object answer = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
+                if (answer is string path)
+                {
+                    dialog.ActiveControl.Text = path;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                }
+                else
+                    dialog.DialogResult = (DialogResult)answer;
+                return true;
+            });
+            using var form = new frmMain(file);
+            form.Show();
+            Application.DoEvents();
+            body(form);
+        }, 120, "the program hung");
         return shown;
     }
 
@@ -286,17 +265,14 @@ public class PartMenuTests
         File.WriteAllText(Path.Combine(folder, "BATCH1.atp"), Program("BATCH1", new[] { LS }));
         File.WriteAllText(Path.Combine(folder, "RENAMED.atp"), Program("OTHER", new[] { LS }).Replace("1011000110001D", "01000000000010"));
         string[][] rows = null;
-        var thread = new Thread(() =>
+        RunSta(() =>
         {
             using var view = new BatchView();
             view.ShowData(folder);
             var grid = view.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<DataGridView>().Single();
             rows = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value as string ?? "").ToArray())
                 .OrderBy(r => r[0]).ToArray();
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        Assert.True(thread.Join(60000));
+        }, 60, "the batch view did not fill");
 
         Assert.Equal(new[] { "BATCH1", "BATCH1", "", "FIX9", "", "Ignore O/C Comp", "YES", "", "YES", "YES", "", "", "YES", "YES", "" }, rows[0]);
         Assert.Equal(new[] { "RENAMED", "OTHER", "X", "FIX9", "", "", "", "YES", "", "", "", "", "", "YES", "" }, rows[1]);

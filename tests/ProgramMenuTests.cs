@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using BranoRex;
 using BranoRex.UserControl;
 using Model.Enums;
 using Service;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests;
 
@@ -39,13 +39,7 @@ public class ProgramMenuTests
         return path;
     }
 
-    static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
     static T Find<T>(Control parent, string name) where T : Control => All(parent).OfType<T>().First(c => c.Name == name);
-
-    static ToolStripMenuItem Menu(frmMain form, string menu, string item) =>
-        form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(x => x.Text == menu)
-            .DropDownItems.OfType<ToolStripMenuItem>().First(x => x.Text.Replace("&", "") == item);
 
     static void Call(object target, string method, params object[] args) =>
         target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
@@ -58,51 +52,32 @@ public class ProgramMenuTests
     static List<string> Run(string file, Action<frmMain, frmTestProgram> body, Action<Form> dialog = null)
     {
         var messages = new List<string>();
-        Exception error = null;
-        var thread = new Thread(() =>
+        RunSta(() =>
         {
-            var handled = new HashSet<Form>();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && handled.Add(f)).ToList())
-                {
-                    if (f.GetType().Name.Contains("MessageBox"))
-                    {
-                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                        f.DialogResult = All(f).OfType<Button>().Any(b => b.Text == "No") ? DialogResult.No : DialogResult.OK;
-                    }
-                    else
-                        f.BeginInvoke(new Action(() =>
-                        {
-                            dialog?.Invoke(f);
-                            if (f.Visible)
-                                f.DialogResult = DialogResult.Cancel;
-                        }));
-                }
-            };
             GlobalVariableService.Initialize();
-            timer.Start();
-            frmMain form = null;
-            try
+            using var timer = AnswerForms(f =>
             {
-                form = new frmMain(file);
-                form.Show();
-                Application.DoEvents();
-                body(form, form.MdiChildren.OfType<frmTestProgram>().Single());
-            }
-            catch (Exception e)
-            {
-                error = e;
-            }
-            form?.Dispose();
-            timer.Stop();
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.IsBackground = true;
-        thread.Start();
-        Assert.True(thread.Join(120000), "the program hung");
-        Assert.Null(error);
+                if (!f.Modal)
+                    return false;
+                if (IsMessageBox(f, out var text))
+                {
+                    messages.Add(text);
+                    f.DialogResult = All(f).OfType<Button>().Any(b => b.Text == "No") ? DialogResult.No : DialogResult.OK;
+                }
+                else
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        dialog?.Invoke(f);
+                        if (f.Visible)
+                            f.DialogResult = DialogResult.Cancel;
+                    }));
+                return true;
+            });
+            using var form = new frmMain(file);
+            form.Show();
+            Application.DoEvents();
+            body(form, form.MdiChildren.OfType<frmTestProgram>().Single());
+        }, 120, "the program hung");
         return messages;
     }
 

@@ -61,7 +61,7 @@ public class SchematicDrawTests
     public void CanvasPaintsTheSchematic()
     {
         Bitmap printed = null;
-        var thread = new Thread(() =>
+        Shared.RunSta(() =>
         {
             using var form = new Form { ClientSize = new Size(1024, 768) };
             var canvas = new MasterCanvas();
@@ -72,10 +72,7 @@ public class SchematicDrawTests
             using var print = new MasterCanvas();
             printed = new Bitmap(print.Width, print.Height);
             print.DrawToBitmap(printed, new Rectangle(Point.Empty, printed.Size));
-        }) { IsBackground = true };
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        Assert.True(thread.Join(30000), "painting stopped at an error message");
+        }, 30, "painting stopped at an error message");
 
         // The windings, terminal circles and wires are drawn in black on the white canvas.
         Assert.Contains(Enumerable.Range(0, printed.Width), x => Enumerable.Range(0, printed.Height).Any(y => printed.GetPixel(x, y).ToArgb() == Color.Black.ToArgb()));

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using BranoRex;
 using BranoRex.Schematics;
@@ -9,6 +8,7 @@ using SchematicDefinition;
 using SchematicDraw;
 using Service;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests;
 
@@ -18,37 +18,32 @@ namespace Tests;
 public class SchematicMenuTests
 {
     // Answers the modal dialogs in order: a name pair fills the winding dialog and presses OK, a
-    // DialogResult answers the next message box (OK when none is queued). Message texts are kept:
-    // under Mono a message box is a MessageBoxForm holding its text in a field.
+    // DialogResult answers the next message box (OK when none is queued). Message texts are kept.
+    // The winding dialog is shown again until its names are valid, so no form is ever done with.
     sealed class Dialogs : IDisposable
     {
         public readonly Queue<object> Answers = new();
         public readonly List<string> Messages = new();
-        readonly System.Windows.Forms.Timer _timer = new() { Interval = 50 };
-        static readonly FieldInfo MessageText = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
-            ?.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+        readonly System.Windows.Forms.Timer _timer;
 
         public Dialogs()
         {
-            _timer.Tick += (s, e) =>
+            _timer = AnswerForms(form =>
             {
-                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray())
+                if (form is FrmAddWindingDialogue winding)
                 {
-                    if (form is FrmAddWindingDialogue winding)
-                    {
-                        var names = (string[])Answers.Dequeue();
-                        winding.txtTerminal1.Text = names[0];
-                        winding.txtTerminal2.Text = names[1];
-                        winding.DialogResult = DialogResult.OK;
-                    }
-                    else if (form.GetType() == MessageText?.DeclaringType)
-                    {
-                        Messages.Add((string)MessageText.GetValue(form));
-                        form.DialogResult = Answers.Count > 0 && Answers.Peek() is DialogResult ? (DialogResult)Answers.Dequeue() : DialogResult.OK;
-                    }
+                    var names = (string[])Answers.Dequeue();
+                    winding.txtTerminal1.Text = names[0];
+                    winding.txtTerminal2.Text = names[1];
+                    winding.DialogResult = DialogResult.OK;
                 }
-            };
-            _timer.Start();
+                else if (IsMessageBox(form, out var text))
+                {
+                    Messages.Add(text);
+                    form.DialogResult = Answers.Count > 0 && Answers.Peek() is DialogResult ? (DialogResult)Answers.Dequeue() : DialogResult.OK;
+                }
+                return false;
+            });
         }
 
         public void Dispose() => _timer.Dispose();
@@ -58,37 +53,22 @@ public class SchematicMenuTests
     // instead of hanging it.
     static void Run(string file, Action<frmMain, Dialogs> job)
     {
-        Exception error = null;
-        var thread = new Thread(() =>
-        {
-            try
-            {
-                using var dialogs = new Dialogs();
-                using var form = new frmMain(file) { Location = Point.Empty, StartPosition = FormStartPosition.Manual };
-                form.Show();
-                Application.DoEvents();
-                job(form, dialogs);
-            }
-            catch (Exception e)
-            {
-                error = e;
-            }
-        }) { IsBackground = true };
-        thread.SetApartmentState(ApartmentState.STA);
         GlobalVariableService.Initialize();
-        thread.Start();
-        Assert.True(thread.Join(60000), "a dialog stayed open");
-        if (error != null)
-            ExceptionDispatchInfo.Capture(error).Throw();
+        RunSta(() =>
+        {
+            using var dialogs = new Dialogs();
+            using var form = new frmMain(file) { Location = Point.Empty, StartPosition = FormStartPosition.Manual };
+            form.Show();
+            Application.DoEvents();
+            job(form, dialogs);
+        }, 60, "a dialog stayed open");
     }
 
     // The program's message texts (its resources are internal).
     static string Text(string name) =>
         new System.Resources.ResourceManager("BranoRex.Properties.Resources", typeof(frmMain).Assembly).GetString(name);
 
-    static ToolStripMenuItem Item(frmMain form, string text) =>
-        form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(x => x.Text == "Schematic")
-            .DropDownItems.OfType<ToolStripMenuItem>().Single(x => x.Text == text);
+    static ToolStripMenuItem Item(frmMain form, string text) => Menu(form, "Schematic", text);
 
     // Opens the Schematic menu (its click runs the availability check) and clicks the item.
     static void Click(frmMain form, string text)
@@ -290,7 +270,7 @@ public class SchematicMenuTests
             GlobalVariableService.Schematic.Nodes[0].Node = 1;
             GlobalVariableService.Schematic.Nodes[6].Node = 7;
             GlobalVariableService.Saved = new Saved { Fullpath = path, IsSaved = true };
-            form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(x => x.Text == "Part").DropDownItems.OfType<ToolStripMenuItem>().Single(x => x.Text == "&Save").PerformClick();
+            Menu(form, "Part", "Save").PerformClick();
             Assert.Equal("SCH1 - Mellato Test Program Editor", form.Text);
 
             Click(form, "Add Right Core");

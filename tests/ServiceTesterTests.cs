@@ -1,7 +1,5 @@
-using System.Collections;
 using Model.Enums;
 using Model.TestProgram;
-using Model.TestType.Interface;
 using SchematicDefinition;
 using Service;
 using Service.Tester;
@@ -35,33 +33,7 @@ namespace Tests
         private static void Wire(object test)
         {
             var pairs = new[] { ("P1", "P2"), ("S1", "S2"), ("S3", "S4") };
-            int pair = 0, used = 0;
-            void Set(object slot)
-            {
-                switch (slot)
-                {
-                    case ITerminal2HighAndLowWithOptional both:
-                        Set(both.Terminal1);
-                        Set(both.Terminal2);
-                        ((dynamic)both).OptionalTerminal.Value = "S4";
-                        break;
-                    case ITerminalHighAndLow hl:
-                        (hl.HighTerminal, hl.LowTerminal) = pairs[pair++ % 3];
-                        if (slot is ITerminalHighAndLowWithCommon common) common.CommonTerminal = "S4";
-                        break;
-                    case ITerminalAvailableAndUsed au:
-                        au.Used = used++ == 0 ? "P1;P2" : "S3";
-                        break;
-                }
-            }
-            foreach (var p in test.GetType().GetProperties().Where(p => p.Name.Contains("Terminal")))
-            {
-                var value = p.GetValue(test);
-                foreach (var slot in value is IEnumerable list ? list.Cast<object>() : new[] { value })
-                {
-                    Set(slot);
-                }
-            }
+            Shared.WireTerminals(test, n => pairs[n % 3], "S4", "S4", n => n == 0 ? "P1;P2" : "S3");
         }
 
         // The measure button of each test dialog builds its command with the builder of the

@@ -1,6 +1,5 @@
 using System.Globalization;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using BranoRex;
 using BranoRex.Menu.Tester;
 using Model.Enums;
@@ -10,6 +9,7 @@ using Service;
 using Service.Tester;
 using Service.TestType;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests;
 
@@ -51,7 +51,7 @@ public class TesterJobsTests
             {
                 Click(main, "Setup", "Communications");
                 var form = Application.OpenForms["frmCommunications"];
-                var port = Dialogs.All(form).OfType<ComboBox>().Single();
+                var port = All(form).OfType<ComboBox>().Single();
                 Dialogs.Press(form, "Search Network");
                 d.WaitFor(() => port.Items.Contains("IP-127.0.0.1"));
                 ports = port.Items.Cast<string>().ToArray();
@@ -176,7 +176,7 @@ public class TesterJobsTests
             Click(main, "Tester", "Run Program");
             FrmRunProgram run = null;
             d.WaitFor(() => (run = Application.OpenForms.OfType<FrmRunProgram>().FirstOrDefault(f => f.Visible)) != null);
-            var list = Dialogs.All(run).OfType<ListView>().Single();
+            var list = All(run).OfType<ListView>().Single();
             rows = list.Items.Cast<ListViewItem>().Select(i => string.Join(" ", new[] { 1, 2, 3, 4, 10 }.Select(c => i.SubItems[c].Text.Trim()))).ToArray();
             Dialogs.Press(run, "Re-Run Test");
             d.WaitFor(() => list.Items.Count > rows.Length && run.Visible);
@@ -230,7 +230,7 @@ public class TesterJobsTests
                     if (before == null)
                     {
                         before = Boxes(f);
-                        if (!Dialogs.All(f).OfType<Button>().Any(b => b.Text == "Measure"))
+                        if (!All(f).OfType<Button>().Any(b => b.Text == "Measure"))
                         {
                             Dialogs.Press(f, "Cancel");
                             return true;
@@ -295,7 +295,7 @@ public class TesterJobsTests
             d.Files.Enqueue(xml);
             Click(main, "Tester", "Run Self Test (AT56/76)");
             var results = Application.OpenForms.OfType<frmRunSelfTestResult>().Single();
-            tree = Nodes(Dialogs.All(results).OfType<TreeView>().Single().Nodes).ToArray();
+            tree = Nodes(All(results).OfType<TreeView>().Single().Nodes).ToArray();
         });
 
         Assert.StartsWith("Removing fixture compensation", dialogs.Messages[0]);
@@ -321,7 +321,7 @@ public class TesterJobsTests
             Click(main, "Tester", "View Self-Test Results (AT56/76)");
             frmRunSelfTestResult results = null;
             d.WaitFor(() => (results = Application.OpenForms.OfType<frmRunSelfTestResult>().FirstOrDefault()) != null);
-            tree = Nodes(Dialogs.All(results).OfType<TreeView>().Single().Nodes).ToArray();
+            tree = Nodes(All(results).OfType<TreeView>().Single().Nodes).ToArray();
         });
 
         Assert.Equal(new[] { "selftest", "test", "name = Relay", "result = FAIL", "K3 stuck" }, tree);
@@ -352,7 +352,7 @@ public class TesterJobsTests
                 d.OnForm = f =>
                 {
                     if (f is frmProgressBlocks)
-                        progress = Math.Max(progress, Dialogs.All(f).OfType<ProgressBar>().Single().Value);
+                        progress = Math.Max(progress, All(f).OfType<ProgressBar>().Single().Value);
                     return false;
                 };
                 Click(main, "Tester", "Firmware Download (AT56/76)");
@@ -444,7 +444,7 @@ public class TesterJobsTests
         Assert.StartsWith("MELLATO,AT5600,", answer);
     }
 
-    static string[] Boxes(Control form) => Dialogs.All(form).OfType<TextBox>().Select(t => t.Text).ToArray();
+    static string[] Boxes(Control form) => All(form).OfType<TextBox>().Select(t => t.Text).ToArray();
 
     static IEnumerable<string> Nodes(TreeNodeCollection nodes) =>
         nodes.Cast<TreeNode>().SelectMany(n => new[] { n.Text }.Concat(Nodes(n.Nodes)));
@@ -457,62 +457,18 @@ public class TesterJobsTests
         string code = ((dynamic)test).TestType.ToString();
         var pairs = code is "TR" or "PHAS" ? new[] { ("A1", "A2"), ("A1", "A2"), ("B1", "B2") }
             : code is "GBAL" ? new[] { ("A1", "A2"), ("B1", "B2"), ("B1", "B2"), ("A1", "A2") } : new[] { ("A1", "A2"), ("B1", "B2"), ("A1", "B2") };
-        int pair = 0, used = 0;
-        void Set(object slot)
-        {
-            switch (slot)
-            {
-                case ITerminal2HighAndLowWithOptional both:
-                    Set(both.Terminal1);
-                    Set(both.Terminal2);
-                    ((dynamic)both).OptionalTerminal.Value = "";
-                    break;
-                case ITerminalHighAndLow hl:
-                    (hl.HighTerminal, hl.LowTerminal) = pairs[pair++ % pairs.Length];
-                    if (slot is ITerminalHighAndLowWithCommon common)
-                        common.CommonTerminal = "B2";
-                    break;
-                case ITerminalAvailableAndUsed au:
-                    au.Used = used++ % 2 == 0 ? "A1" : "B1";
-                    break;
-            }
-        }
         foreach (var parameter in (test.GetType().GetProperty("Parameter")?.GetValue(test) as IParameter)?.ParametersObjects ?? new())
             parameter.ParameterValue = Math.Max(parameter.Option.Range1.Min, Math.Min(1f, parameter.Option.Range1.Max));
         if (test.GetType().GetProperty("ReferenceImpedance")?.GetValue(test) is IReferenceImpedance reference)
             reference.Real = reference.Imaginary = 1;
-        foreach (var p in test.GetType().GetProperties().Where(p => p.Name.Contains("Terminal")))
-        {
-            var value = p.GetValue(test);
-            foreach (var slot in value is System.Collections.IEnumerable list ? list.Cast<object>() : new[] { value })
-                Set(slot);
-        }
+        WireTerminals(test, n => pairs[n % pairs.Length], "B2", "", n => n % 2 == 0 ? "A1" : "B1");
     }
 
-    sealed class StandIn : IDisposable
+    sealed class StandIn : TesterStandIn
     {
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "testerjobs-" + Guid.NewGuid().ToString("N"));
-        public string Port;
-
-        public StandIn(params string[] options)
+        public StandIn(params string[] options) : base(options)
         {
-            TesterStandInTests.StandIn(new[] { Dir }.Concat(options).ToArray());
-            Port = Path.Combine(Dir, "COM9");
         }
-
-        public void Dispose()
-        {
-            TesterStandInTests.StandIn("--stop", Dir);
-            Directory.Delete(Dir, true);
-        }
-
-        /// <summary>The lines the tester received on its serial link, in order.</summary>
-        public List<string> Received() => Log("-> ");
-
-        public List<string> Answered() => Log("<- ");
-
-        List<string> Log(string direction) =>
-            File.ReadAllLines(Path.Combine(Dir, "tester.log")).Where(l => l.StartsWith(direction)).Select(l => l.Substring(3)).ToList();
 
         /// <summary>
         /// Writes the program as DIR/PART1.atp, opens it in the main window as the program's start
@@ -527,8 +483,13 @@ public class TesterJobsTests
             SetSetting("DiscoveryAddress", "127.0.0.1");
             GlobalVariableService.Initialize(); // as at the program's start
             var dialogs = new Dialogs();
-            OnUiThread(() =>
+            RunSta(() =>
             {
+                // Mono's WindowsFormsSynchronizationContext sends the workers' completions to the
+                // first thread that made a control in the process; here that is this thread.
+                using var ui = new Control();
+                ui.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, ui);
                 dialogs.Start();
                 using var main = new frmMain(path);
                 main.Show();
@@ -537,54 +498,12 @@ public class TesterJobsTests
                 dialogs.Buttons.Enqueue("No"); // closing: keep the program file as the test wrote it
                 foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
                     form.Dispose();
-            }, seconds);
+            }, seconds, "the job did not end; it may wait at a dialog");
             return dialogs;
         }
     }
 
-    // The program's settings (internal to BranoRex): the port and the discovery address.
-    static readonly Type SettingsType = typeof(frmMain).Assembly.GetType("BranoRex.Properties.Settings");
-
-    static void SetSetting(string name, string value) =>
-        SettingsType.GetProperty(name).SetValue(SettingsType.GetProperty("Default").GetValue(null), value);
-
-    static void Click(Form main, params string[] menu)
-    {
-        var item = main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == menu[0]);
-        foreach (var text in menu.Skip(1))
-            item = ((ToolStripMenuItem)item).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
-        item.PerformClick();
-    }
-
-    /// <summary>
-    /// Runs the job on an STA thread, as the program's main thread; a job that does not end in
-    /// time fails the test and its thread is left behind.
-    /// </summary>
-    static void OnUiThread(Action job, int seconds)
-    {
-        Exception error = null;
-        var thread = new Thread(() =>
-        {
-            try
-            {
-                // Mono's WindowsFormsSynchronizationContext sends the workers' completions to the
-                // first thread that made a control in the process; here that is this thread.
-                using var ui = new Control();
-                ui.CreateControl();
-                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, ui);
-                job();
-            }
-            catch (Exception e)
-            {
-                error = e;
-            }
-        }) { IsBackground = true };
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        Assert.True(thread.Join(TimeSpan.FromSeconds(seconds)), "the job did not end; it may wait at a dialog");
-        if (error != null)
-            ExceptionDispatchInfo.Capture(error).Throw();
-    }
+    static void Click(Form main, string menu, string item) => Menu(main, menu, item).PerformClick();
 
     /// <summary>
     /// Answers the dialogs the program opens, from a timer on the test's UI thread, whichever
@@ -598,41 +517,27 @@ public class TesterJobsTests
         public readonly Queue<string> Buttons = new();
         public readonly Queue<string> Files = new();
         public Func<Form, bool> OnForm = _ => true;
-        readonly HashSet<Form> done = new();
         System.Windows.Forms.Timer timer;
 
-        public void Start()
-        {
-            timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) => Answer();
-            timer.Start();
-        }
+        public void Start() => timer = AnswerForms(Answer);
 
-        void Answer()
+        bool Answer(Form form)
         {
-            foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+            if (IsMessageBox(form, out var text))
             {
-                if (!form.Visible || done.Contains(form))
-                    continue;
-                if (form.GetType().Name == "MessageBoxForm")
-                {
-                    done.Add(form);
-                    Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                    Press(form, Buttons.Count > 0 ? new[] { Buttons.Dequeue() } : new[] { "OK", "Yes" });
-                }
-                else if (form.Controls.OfType<Label>().Any(l => l.Text == "File name:"))
-                {
-                    done.Add(form);
-                    var name = form.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*."));
-                    string file = Files.Dequeue();
-                    form.BeginInvoke((MethodInvoker)(() => name.Text = file));
-                    Press(form, "Save", "Open");
-                }
-                else if (OnForm(form))
-                {
-                    done.Add(form);
-                }
+                Messages.Add(text);
+                Press(form, Buttons.Count > 0 ? new[] { Buttons.Dequeue() } : new[] { "OK", "Yes" });
+                return true;
             }
+            if (form.Controls.OfType<Label>().Any(l => l.Text == "File name:"))
+            {
+                var name = form.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*."));
+                string file = Files.Dequeue();
+                form.BeginInvoke((MethodInvoker)(() => name.Text = file));
+                Press(form, "Save", "Open");
+                return true;
+            }
+            return OnForm(form);
         }
 
         /// <summary>Clicks the form's first visible button with one of the texts, on the form's thread.</summary>
@@ -641,9 +546,6 @@ public class TesterJobsTests
             var button = All(form).OfType<Button>().First(b => texts.Contains(b.Text) && b.Visible);
             form.BeginInvoke((MethodInvoker)(() => button.PerformClick()));
         }
-
-        public static IEnumerable<Control> All(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         /// <summary>Lets the UI thread work until a message starting with the text was shown.</summary>
         public void WaitFor(string message) => WaitFor(() => Messages.Any(m => m.StartsWith(message)));

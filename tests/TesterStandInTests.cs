@@ -1,5 +1,3 @@
-using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using Service;
 using Service.Tester;
 using Xunit;
@@ -7,8 +5,7 @@ using Xunit;
 namespace Tests;
 
 // Download and run through the program's own tester services, against the tester stand-in
-// (stubs/tester) on its serial link. Mono's SerialPort needs the pty shim preloaded in the test
-// host: README's test command sets LD_PRELOAD to `stubs/tester/start --shim`.
+// (stubs/tester) on its serial link.
 [Collection("GlobalVariableService")]
 public class TesterStandInTests
 {
@@ -33,57 +30,28 @@ public class TesterStandInTests
     [Fact]
     public async Task DownloadThenRunGivesOneResultPerTestInProgramOrder()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "tester-" + Guid.NewGuid().ToString("N"));
-        StandIn(dir);
-        try
+        using var tester = new TesterStandIn();
+        GlobalVariableService.FileOutput = string.Join(Environment.NewLine, ProgramLines) + Environment.NewLine;
+        string reply = null;
+        var exchange = Task.Run(() =>
         {
-            GlobalVariableService.FileOutput = string.Join(Environment.NewLine, ProgramLines) + Environment.NewLine;
-            string reply = null;
-            var exchange = Task.Run(() =>
-            {
-                using var sp = GlobalVariableService.SetupCommunication(Path.Combine(dir, "COM9"));
-                sp.Open();
-                DownloadService.DownloadProgram(sp);
-                if (GlobalVariableService.IsDownloadProgramSuccessful)
-                    reply = RunProgramService.RunBySerialPort(sp);
-            });
-            Assert.True(await Task.WhenAny(exchange, Task.Delay(TimeSpan.FromSeconds(60))) == exchange, "no answer from the tester stand-in");
-            await exchange;
-            Assert.True(GlobalVariableService.IsDownloadProgramSuccessful);
+            using var sp = GlobalVariableService.SetupCommunication(tester.Port);
+            sp.Open();
+            DownloadService.DownloadProgram(sp);
+            if (GlobalVariableService.IsDownloadProgramSuccessful)
+                reply = RunProgramService.RunBySerialPort(sp);
+        });
+        Assert.True(await Task.WhenAny(exchange, Task.Delay(TimeSpan.FromSeconds(60))) == exchange, "no answer from the tester stand-in");
+        await exchange;
+        Assert.True(GlobalVariableService.IsDownloadProgramSuccessful);
 
-            var lines = reply.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.TrimEnd('\r')).ToList();
-            var results = lines.Where(l => l.StartsWith("A_RES_E,0,")).Select(l => l.Split(',')).ToList();
-            // General, then Audit, then Diagnostic tests, each result carrying its test's number and
-            // code; the limit that cannot be met (minimum above maximum) fails.
-            Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "7" }, results.Select(r => r[2]));
-            Assert.Equal(new[] { "R", "LS", "TR", "IR", "R", "C", "WAIT" }, results.Select(r => r[3]));
-            Assert.Equal(new[] { "0", "0", "0", "0", "4", "0", "0" }, results.Select(r => r[5]));
-            Assert.StartsWith("A_RES_E,2,", lines.Last());
-        }
-        finally
-        {
-            StandIn("--stop", dir);
-            Directory.Delete(dir, true);
-        }
-    }
-
-    static readonly string Start = StartScript();
-
-    static string StartScript([CallerFilePath] string source = "") =>
-        Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(source)), "stubs", "tester", "start");
-
-    // Runs stubs/tester/start with the arguments (start DIR, --stop DIR); the other tester tests use it too.
-    internal static void StandIn(params string[] args)
-    {
-        var info = new ProcessStartInfo("bash", string.Join(" ", new[] { Start }.Concat(args).Select(a => $"\"{a}\"")))
-        {
-            UseShellExecute = false,
-            RedirectStandardOutput = true,
-            RedirectStandardError = true,
-        };
-        using var process = Process.Start(info);
-        string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
-        process.WaitForExit();
-        Assert.True(process.ExitCode == 0, output);
+        var lines = reply.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.TrimEnd('\r')).ToList();
+        var results = lines.Where(l => l.StartsWith("A_RES_E,0,")).Select(l => l.Split(',')).ToList();
+        // General, then Audit, then Diagnostic tests, each result carrying its test's number and
+        // code; the limit that cannot be met (minimum above maximum) fails.
+        Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "7" }, results.Select(r => r[2]));
+        Assert.Equal(new[] { "R", "LS", "TR", "IR", "R", "C", "WAIT" }, results.Select(r => r[3]));
+        Assert.Equal(new[] { "0", "0", "0", "0", "4", "0", "0" }, results.Select(r => r[5]));
+        Assert.StartsWith("A_RES_E,2,", lines.Last());
     }
 }
