@@ -506,10 +506,10 @@ public class TesterJobsTests
     static void Click(Form main, string menu, string item) => Menu(main, menu, item).PerformClick();
 
     /// <summary>
-    /// Answers the dialogs the program opens, from a timer on the test's UI thread, whichever
-    /// thread opened them: a message box is recorded and answered with the next button in Buttons
-    /// (OK or Yes when none is queued), a file dialog gets the next name in Files, and any other
-    /// form goes to OnForm, which returns true once it is done with it.
+    /// Answers the dialogs the program opens, from a timer on the test's UI thread: a message box
+    /// is recorded (marked when a worker thread showed it, which Mono cannot take) and answered
+    /// with the next button in Buttons (OK or Yes when none is queued), a file dialog gets the next
+    /// name in Files, and any other form goes to OnForm, which returns true once it is done with it.
     /// </summary>
     sealed class Dialogs
     {
@@ -525,7 +525,7 @@ public class TesterJobsTests
         {
             if (IsMessageBox(form, out var text))
             {
-                Messages.Add(text);
+                Messages.Add(form.InvokeRequired ? "shown off the UI thread: " + text : text);
                 Press(form, Buttons.Count > 0 ? new[] { Buttons.Dequeue() } : new[] { "OK", "Yes" });
                 return true;
             }

@@ -1,5 +1,6 @@
 using Model.Enums;
 using Service.Compensation;
+using Service.Helper;
 using Service.Tester;
 using System.ComponentModel;
 using System.Globalization;
@@ -90,7 +91,7 @@ public partial class frmMeasurementDialogue : Form
             }
             else
             {
-                MessageBox.Show(Service.Properties.Resources.TestMeasureFail, Service.Properties.Resources.Title,
+                UiMessageBox.Show(Service.Properties.Resources.TestMeasureFail, Service.Properties.Resources.Title,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 wk.ReportProgress(100);
             }

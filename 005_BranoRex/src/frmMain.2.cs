@@ -1,6 +1,7 @@
 using Model;
 using Newtonsoft.Json;
 using Service;
+using Service.Helper;
 using Service.Tester;
 using System.ComponentModel;
 using System.Drawing.Printing;
@@ -497,7 +498,7 @@ namespace BranoRex
                     else
                         _progress.Hide();
 
-                    confirmation = MessageBox.Show(Properties.Resources.ScComp1 + Environment.NewLine + Properties.Resources.ScComp2,
+                    confirmation = UiMessageBox.Show(Properties.Resources.ScComp1 + Environment.NewLine + Properties.Resources.ScComp2,
                         Properties.Resources.Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 
                     if (confirmation == DialogResult.OK)
@@ -519,7 +520,7 @@ namespace BranoRex
                     else
                         _progress.Hide();
 
-                    confirmation = MessageBox.Show(Properties.Resources.OcComp1 + Environment.NewLine + Properties.Resources.OcComp2,
+                    confirmation = UiMessageBox.Show(Properties.Resources.OcComp1 + Environment.NewLine + Properties.Resources.OcComp2,
                         Properties.Resources.Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 
                     if (confirmation == DialogResult.OK)
@@ -539,7 +540,7 @@ namespace BranoRex
                     else
                         _progress.Hide();
 
-                    confirmation = MessageBox.Show(Properties.Resources.LoadComp1 + Environment.NewLine + Properties.Resources.LoadComp2,
+                    confirmation = UiMessageBox.Show(Properties.Resources.LoadComp1 + Environment.NewLine + Properties.Resources.LoadComp2,
                         Properties.Resources.Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 
                     if (confirmation == DialogResult.OK)

@@ -1,6 +1,7 @@
 using Model.Enums;
 using Model.TestProgram;
 using Model.TestType.Interface;
+using Service.Helper;
 using Service.Properties;
 using System.IO.Ports;
 
@@ -450,7 +451,7 @@ namespace Service.Tester
             CompensationService compensationService = new();
             if (enmCompensationType.Exists(en => en == EnumCompensationType.ShortCircuit))
             {
-                var confirmation = MessageBox.Show(Resources.ShortCircuitFixtureCompensation1 + Environment.NewLine + Resources.ShortCircuitFixtureCompensation2, Resources.Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+                var confirmation = UiMessageBox.Show(Resources.ShortCircuitFixtureCompensation1 + Environment.NewLine + Resources.ShortCircuitFixtureCompensation2, Resources.Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                 if (confirmation == DialogResult.OK)
                 {
                     while (true)
@@ -460,19 +461,19 @@ namespace Service.Tester
                         // match, not an exact comparison.
                         if (finalMeasurementResult.Contains("PASS"))
                         {
-                            MessageBox.Show(Resources.FixtureCompensationSuccess1 + Environment.NewLine + Environment.NewLine + Resources.FixtureCompensationSuccess2, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            UiMessageBox.Show(Resources.FixtureCompensationSuccess1 + Environment.NewLine + Environment.NewLine + Resources.FixtureCompensationSuccess2, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             break;
                         }
                         else if (finalMeasurementResult.Contains("NONE"))
                         {
-                            MessageBox.Show(Resources.NoProgram, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            UiMessageBox.Show(Resources.NoProgram, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             break;
                         }
                         else
                         {
                             // Retry repeats the measurement with no limit; only Cancel leaves the
                             // loop.
-                            var checkAgain = MessageBox.Show(Resources.ShortCircuitFixtureCompensationFail1 + Environment.NewLine + Resources.ShortCircuitFixtureCompensationFail2, Resources.Title, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
+                            var checkAgain = UiMessageBox.Show(Resources.ShortCircuitFixtureCompensationFail1 + Environment.NewLine + Resources.ShortCircuitFixtureCompensationFail2, Resources.Title, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
                             if (checkAgain == DialogResult.Cancel)
                             {
                                 isShortCircuitCompensationPerformed = false;
@@ -489,7 +490,7 @@ namespace Service.Tester
             }
             else if (enmCompensationType.Exists(en => en == EnumCompensationType.OpenCircuit))
             {
-                var confirmation = MessageBox.Show(Resources.OpenCircuitFixtureCompensation1 + Environment.NewLine + Resources.OpenCircuitFixtureCompensation2, Resources.Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+                var confirmation = UiMessageBox.Show(Resources.OpenCircuitFixtureCompensation1 + Environment.NewLine + Resources.OpenCircuitFixtureCompensation2, Resources.Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                 if (confirmation == DialogResult.OK)
                 {
                     while (true)
@@ -503,12 +504,12 @@ namespace Service.Tester
                         }
                         else if (finalMeasurementResult.Contains("NONE"))
                         {
-                            MessageBox.Show(Resources.NoProgram, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            UiMessageBox.Show(Resources.NoProgram, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             break;
                         }
                         else
                         {
-                            var checkAgain = MessageBox.Show(Resources.OpenCircuitFixtureCompensationFail1 + Environment.NewLine + Resources.OpenCircuitFixtureCompensationFail2, Resources.Title, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
+                            var checkAgain = UiMessageBox.Show(Resources.OpenCircuitFixtureCompensationFail1 + Environment.NewLine + Resources.OpenCircuitFixtureCompensationFail2, Resources.Title, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
                             if (checkAgain == DialogResult.Cancel)
                             {
                                 isOpenCircuitCompensationPerformed = false;
@@ -526,7 +527,7 @@ namespace Service.Tester
             // This warning appears once, whichever type was declined or cancelled.
             if (!isShortCircuitCompensationPerformed || !isOpenCircuitCompensationPerformed)
             {
-                MessageBox.Show(Resources.CompensationNotPerform, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                UiMessageBox.Show(Resources.CompensationNotPerform, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             // Returns the last raw result, which may be a failure text when the operator
             // cancelled.
@@ -558,12 +559,12 @@ namespace Service.Tester
                         }
                         else if (resultOfShortCircuitCompensation.Contains("NONE"))
                         {
-                            MessageBox.Show(Resources.NoProgram, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            UiMessageBox.Show(Resources.NoProgram, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             break;
                         }
                         else
                         {
-                            var checkAgain = MessageBox.Show(Resources.ShortCircuitFixtureCompensationFail1 + Environment.NewLine + Resources.ShortCircuitFixtureCompensationFail2, Resources.Title, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
+                            var checkAgain = UiMessageBox.Show(Resources.ShortCircuitFixtureCompensationFail1 + Environment.NewLine + Resources.ShortCircuitFixtureCompensationFail2, Resources.Title, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
                             if (checkAgain == DialogResult.Cancel)
                             {
                                 isContinue = false;
@@ -603,12 +604,12 @@ namespace Service.Tester
                         }
                         else if (resultOfOpenCircuitCompensation.Contains("NONE"))
                         {
-                            MessageBox.Show(Resources.NoProgram, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            UiMessageBox.Show(Resources.NoProgram, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             break;
                         }
                         else
                         {
-                            var checkAgain = MessageBox.Show(Resources.OpenCircuitFixtureCompensationFail1 + Environment.NewLine + Resources.OpenCircuitFixtureCompensationFail2, Resources.Title, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
+                            var checkAgain = UiMessageBox.Show(Resources.OpenCircuitFixtureCompensationFail1 + Environment.NewLine + Resources.OpenCircuitFixtureCompensationFail2, Resources.Title, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
                             if (checkAgain == DialogResult.Cancel)
                             {
                                 isContinue = false;
@@ -652,12 +653,12 @@ namespace Service.Tester
                         }
                         else if (resultOfLoadCompensation.Contains("NONE"))
                         {
-                            MessageBox.Show(Resources.NoProgram, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            UiMessageBox.Show(Resources.NoProgram, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             break;
                         }
                         else
                         {
-                            var checkAgain = MessageBox.Show(Resources.LoadCompernsationFail1 + Environment.NewLine + Resources.LoadCompernsationFail2, Resources.Title, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
+                            var checkAgain = UiMessageBox.Show(Resources.LoadCompernsationFail1 + Environment.NewLine + Resources.LoadCompernsationFail2, Resources.Title, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
                             if (checkAgain == DialogResult.Cancel)
                             {
                                 isContinue = false;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
+using Service.Helper;
 using GlobalVariableService = Service.GlobalVariableService;
 
 namespace Service.Tester;
@@ -86,7 +87,7 @@ public static class DownloadService
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "AT Program Editor", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                UiMessageBox.Show(ex.Message, "AT Program Editor", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // Any failure stops sending the remaining commands.
                 break;
             }
