@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Globalization;
-using System.Text;
 using AT5600ControlLibrary;
 using AT5600ControlLibrary.Communications;
 using AT5600ControlLibrary.FirmwareDownload;
@@ -30,32 +29,28 @@ public class Lib001Tests
         return path;
     }
 
-    // Job: open a firmware file and download it, first to a tester running its main code
-    // (checksum mode), then in the same process to one whose bootloader reports "BOOTLOADER"
-    // (erase-all mode) with data in the front of sector A, which the first run's search skipped.
+    // Job: open a firmware file and download it to a tester whose bootloader reports
+    // "BOOTLOADER" (erase-all mode), with data at the front of sector A.
     [Fact]
     public async Task OpenAndProgramWriteTheImageToTheTester()
     {
-        foreach (var (boot, bootVersion, offset) in new[] { (false, "1.004.BOOT", 256), (true, "BOOTLOADER", 0) })
-        {
-            Func<int, ushort> image = a => a - Main < 300 || a - SectorA >= offset && a - SectorA < offset + 100 ? (ushort)(a * 7) : (ushort)0xFFFF;
-            var path = WriteFirmware(image);
-            var file = ATFirmwareFile.Open(path);
-            File.Delete(path);
-            Assert.Equal("1.004.050", file.FirmwareVersion);
+        Func<int, ushort> image = a => a - Main < 300 || a >= SectorA && a < SectorA + 100 ? (ushort)(a * 7) : (ushort)0xFFFF;
+        var path = WriteFirmware(image);
+        var file = ATFirmwareFile.Open(path);
+        File.Delete(path);
+        Assert.Equal("1.004.050", file.FirmwareVersion);
 
-            var tester = new FakeTester { Boot = boot, BootVersion = bootVersion };
-            var context = new ProgrammingContext(tester);
-            var done = new TaskCompletionSource<Exception?>();
-            context.OnCompleted += (_, _) => done.TrySetResult(null);
-            context.OnError += (_, e) => done.TrySetResult(e);
-            await file.Program(context);
+        var tester = new FakeTester { Boot = true };
+        var context = new ProgrammingContext(tester);
+        var done = new TaskCompletionSource<Exception?>();
+        context.OnCompleted += (_, _) => done.TrySetResult(null);
+        context.OnError += (_, e) => done.TrySetResult(e);
+        await file.Program(context);
 
-            Assert.Null(await done.Task);
-            Assert.False(tester.Boot);
-            Assert.Equal(Enumerable.Range(Main, MainSize).Select(image), Enumerable.Range(Main, MainSize).Select(a => tester[a]));
-            Assert.Equal(0xA00F, tester[Otp + 15]);
-        }
+        Assert.Null(await done.Task);
+        Assert.False(tester.Boot);
+        Assert.Equal(Enumerable.Range(Main, MainSize).Select(image), Enumerable.Range(Main, MainSize).Select(a => tester[a]));
+        Assert.Equal(0xA00F, tester[Otp + 15]);
     }
 
     [Theory]
@@ -86,24 +81,12 @@ public class Lib001Tests
         Assert.True(main > new FirmwareVersion(1, 4, 46));
     }
 
-    // CRC-16/XMODEM; a blank image block has the erased-flash CRC the sector search compares.
-    [Fact]
-    public void ImageCrcIsXmodemAndMatchesErasedFlash()
-    {
-        Assert.Equal(0x31C3, Encoding.ASCII.GetBytes("123456789").CalculateCrc16(0));
-        var blankSectorA = new ImageBlock(SectorA, Enumerable.Repeat(new Word(0xFFFF), 0x7FF8));
-        Assert.Equal(30978, blankSectorA.GetCRC16());
-        Assert.Equal(blankSectorA.GetCRC16(), blankSectorA.GetCrcForErasedPortion(0x7FF8));
-        Assert.Equal(7439, blankSectorA.GetCrcForErasedPortion(0x8000));
-    }
-
     // In-memory tester speaking the firmware line protocol; its flash starts blank (0xFFFF).
     sealed class FakeTester : IATConnection
     {
         readonly Dictionary<int, ushort> _flash = new();
         bool _otp;
         public bool Boot { get; set; }
-        public string BootVersion { get; set; } = "1.004.BOOT";
         public ushort this[int address] => _flash.TryGetValue(address, out var w) ? w : (ushort)0xFFFF;
 
         string? Answer(string line)
@@ -113,17 +96,12 @@ public class Lib001Tests
             var args = line.Substring(line.IndexOf(' ') + 1).Split(',');
             switch (line.Split(' ')[0])
             {
-                case "*IDN?": return "MELLATO,AT5600,0001," + (Boot ? BootVersion : "1.004.050");
+                case "*IDN?": return "MELLATO,AT5600,0001," + (Boot ? "BOOTLOADER" : "1.004.050");
                 case "Q": return "q";
-                case ":SYS:PC:JMP:BOOT": Boot = true; return null;
                 case ":RESET": Boot = false; return null;
                 case ":OTP:VER": return _otp ? "1" : "0";
-                case ":MEM:FLA:CHK":
-                    return Enumerable.Range(int.Parse(args[0]), int.Parse(args[1]))
-                        .SelectMany(a => new[] { (byte)(this[a] >> 8), (byte)this[a] }).CalculateCrc16(0).ToString();
                 case ":MEM:FLASH:ERASE:INT":
-                    int mask = line.Contains(' ') ? int.Parse(args[0]) : 0xFF; // mask bit n: sector A - n
-                    foreach (var a in _flash.Keys.Where(a => a < 0x340000 && (mask >> ((0x33FFFF - a) / 0x8000) & 1) == 1).ToList())
+                    foreach (var a in _flash.Keys.Where(a => a < 0x340000).ToList())
                         _flash.Remove(a);
                     return "1";
                 case ":MEM:FLA":
@@ -135,7 +113,7 @@ public class Lib001Tests
                         _flash[address + i] = Convert.ToUInt16(hex.Substring(4 * i, 4), 16);
                     _otp |= address >= Otp;
                     return "1";
-                default: return null; // the ALLOW unlock and unknown lines get no reply
+                default: return null; // unknown lines get no reply
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BranoRex;
 using Service;
@@ -58,6 +59,33 @@ namespace Tests
             Assert.StartsWith("Winding Impedance", Assert.Single(audit));
             Assert.StartsWith("Wait", Assert.Single(diagnostic));
             Assert.Equal(new byte[] { 1, 3 }, GlobalVariableService.Schematic.Nodes.Select(x => x.Node));
+        }
+
+        // Job: About > About Editor shows the program's name and its version.
+        [Fact]
+        public void AboutEditorShowsTheProgramsNameAndVersion()
+        {
+            string text = null, caption = null;
+            Shared.RunSta(() =>
+            {
+                using var timer = Shared.AnswerForms(box =>
+                {
+                    if (!Shared.IsMessageBox(box, out text))
+                        return false;
+                    caption = box.Text;
+                    box.DialogResult = DialogResult.OK;
+                    return true;
+                });
+                using var form = new frmMain(string.Empty);
+                form.Show();
+                Application.DoEvents();
+                Shared.Menu(form, "About", "About Editor").PerformClick();
+            }, 60, "the About window did not close");
+
+            var program = typeof(frmMain).Assembly;
+            var name = program.GetType("BranoRex.Properties.Resources").GetProperty("Caption", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.Equal("About Editor", caption);
+            Assert.Equal($"{name}{Environment.NewLine}Version {program.GetName().Version.ToString(3)}", text);
         }
     }
 }

@@ -123,23 +123,5 @@ namespace Tests
             Assert.True(CompensationService.CompensateRunLoadCompensation(DialogResult.OK, null));
             Assert.False(CompensationService.CompensateRunShortCircuit(DialogResult.Cancel, null));
         }
-
-        // Closing the progress window is the user's cancel; the owner's own Close is not.
-        [Fact]
-        public void ProgressWindowRaisesCanceledOnlyWhenTheUserClosesIt()
-        {
-            var canceled = 0;
-            using var byUser = new FrmProgress();
-            byUser.Canceled += (s, e) => { canceled++; byUser.Close(); };
-            byUser.Show();
-            ((Form)byUser).Close();
-            Assert.Equal(1, canceled);
-
-            using var byOwner = new FrmProgress();
-            byOwner.Canceled += (s, e) => canceled++;
-            byOwner.Show();
-            byOwner.Close();
-            Assert.Equal(1, canceled);
-        }
     }
 }

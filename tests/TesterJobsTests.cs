@@ -301,10 +301,12 @@ public class TesterJobsTests
         Assert.StartsWith("Removing fixture compensation", dialogs.Messages[0]);
         Assert.Equal(new[] { "Self Calibration Complete", "Process Complete!" }, dialogs.Messages.Skip(1));
         Assert.True(tester.Received().Count(l => l == ":SLF:TST:STAT") > 1);
-        Assert.Equal("selftest", tree[0]);
-        Assert.Contains("name = Safety interlock", tree);
-        Assert.Equal(5, tree.Count(n => n == "result = PASS"));
-        Assert.EndsWith("</selftest>" + Environment.NewLine, File.ReadAllText(xml));
+        // The file holds the lines the tester sent, and the tree shows the file's elements.
+        var saved = File.ReadAllLines(xml);
+        Assert.Equal(tester.Answered().SkipWhile(l => !l.StartsWith("<?xml")).Take(saved.Length), saved);
+        Assert.Equal("</selftest>", saved.Last());
+        var elements = System.Xml.Linq.XDocument.Load(xml).Root.DescendantsAndSelf();
+        Assert.Equal(elements.SelectMany(e => new[] { e.Name.LocalName }.Concat(e.Attributes().Select(a => $"{a.Name} = {a.Value}"))), tree);
     }
 
     // Job: View Self-Test Results shows a results file chosen by the user as a tree.

@@ -2,7 +2,7 @@
 """Stand-in for the transformer tester, the device the program drives over its serial port.
 
 Not the real instrument: a plain model of it that lets the program's own code run unchanged. It
-answers the line protocol the program's code speaks (see README, "Tester stand-in") and computes
+answers the line protocol the program's code speaks (see README, "Stand-ins (`stubs/`)") and computes
 every answer from what it was sent: the downloaded program, the measure command, the flash data.
 
 Links (one shared state):
