@@ -13,6 +13,9 @@ namespace Tests;
 // answered, its internal settings, its menus, and the wiring of a test's terminals.
 static class Shared
 {
+    static readonly MethodInfo FileDialogConfig = typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")
+        ?.GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+
     /// <summary>
     /// Runs the job on an STA thread, as Program.Main runs the window; a job still running after
     /// the time limit fails the test (its background thread is left behind), and an exception it
@@ -20,6 +23,10 @@ static class Shared
     /// </summary>
     public static void RunSta(Action job, int seconds, string hung)
     {
+        // Mono's file dialogs open in the folder the last one showed, kept in ~/.mono/mwf_config;
+        // once a test has deleted that folder they turn to ~/Desktop, and where it is missing an
+        // error box stops the job. Each job's dialogs start in the working folder instead.
+        FileDialogConfig?.Invoke(null, new object[] { "FileDialog", "LastFolder", Environment.CurrentDirectory });
         Exception error = null;
         var thread = new Thread(() =>
         {
