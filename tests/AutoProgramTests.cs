@@ -2,7 +2,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using BranoRex;
 using BranoRex.Menu.Program.AutoProgram;
-using SchematicDefinition;
 using Service;
 using Xunit;
 using static Tests.Shared;
@@ -33,16 +32,7 @@ public class AutoProgramTests
                 main.Show();
                 Application.DoEvents();
                 // P1-P2 on the left, S1-S2 and S3-S4 on the right, wired to fixture nodes 1 to 6.
-                var schematic = new SchematicDefinition.Schematic();
-                schematic.AddPart(new SchematicWinding(CoreSide.Left, 1, "P1", "P2", 0, 0));
-                schematic.AddPart(new SchematicWinding(CoreSide.Right, 1, "S1", "S2", 0, 0));
-                schematic.AddPart(new SchematicWinding(CoreSide.Right, 1, "S3", "S4", 0, 0));
-                byte node = 1;
-                foreach (var n in schematic.Nodes)
-                {
-                    n.Node = node++;
-                }
-                GlobalVariableService.Schematic = schematic;
+                GlobalVariableService.Schematic = ThreeWindings(1);
                 SetSetting("Port", tester.Port);
 
                 Menu(main, "Program", "Auto Program").PerformClick();

@@ -1,6 +1,5 @@
 using Model.Enums;
 using Model.TestProgram;
-using SchematicDefinition;
 using Service;
 using Service.Tester;
 using Service.TestType;
@@ -16,16 +15,7 @@ namespace Tests
         private static void LoadSchematic()
         {
             GlobalVariableService.Initialize();
-            var schematic = new SchematicDefinition.Schematic();
-            schematic.AddPart(new SchematicWinding(CoreSide.Left, 1, "P1", "P2", 0, 0));
-            schematic.AddPart(new SchematicWinding(CoreSide.Right, 1, "S1", "S2", 0, 0));
-            schematic.AddPart(new SchematicWinding(CoreSide.Right, 1, "S3", "S4", 0, 0));
-            byte node = 3;
-            foreach (var n in schematic.Nodes)
-            {
-                n.Node = node++;
-            }
-            GlobalVariableService.Schematic = schematic;
+            GlobalVariableService.Schematic = Shared.ThreeWindings(3);
         }
 
         // Wires the test's terminal slots in order: the n-th high/low pair to winding n, a common or

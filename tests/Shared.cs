@@ -94,6 +94,23 @@ static class Shared
     public static void SetSetting(string name, string value) => SettingsType.GetProperty(name).SetValue(Settings, value);
 
     /// <summary>
+    /// Windings P1-P2 on the left, S1-S2 and S3-S4 on the right, their terminals on the fixture
+    /// nodes from firstNode on.
+    /// </summary>
+    public static SchematicDefinition.Schematic ThreeWindings(byte firstNode)
+    {
+        var schematic = new SchematicDefinition.Schematic();
+        schematic.AddPart(new SchematicDefinition.SchematicWinding(SchematicDefinition.CoreSide.Left, 1, "P1", "P2", 0, 0));
+        schematic.AddPart(new SchematicDefinition.SchematicWinding(SchematicDefinition.CoreSide.Right, 1, "S1", "S2", 0, 0));
+        schematic.AddPart(new SchematicDefinition.SchematicWinding(SchematicDefinition.CoreSide.Right, 1, "S3", "S4", 0, 0));
+        foreach (var n in schematic.Nodes)
+        {
+            n.Node = firstNode++;
+        }
+        return schematic;
+    }
+
+    /// <summary>
     /// Wires the terminal slots of a test (its properties named *Terminal*, lists in order): the
     /// n-th high/low pair gets pair(n), a common terminal common, an optional one optional, the
     /// n-th available/used list used(n).
