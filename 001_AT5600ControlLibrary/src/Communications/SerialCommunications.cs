@@ -377,7 +377,13 @@ public sealed class SerialCommunications : IATConnection
                     // Retries opening the port multiple times to evade the ownership of the port
                     for (var i = 0; i < 30 && !_port.IsOpen; i++)
                     {
-                        _port.Open();
+                        try
+                        {
+                            _port.Open();
+                        }
+                        catch (Exception e) when (i < 29 && e is UnauthorizedAccessException or IOException)
+                        {
+                        }
                     }
                 }
                 // Stale bytes are dropped first so an old reply is not mistaken for the
