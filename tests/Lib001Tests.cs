@@ -72,7 +72,9 @@ public class Lib001Tests
         Assert.True(boot.IsBootloader);
         Assert.Equal("1.004.BOOT", boot.ToString());
         Assert.Equal("BOOTLOADER", new FirmwareVersion(1, 0, 0, true).ToString());
-        Assert.False(FirmwareVersion.TryParse("BOOTLOADER", CultureInfo.InvariantCulture, out _));
+        Assert.True(FirmwareVersion.TryParse("BOOTLOADER", CultureInfo.InvariantCulture, out var bootloader));
+        Assert.Equal(new FirmwareVersion(1, 0, 0, true), bootloader);
+        Assert.Equal(bootloader, FirmwareVersion.Parse("BOOTLOADER"));
         Assert.Throws<FormatException>(() => FirmwareVersion.Parse("1.004"));
 
         // A bootloader orders before the main code of the same number, BOOTLOADER (1.0.0) first.

@@ -115,6 +115,10 @@ public readonly struct FirmwareVersion :
     {
         try
         {
+            // The device reports bootloader 1.0.0 as the single word.
+            if (firmwareVersion == "BOOTLOADER")
+                return new FirmwareVersion(1, 0, 0, true);
+
             string[] incomingControllerVersionParts = firmwareVersion.Split('.');
 
             int major = int.Parse(incomingControllerVersionParts[0], NumberStyles.Integer);
@@ -161,8 +165,14 @@ public readonly struct FirmwareVersion :
 
     public static bool TryParse([NotNullWhen(true)] string? s, IFormatProvider? provider, [MaybeNullWhen(false)] out FirmwareVersion result)
     {
-        // The bare BOOTLOADER text is rejected rather than parsed.
-        if (string.IsNullOrWhiteSpace(s) || s == "BOOTLOADER")
+        // The bare BOOTLOADER text is the device's form of bootloader 1.0.0.
+        if (s == "BOOTLOADER")
+        {
+            result = new FirmwareVersion(1, 0, 0, isBootloader: true);
+            return true;
+        }
+
+        if (string.IsNullOrWhiteSpace(s))
         {
             result = default;
             return false;

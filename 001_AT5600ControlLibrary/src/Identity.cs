@@ -29,7 +29,7 @@ internal sealed class Identity
             throw new FormatException($"The identification reply '{reply}' was not properly formatted.");
 
         var firmware = fields[3].Trim();
-        var version = firmware == "BOOTLOADER" ? new FirmwareVersion(1, 0, 0, true) : FirmwareVersion.Parse(firmware);
+        var version = FirmwareVersion.Parse(firmware);
         // A reply naming the bootloader anywhere is the bootloader, as CleanConnectionAsync reads it.
         if (!version.IsBootloader && reply!.Contains("BOOTLOADER"))
             version = new FirmwareVersion(version.Major, version.Minor, 0, true);
