@@ -137,13 +137,13 @@ namespace Service
 
                 // Readings above 200 MOhm get a fixed 100 MOhm limit. Lower readings get a limit
                 // of about half the reading. A failed or unparsed measurement returns 0, which
-                // falls into the lower branch and yields a limit of 0 with an empty unit prefix.
+                // keeps the default 1 MOhm limit.
                 if (TestMeasureValue > 200E6)
                 {
                     ir.Limit.LimitsObjects[0].LimitValue = 100;
                     ir.Limit.LimitsObjects[0].Option.OptionValue = "MOhm";
                 }
-                else
+                else if (TestMeasureValue > 0)
                 {
                     var f = TestMeasureValue / 2;
 
@@ -280,7 +280,7 @@ namespace Service
                 ir.Limit.LimitsObjects[0].LimitValue = 100;
                 ir.Limit.LimitsObjects[0].Option.OptionValue = "MOhm";
             }
-            else
+            else if (TestMeasureValue > 0)
             {
                 var f = TestMeasureValue / 2;
 
@@ -961,14 +961,13 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
 
                     if (lastData[i].Contains("A_RES_E,0,") && a_res_e_found)
                     {
-                        // The value is parsed with the current culture. A decimal point may be
-                        // misread under a culture that uses a comma. Any exception here, including
-                        // a missing field, makes the method return 0.
-                        measuredResult = float.Parse(lastData[i].Split(',')[6], System.Globalization.NumberStyles.Float);
+                        // The value is parsed with the invariant culture. Any exception here,
+                        // including a missing field, makes the method return 0.
+                        measuredResult = float.Parse(lastData[i].Split(',')[6], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     }
                 }
-                // Round-trips the float through its string form. This also depends on the current
+                // Round-trips the float through its string form. This depends on the current
                 // culture.
                 return float.Parse(measuredResult.ToString());
             }

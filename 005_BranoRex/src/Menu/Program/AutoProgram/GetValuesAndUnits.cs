@@ -450,7 +450,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                         // The value is field 6 of the comma-separated line, and a shorter line
                         // throws and yields 0.
                         var resultValue = readResult[i].Split(',')[6];
-                        var realValue = float.Parse(resultValue, System.Globalization.NumberStyles.Float);
+                        var realValue = float.Parse(resultValue, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                         // Formatting and reparsing the float keeps the same value under the
                         // current culture.
                         return float.Parse(realValue.ToString());
