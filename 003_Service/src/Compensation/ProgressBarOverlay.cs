@@ -203,7 +203,7 @@ namespace Service.Compensation
 
         /// <summary>
         /// Ends any pending poll. Every int answer becomes -2, which matches neither choice, and
-        /// Pass and NoComp report true.
+        /// Pass, None and NoComp report true.
         /// </summary>
         public void ExitBtn()
         {
@@ -212,6 +212,7 @@ namespace Service.Compensation
             _iRetrySc = -2;
             _iRetryOc = -2;
             _bPass = true;
+            _bNone = true;
             _bNoComp = true;
         }
 
