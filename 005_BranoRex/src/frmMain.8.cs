@@ -66,7 +66,7 @@ namespace BranoRex
             input = input.Replace(",", "");
             // Commas are already stripped, so "1,200.5" matches as 1200.5. Text with no digits
             // leaves an empty match, and float.Parse then throws.
-            return float.Parse(NumberOnlyRegex().Match(input).ToString().Trim().Replace(",", ""));
+            return float.Parse(NumberOnlyRegex().Match(input).ToString().Trim().Replace(",", ""), System.Globalization.CultureInfo.InvariantCulture);
         }
 
         // string type value return only string value and string

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Model.TestType.Interface;
 using System;
 using System.Text;
+using System.Globalization;
 
 namespace Service.Helper;
 
@@ -93,7 +94,7 @@ public static class Common
 
         // Input without digits leaves an empty match, which float.Parse rejects with a
         // FormatException.
-        return float.Parse(Regex.Match(input, pattern).ToString().Trim().Replace(",", ""));
+        return float.Parse(Regex.Match(input, pattern).ToString().Trim().Replace(",", ""), CultureInfo.InvariantCulture);
     }
 
     public static bool IsNumberPresent(string input)
@@ -174,7 +175,7 @@ public static class Common
                 power = -24;
                 break;
             default:
-                power = 1;
+                power = 0;
                 break;
         }
 

@@ -1396,7 +1396,7 @@ namespace BranoRex.Menu.Tester
                 var pattern = @"-?\d+(\.\d+)?";
                 input = input.Replace(",", "");
                 var number = System.Text.RegularExpressions.Regex.Match(input, pattern).ToString();
-                return number == "" ? 0 : float.Parse(number);
+                return number == "" ? 0 : float.Parse(number, System.Globalization.CultureInfo.InvariantCulture);
             }
 
         }
