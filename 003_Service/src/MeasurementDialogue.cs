@@ -39,12 +39,15 @@ namespace Service
 					return "";
 				}
 
-				// Busy-waits with no timeout, and a missing terminator message hangs the caller.
+				// Busy-waits until no data arrives for the port's ReadTimeout; with an infinite
+				// ReadTimeout a missing terminator message hangs the caller.
 				// ReadLine can also block or throw past ReadTimeout.
+				var idle = System.Diagnostics.Stopwatch.StartNew();
 				while (true)
 				{
 					if (sp.BytesToRead > 0)
 					{
+						idle.Restart();
 						string curRead = sp.ReadLine() + "\n";
 						// A status line of A_STAT,-1,0 or A_STAT,0,0 ends the read for every
 						// command type without being added to the result.
@@ -92,6 +95,10 @@ namespace Service
 							}
 						}
 					}
+					else if (sp.ReadTimeout != System.IO.Ports.SerialPort.InfiniteTimeout && idle.ElapsedMilliseconds > sp.ReadTimeout)
+					{
+						break;
+					}
 				}
 			}
 			return readData;
@@ -127,7 +134,7 @@ namespace Service
 					}
 					if (splittedMessage[i].Contains("A_RES_E,0,") && isPass)
 					{
-						result = float.Parse(splittedMessage[i].Split(',')[6], NumberStyles.Float);
+						result = float.Parse(splittedMessage[i].Split(',')[6], NumberStyles.Float, CultureInfo.InvariantCulture);
 						break;
 					}
 				}
