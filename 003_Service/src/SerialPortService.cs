@@ -136,16 +136,29 @@ namespace Service
                     Thread.Sleep(500);
                     if (serialPort.BytesToRead > 0)
                     {
-                        // No ReadTimeout is set, so ReadLine blocks until a newline arrives once
-                        // the first bytes are in.
-                        string check_string = serialPort.ReadLine() + "\n";
-                        if (check_string.Contains("VOLTECH", StringComparison.OrdinalIgnoreCase))
+                        // ReadTimeout matches WriteTimeout, so ReadLine waits at most that long for
+                        // a newline once the first bytes are in.
+                        serialPort.ReadTimeout = serialPort.WriteTimeout;
+                        string check_string;
+                        try
+                        {
+                            check_string = serialPort.ReadLine() + "\n";
+                        }
+                        catch (TimeoutException)
+                        {
+                            return false;
+                        }
+                        // The tester names its model, as CheckIfAT reads it.
+                        if (check_string.Contains("VOLTECH", StringComparison.OrdinalIgnoreCase)
+                            || new[] { "AT76", "AT56", "AT36", "ATi" }.Any(check_string.Contains))
                             returns = true;
+                        else
+                            return false;
                         break;
                     }
                     return false;
                 }
-                // Any line read before the break leaves this result true.
+                // Only a matching line read before the break leaves this result true.
                 returns = true;
             }
             return returns;

@@ -429,9 +429,10 @@ namespace BranoRex
 
             try
             {
-                // Only the write timeout is set here; the read waits for whatever timeout the port
-                // setup gives.
+                // A reply without a newline ends in a TimeoutException after 2 s and counts as no
+                // instrument, as in the Auto Program's check.
                 _serialPort.WriteTimeout = 5000;
+                _serialPort.ReadTimeout = 2000;
 
                 _serialPort.Open();
                 _serialPort.WriteLine("$IDN");
