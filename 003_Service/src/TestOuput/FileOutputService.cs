@@ -389,9 +389,8 @@ namespace Service.TestOuput
 			result.Append(", ");
 
 			// The first flag field is "1" when the first wait's duration is enabled and "0" when
-			// it is disabled. This read of WaitObjects[0] happens before the null check below, so
-			// a null list throws here.
-			if (_test.Wait.WaitObjects[0].DisableDuration != "DisableDuration")
+			// it is disabled. A null list writes "0" here.
+			if (_test.Wait.WaitObjects != null && _test.Wait.WaitObjects[0].DisableDuration != "DisableDuration")
 			{
 				result.Append("1"); // Manual Step Check
 			}
