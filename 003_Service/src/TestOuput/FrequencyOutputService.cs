@@ -29,7 +29,7 @@ namespace Service.TestOuput
 				// Commas are removed first, so "1,000Hz" is read as 1000. The first number found
 				// becomes the value and the rest of the item becomes the unit.
 				string value = Regex.Match(item.Replace(",", ""), @"\d+\.?\d*").Value;
-				string outputUnit = item.Replace(value, "");
+				string outputUnit = item.Replace(",", "").Replace(value, "");
 				string _prefix = Output.GetUnitPrefix(outputUnit);
 				if (listIndex == 0)
 				{
