@@ -30,8 +30,8 @@ namespace Service.TestOuput
             float imaginaryNumber = Common.GetFloatNumberOnly(referenceImpedance.Imaginary.ToString().ToBetween1And999());
             string imaginaryUnitPrefix = Common.GetAlphaStringOnly(referenceImpedance.Imaginary.ToString().ToBetween1And999());
             sb.Append($"{Environment.NewLine}\tReal Impedance: {realNumber} {realUnitPrefix}{referenceImpedance.RealOptionValue.OptionValue}{"@@@"}");
-            // Uses the real part's unit option for the imaginary part too.
-            sb.Append($"Imaginary Impedance: {imaginaryNumber} {imaginaryUnitPrefix}{referenceImpedance.RealOptionValue.OptionValue}");
+            // Uses the imaginary part's own unit option.
+            sb.Append($"Imaginary Impedance: {imaginaryNumber} {imaginaryUnitPrefix}{referenceImpedance.ImaginaryOptionValue.OptionValue}");
             return sb.ToString();
         }
     }
