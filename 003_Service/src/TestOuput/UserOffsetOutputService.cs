@@ -69,9 +69,9 @@ namespace Service.TestOuput
             }
             else
             {
-                // Reads Value directly, so a ratio offset with no value throws before the HasValue
-                // check below.
-                value = userOffset.UserOffsetValue.Value;
+                // A ratio offset with no value reads as zero; the HasValue check below decides the
+                // output text.
+                value = userOffset.UserOffsetValue.GetValueOrDefault();
                 unitOut = "";
             }
 
