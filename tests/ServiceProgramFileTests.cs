@@ -46,6 +46,8 @@ namespace Tests
             "OUT, X, 05, **********",
             "WAIT, 1, 500m, 1, **********",
             "CTP, VA, 1, 2, 3, M, A1, A2, B1, B2, 1, -2, 3, 4, **********",
+            // A bias current under 1 mA, as the writer gives it.
+            "LSB, VVN, 10m, 1k, 500u, M, A1, A2, 0, 20m, 0, **********",
         };
 
         // The program's own writer for a group, where 003 holds one (the others are written by the forms).

@@ -131,7 +131,7 @@ namespace Service.TestType
             GetIntegration(s.Integration, l[indexHigh += 1]);
             // The available nodes are worked out from the two used-terminal lines before indexHigh
             // moves onto them.
-            string terminalAvailableNodeNames = GetTerminalAvailableNodeNames(l[indexHigh + 1].TrimStart() + l[indexHigh + 2].TrimStart());
+            string terminalAvailableNodeNames = GetTerminalAvailableNodeNames(l[indexHigh + 1].TrimStart() + " " + l[indexHigh + 2].TrimStart());
             GetTerminalsAvailableAndUsed(s.Terminals[0], l[indexHigh += 1].Trim().Replace(" ", ";"), terminalAvailableNodeNames);
             GetTerminalsAvailableAndUsed(s.Terminals[1], l[indexHigh += 1].Trim().Replace(" ", ";"), terminalAvailableNodeNames);
 
@@ -173,7 +173,7 @@ namespace Service.TestType
 
             GetParameterObjects(testType, s.Parameter.ParametersObjects, l, ref indexHigh, null);
 
-            string terminalAvailableNodeNames = GetTerminalAvailableNodeNames(l[indexHigh + 1].TrimStart() + l[indexHigh + 2].TrimStart());
+            string terminalAvailableNodeNames = GetTerminalAvailableNodeNames(l[indexHigh + 1].TrimStart() + " " + l[indexHigh + 2].TrimStart());
             GetTerminalsAvailableAndUsed(s.Terminals[0], l[indexHigh += 1].Trim().Replace(" ", ";"), terminalAvailableNodeNames);
             GetTerminalsAvailableAndUsed(s.Terminals[1], l[indexHigh += 1].Trim().Replace(" ", ";"), terminalAvailableNodeNames);
 
@@ -421,7 +421,7 @@ namespace Service.TestType
 
             GetIntegration(s.Integration, l[indexHigh += 1]);
 
-            string terminalAvailableNodeNames = GetTerminalAvailableNodeNames(l[indexHigh + 1].TrimStart() + l[indexHigh + 2].TrimStart());
+            string terminalAvailableNodeNames = GetTerminalAvailableNodeNames(l[indexHigh + 1].TrimStart() + " " + l[indexHigh + 2].TrimStart());
 
             GetTerminalsAvailableAndUsed(s.Terminals[0], l[indexHigh += 1].Trim().Replace(" ", ";"), terminalAvailableNodeNames);
             GetTerminalsAvailableAndUsed(s.Terminals[1], l[indexHigh += 1].Trim().Replace(" ", ";"), terminalAvailableNodeNames);
@@ -456,8 +456,8 @@ namespace Service.TestType
 
             GetParameterObjects(testType, s.Parameter.ParametersObjects, l, ref indexHigh, null);
             GetIntegration(s.Integration, l[indexHigh += 1]);
-            string terminalAvailableNodeNames1 = GetTerminalAvailableNodeNames(l[indexHigh + 1].TrimStart() + l[indexHigh + 2].TrimStart());
-            string terminalAvailableNodeNames2 = GetTerminalAvailableNodeNames(l[indexHigh + 3].TrimStart() + l[indexHigh + 4].TrimStart());
+            string terminalAvailableNodeNames1 = GetTerminalAvailableNodeNames(l[indexHigh + 1].TrimStart() + " " + l[indexHigh + 2].TrimStart());
+            string terminalAvailableNodeNames2 = GetTerminalAvailableNodeNames(l[indexHigh + 3].TrimStart() + " " + l[indexHigh + 4].TrimStart());
 
             GetTerminalsAvailableAndUsed(s.Terminals[0], l[indexHigh += 1].Trim().Replace(" ", ";"), terminalAvailableNodeNames1);
             GetTerminalsAvailableAndUsed(s.Terminals[1], l[indexHigh += 1].Trim().Replace(" ", ";"), terminalAvailableNodeNames1);
@@ -912,7 +912,7 @@ namespace Service.TestType
 
             GetParameterObjects(testType, s.Parameter.ParametersObjects, l, ref indexHigh, null);
 
-            string terminalAvailableNodeNames = GetTerminalAvailableNodeNames(l[indexHigh + 1].TrimStart() + l[indexHigh + 2].TrimStart());
+            string terminalAvailableNodeNames = GetTerminalAvailableNodeNames(l[indexHigh + 1].TrimStart() + " " + l[indexHigh + 2].TrimStart());
             GetTerminalsAvailableAndUsed(s.Terminals[0], l[indexHigh += 1].Trim().Replace(" ", ";"), terminalAvailableNodeNames);
             GetTerminalsAvailableAndUsed(s.Terminals[1], l[indexHigh += 1].Trim().Replace(" ", ";"), terminalAvailableNodeNames);
             string measunit;
@@ -1212,25 +1212,26 @@ namespace Service.TestType
                         floatValue = (float)LimitsValues(paramValueAndUnit, "mA", out measUnit);
                         // The checks run in this order, so a string containing both "n" and "m"
                         // takes the "n" branch. A string with no listed letter is multiplied by
-                        // 1000.
+                        // 1000. A prefixed number is kept as written: the conversion at the end
+                        // scales it from its prefix to mA.
                         if (paramValueAndUnit.Contains("n"))
                         {
-                            floatValue = floatValue / 1000000;
+                            floatValue = Common.GetFloatNumberOnly(paramValueAndUnit);
                         }
                         else if (paramValueAndUnit.Contains("u"))
                         {
-                            floatValue = floatValue / 1000;
+                            floatValue = Common.GetFloatNumberOnly(paramValueAndUnit);
                         }
                         else if (paramValueAndUnit.Contains("m"))
                         {
                         }
                         else if (paramValueAndUnit.Contains("k"))
                         {
-                            floatValue = floatValue * 1000000;
+                            floatValue = Common.GetFloatNumberOnly(paramValueAndUnit);
                         }
                         else if (paramValueAndUnit.Contains("M"))
                         {
-                            floatValue = floatValue * 1000000000;
+                            floatValue = Common.GetFloatNumberOnly(paramValueAndUnit);
                         }
                         else
                         {
