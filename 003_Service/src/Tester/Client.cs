@@ -80,15 +80,15 @@ namespace Service.Tester
 
                             // Completion is a last line whose second comma field is "2". Lines are
                             // tried split by CRLF, then by CR alone. A last line with no comma
-                            // throws.
-                            var lines = received.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-                            if (lines.Last().Split(',')[1] == "2")
+                            // does not complete the reply.
+                            var lines = responseData.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                            if (lines.Length > 0 && lines.Last().Split(',').ElementAtOrDefault(1) == "2")
                             {
                                 break;
                             }
 
-                            lines = received.Split(new string[] { "\r" }, StringSplitOptions.RemoveEmptyEntries);
-                            if (lines.Last().Split(',')[1] == "2")
+                            lines = responseData.Split(new string[] { "\r" }, StringSplitOptions.RemoveEmptyEntries);
+                            if (lines.Length > 0 && lines.Last().Split(',').ElementAtOrDefault(1) == "2")
                             {
                                 break;
                             }
