@@ -66,15 +66,21 @@ public partial class frmMeasurementDialogue : Form
     /// </summary>
     private void Worker_DoWork(object? sender, DoWorkEventArgs e)
     {
-        // Uses 9600 baud 8N1 with RTS/CTS handshake. ReadLine splits on "\n", and writes give up
-        // after 20 s.
-        var sp = new SerialPort(ComPort, 9600, Parity.None, 8, StopBits.One) { Encoding = Encoding.UTF8, Handshake = Handshake.RequestToSend, NewLine = "\n", WriteTimeout = 20000 };
+        // Uses 9600 baud 8N1 with RTS/CTS handshake. ReadLine splits on "\n", and reads and writes
+        // give up after 20 s.
+        var sp = new SerialPort(ComPort, 9600, Parity.None, 8, StopBits.One) { Encoding = Encoding.UTF8, Handshake = Handshake.RequestToSend, NewLine = "\n", WriteTimeout = 20000, ReadTimeout = 20000 };
         using (sp)
         {
             sp.Open();
             var wk = sender as BackgroundWorker;
             wk.ReportProgress(25);
             var istestMeasureSuccess = IsTestMeasureSuccess(sp);
+            // A run that closing cancelled ends with no message and no result.
+            if (wk.CancellationPending)
+            {
+                e.Cancel = true;
+                return;
+            }
             wk.ReportProgress(50);
             // Compensation and the final reading run only when the instrument acknowledged the
             // test measurement.
@@ -83,6 +89,11 @@ public partial class frmMeasurementDialogue : Form
                 RunCompensation(sp);
                 wk.ReportProgress(75);
                 MeasureValue = GetTestMeasureValue(sp);
+                if (wk.CancellationPending)
+                {
+                    e.Cancel = true;
+                    return;
+                }
                 wk.ReportProgress(100);
                 // Closing waits on Event, so it is set first; the dialog is closed on the UI
                 // thread (Mono runs FormClosing on the thread that sets DialogResult).
@@ -151,7 +162,11 @@ public partial class frmMeasurementDialogue : Form
         OverlayProgressBar.ExitBtn();
         if (Worker.IsBusy)
         {
-            Event.WaitOne();
+            Worker.CancelAsync();
+            while (Worker.IsBusy && !Event.WaitOne(50))
+            {
+                Application.DoEvents();
+            }
         }
         Worker.Dispose();
         Event.Dispose();
@@ -454,9 +469,13 @@ public partial class frmMeasurementDialogue : Form
                 return "";
             }
 
-            // Returns only once a terminating line arrives, polling BytesToRead.
+            // Returns once a terminating line arrives or the worker is cancelled, polling BytesToRead.
             while (true)
             {
+                if (Worker.CancellationPending)
+                {
+                    break;
+                }
                 if (sp.BytesToRead > 0)
                 {
                     // ReadLine drops the "\n"; it is added back so lines stay separated in the
@@ -526,9 +545,8 @@ public partial class frmMeasurementDialogue : Form
                 }
                 if (lines[i].Contains("A_RES_E,0,") && validZ)
                 {
-                    // With no culture given, the decimal separator follows the current thread
-                    // culture.
-                    z = float.Parse(lines[i].Split(',')[6], NumberStyles.Float);
+                    // The invariant culture is used, so the decimal separator is a dot.
+                    z = float.Parse(lines[i].Split(',')[6], NumberStyles.Float, CultureInfo.InvariantCulture);
                     break;
                 }
             }

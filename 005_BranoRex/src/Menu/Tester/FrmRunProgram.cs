@@ -521,9 +521,9 @@ namespace BranoRex.Menu.Tester
                         : EnumPassFail.FAIL,
                     PassFailHex = itemSplit[6].Replace("\r", ""),
                     Result = FormatNumber(
-                        Convert.ToDouble(itemSplit[7].Replace("\r", ""))),
+                        Convert.ToDouble(itemSplit[7].Replace("\r", ""), System.Globalization.CultureInfo.InvariantCulture)),
                     UnitPrefix = FormatNumberUnitPrefix(
-                        Convert.ToDouble(itemSplit[7].Replace("\r", ""))),
+                        Convert.ToDouble(itemSplit[7].Replace("\r", ""), System.Globalization.CultureInfo.InvariantCulture)),
                     Sign = itemSplit[8].Replace("\r", ""),
                     Duration = dur,
                     PolResults = bpol

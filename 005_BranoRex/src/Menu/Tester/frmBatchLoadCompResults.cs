@@ -230,8 +230,8 @@ namespace BranoRex.Menu.Tester
                         SubType = strin[4],
                         PassFail = pass ? EnumPassFail.PASS : EnumPassFail.FAIL,
                         PassFailHex = strin[6],
-                        Result = FormatNumber(Convert.ToDouble(strin[7])),
-                        UnitPrefix = FormatNumberUnitPrefix(Convert.ToDouble(strin[7])),
+                        Result = FormatNumber(Convert.ToDouble(strin[7], System.Globalization.CultureInfo.InvariantCulture)),
+                        UnitPrefix = FormatNumberUnitPrefix(Convert.ToDouble(strin[7], System.Globalization.CultureInfo.InvariantCulture)),
                         Sign = strin[8].Replace("\r", ""),
                         Duration = duration,
                         PolResults = polResult ? EnumPolPassFail.PASS : EnumPolPassFail.FAIL
