@@ -149,6 +149,8 @@ public partial class frmErrorCode : Form
     {
         if (chkEnableErrorColorCode.Checked)
         {
+            if (cbColor.SelectedItem == null)
+                return;
             Enable = true;
             var selectedColor = Color.FromName(cbColor.SelectedItem.ToString());
             // Same RRGGBB layout as ColorToHexConverter with a "0x" prefix, e.g. Red gives
