@@ -164,6 +164,10 @@ public partial class frmTestProgram : Form
         // The clicked row index is cast straight to EnumTestType, so the order of lbxTestList
         // items must match the enum's value order.
         var idxTestEnumIndex = lbxTestList.SelectedIndex;
+        if (idxTestEnumIndex < 0)
+        {
+            return;
+        }
         var testType = (Model.Enums.EnumTestType)idxTestEnumIndex;
         // The X test types need an external source of any kind. The message is only a warning; the
         // test is still added below.
