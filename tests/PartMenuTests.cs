@@ -257,13 +257,16 @@ public class PartMenuTests
     }
 
     // Job: Program Options Batch View lists the header options of every .atp in a folder, one
-    // row each, marking a part whose name is not its file's.
+    // row each, marking a part whose name is not its file's; Export writes the table as CSV,
+    // replacing an earlier export.
     [Fact]
     public void BatchViewListsTheOptionsOfEachProgramInTheFolder()
     {
         string folder = Directory.CreateDirectory(Path.Combine(Folder, "batch")).FullName;
         File.WriteAllText(Path.Combine(folder, "BATCH1.atp"), Program("BATCH1", new[] { LS }));
         File.WriteAllText(Path.Combine(folder, "RENAMED.atp"), Program("OTHER", new[] { LS }).Replace("1011000110001D", "01000000000010"));
+        string csv = Path.Combine(folder, "batch.csv");
+        File.WriteAllText(csv, "OLD\r\n");
         string[][] rows = null;
         RunSta(() =>
         {
@@ -272,10 +275,28 @@ public class PartMenuTests
             var grid = view.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<DataGridView>().Single();
             rows = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value as string ?? "").ToArray())
                 .OrderBy(r => r[0]).ToArray();
+            using var timer = AnswerForms(dialog =>
+            {
+                if (!dialog.Modal)
+                    return false;
+                if (!IsMessageBox(dialog, out _))
+                {
+                    dialog.ActiveControl.Text = csv;
+                    // Accepted after this answer returns: it asks whether to replace the file.
+                    dialog.BeginInvoke(new Action(((Button)dialog.AcceptButton).PerformClick));
+                }
+                else
+                    dialog.DialogResult = All(dialog).OfType<Button>().Any(b => b.Text == "Yes") ? DialogResult.Yes : DialogResult.OK;
+                return true;
+            });
+            view.Show();
+            All(view).OfType<Button>().Single(b => b.Name == "btnExport").PerformClick();
         }, 60, "the batch view did not fill");
 
         Assert.Equal(new[] { "BATCH1", "BATCH1", "", "FIX9", "", "Ignore O/C Comp", "YES", "", "YES", "YES", "", "", "YES", "YES", "" }, rows[0]);
         Assert.Equal(new[] { "RENAMED", "OTHER", "X", "FIX9", "", "", "", "YES", "", "", "", "", "", "YES", "" }, rows[1]);
+        Assert.StartsWith("\"File Name\",", File.ReadAllText(csv));
+        Assert.Equal(4, File.ReadAllLines(csv).Length);
     }
 
     // Job: New asks to save a changed program; No leaves an empty UNTITLED part.

@@ -358,8 +358,8 @@ namespace BranoRex.Menu.Part
         }
 
         /// <summary>
-        /// Opens in Append mode, so exporting onto an existing file adds to its end instead of
-        /// replacing it. Tries up to 50 times; failed opens retry at once, and the 100 ms pause
+        /// Opens in Create mode, so exporting onto an existing file replaces its content.
+        /// Tries up to 50 times; failed opens retry at once, and the 100 ms pause
         /// only follows a successful open. Returns null when every attempt fails.
         /// </summary>
         private StreamWriter OpenResultsCSV(string ResultsFile)
@@ -372,7 +372,7 @@ namespace BranoRex.Menu.Part
                 try
                 {
                     // Encoding.ASCII writes '?' for any character outside ASCII.
-                    SW = new System.IO.StreamWriter(new FileStream(ResultsFile, FileMode.Append, FileAccess.Write,
+                    SW = new System.IO.StreamWriter(new FileStream(ResultsFile, FileMode.Create, FileAccess.Write,
                                                     FileShare.ReadWrite, 4096, FileOptions.None), System.Text.Encoding.ASCII);
                     System.Threading.Thread.Sleep(100);
                 }
@@ -400,6 +400,11 @@ namespace BranoRex.Menu.Part
             {
                 using (StreamWriter CSV = OpenResultsCSV(dialog.FileName))
                 {
+                    if (CSV == null)
+                    {
+                        MessageBox.Show("The file could not be opened for writing.", Properties.Resources.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                     // The two empty header columns, after Fixture and after Kelvin, line up with
                     // the empty cells written before Printing and Operator below; change both
                     // together.
