@@ -235,7 +235,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                         var prev = "";
                         for (int i = 0; i < rightWindingsOrder.Count; i++)
                         {
-                            if (prev?.Length == 0)
+                            if (i == 0)
                             {
                                 continue;
                             }
@@ -571,6 +571,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                         string message = BranoRex.Properties.Resources.TakesVeryLong1 + Environment.NewLine + BranoRex.Properties.Resources.TakesVeryLong2;
                         SetMessage(message);
                         Wait();
+                        break;
                     }
 
                     var cmd = command;
