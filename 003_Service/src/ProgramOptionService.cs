@@ -68,7 +68,7 @@ namespace Service
                 if (headerOption.Aql.PercentPartsEnable)
                 {
                     result.Append(",1,");
-                    result.Append(headerOption.Aql.PercentOfParts);
+                    result.Append(headerOption.Aql.PercentOfParts?.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
                 else
                 {

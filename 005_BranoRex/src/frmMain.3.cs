@@ -237,7 +237,7 @@ namespace BranoRex
                                                     // The percentage is stored as a double and rounded
                                                     // to a whole number. Math.Round defaults to banker's
                                                     // rounding, so 12.5 becomes 12 and 13.5 becomes 14.
-                                                    GlobalVariableService.ProgramOption.HeaderOption.Aql.PercentOfParts = Convert.ToInt32(Math.Round(Convert.ToDouble(_AqlValues[3]), 0));
+                                                    GlobalVariableService.ProgramOption.HeaderOption.Aql.PercentOfParts = Convert.ToInt32(Math.Round(Convert.ToDouble(_AqlValues[3], System.Globalization.CultureInfo.InvariantCulture), 0));
                                                 }
                                                 GlobalVariableService.ProgramOption.HeaderOption.Aql.PercentPartsEnable = _AqlPercentPartsEnable;
                                             }
@@ -644,7 +644,7 @@ Please check STRX or WATX test limits.", "Editor", MessageBoxButtons.OK, Message
                                             if (_AqlValues.Length != 0)
                                             {
                                                 GlobalVariableService.ProgramOption.HeaderOption.Aql.NumberOfParts = Convert.ToInt32(_AqlValues[1]);
-                                                GlobalVariableService.ProgramOption.HeaderOption.Aql.PercentOfParts = Convert.ToInt32(Math.Round(Convert.ToDouble(_AqlValues[3]), 0));
+                                                GlobalVariableService.ProgramOption.HeaderOption.Aql.PercentOfParts = Convert.ToInt32(Math.Round(Convert.ToDouble(_AqlValues[3], System.Globalization.CultureInfo.InvariantCulture), 0));
                                             }
                                             GlobalVariableService.ProgramOption.HeaderOption.Aql.PercentPartsEnable = _AqlPercentPartsEnable;
                                         }

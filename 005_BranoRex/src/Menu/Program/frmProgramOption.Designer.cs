@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -101,7 +102,7 @@ namespace BranoRex.Menu.Program
 
             // Aql Percent Of Parts
             chkAqlPercentOfParts.Checked = Service.GlobalVariableService.ProgramOption.HeaderOption.Aql.PercentPartsEnable;
-            txtAqlPercentOfParts.Text = Service.GlobalVariableService.ProgramOption.HeaderOption.Aql.PercentOfParts.ToString();
+            txtAqlPercentOfParts.Text = Convert.ToString(Service.GlobalVariableService.ProgramOption.HeaderOption.Aql.PercentOfParts, CultureInfo.InvariantCulture);
 
             //ALC Error
             chkALC.Checked = Service.GlobalVariableService.ProgramOption.HeaderOption.ALCError;
@@ -201,7 +202,8 @@ namespace BranoRex.Menu.Program
             }
 
             int? numberOfParts = string.IsNullOrWhiteSpace(txtAqlNumberOfParts.Text) ? (int?)null : int.Parse(txtAqlNumberOfParts.Text);
-            double? percentOfParts = string.IsNullOrWhiteSpace(txtAqlPercentOfParts.Text) ? (double?)null : double.Parse(txtAqlPercentOfParts.Text);
+            double percentValue;
+            double? percentOfParts = string.IsNullOrWhiteSpace(txtAqlPercentOfParts.Text) || !double.TryParse(txtAqlPercentOfParts.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out percentValue) ? (double?)null : percentValue;
 
             if (numberOfParts < 0 || numberOfParts > 30000 || (numberOfParts == null && chkAqlNumberOfParts.Checked == true))
             {
