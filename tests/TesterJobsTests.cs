@@ -52,6 +52,13 @@ public class TesterJobsTests
                 Click(main, "Setup", "Communications");
                 var form = Application.OpenForms["frmCommunications"];
                 var port = All(form).OfType<ComboBox>().Single();
+                var search = All(form).OfType<Button>().Single(b => b.Text == "Search Network");
+                // Where no tester answers, the search ends with nothing found.
+                SetSetting("DiscoveryAddress", "127.0.0.2");
+                search.PerformClick();
+                d.WaitFor(() => search.Enabled);
+                Assert.DoesNotContain("IP-127.0.0.1", port.Items.Cast<string>());
+                SetSetting("DiscoveryAddress", "127.0.0.1");
                 Dialogs.Press(form, "Search Network");
                 d.WaitFor(() => port.Items.Contains("IP-127.0.0.1"));
                 ports = port.Items.Cast<string>().ToArray();
