@@ -179,7 +179,7 @@ namespace BranoRex.Schematics.Setup
         /// <summary>
         /// Updates the first Data entry, in file order, whose SourceType matches exactly. If none
         /// matches, nothing is saved. The entry's stored Type decides which elements are written,
-        /// and the new Type is written into it without adding or removing elements.
+        /// and if the new Type differs, the elements the new Type needs are also written.
         /// </summary>
         public void Edit(string SourceType, string Type, string AmplifierVoltageGain, string TransformerPrimary, string TransformerSecondary
             , string CurrentTransformerTurnsRatio, string AmplifierDCCoupled)
@@ -248,6 +248,10 @@ namespace BranoRex.Schematics.Setup
                         xe.Element("Pir").Value = getPir;
                         xe.Element("Sec").Value = getSec;
                         xe.Element("DCCoupled").Value = crr;
+                        if (getType != type)
+                        {
+                            MatchTypeLayout(xe, type, amplifier, trtP, trtS, AmplifierDCCoupled);
+                        }
                         xd.Save(filePath);
                         // Saving and stopping at the first match leaves any later entries with the
                         // same SourceType unchanged.
@@ -275,6 +279,10 @@ namespace BranoRex.Schematics.Setup
                         xe.Element("CurrentSense").Value = "Current Sense";
                         xe.Element("Pir").Value = getPir;
                         xe.Element("Sec").Value = getSec;
+                        if (getType != type)
+                        {
+                            MatchTypeLayout(xe, type, amplifier, trtP, trtS, AmplifierDCCoupled);
+                        }
                         xd.Save(filePath);
                         break;
                     }
@@ -311,12 +319,34 @@ namespace BranoRex.Schematics.Setup
                         xe.Element("CurrentSense").Value = "Current Sense";
                         xe.Element("Pir").Value = getPir;
                         xe.Element("Sec").Value = getSec;
+                        if (getType != type)
+                        {
+                            MatchTypeLayout(xe, type, amplifier, trtP, trtS, AmplifierDCCoupled);
+                        }
                         xd.Save(filePath);
                         break;
                     }
                 }
             }
         } //Edit
+
+        private static void MatchTypeLayout(XElement xe, string type, string amplifier, string trtP, string trtS, string AmplifierDCCoupled)
+        {
+            if (type == "Amplifier / Analog Control")
+            {
+                xe.SetElementValue("strtxtBaseType1", amplifier ?? string.Empty);
+                xe.SetElementValue("DCCoupled", AmplifierDCCoupled == "1" ? "True" : "False");
+            }
+            else if (type == "AT Output + Transformer")
+            {
+                xe.SetElementValue("strtxtBaseType1", trtP ?? string.Empty);
+                xe.SetElementValue("strtxtBaseType2", trtS ?? string.Empty);
+            }
+            else if (type == "Programmable AC Source")
+            {
+                xe.SetElementValue("ACSourceModel", AmplifierDCCoupled == "0" ? "APT 6005" : string.Empty);
+            }
+        }
 
         /// <summary>
         /// Returns true if any Data entry's SourceType equals the argument exactly, case included.
