@@ -925,7 +925,7 @@ namespace BranoRex.Schematics.Setup
             foreach (var el in elements)
             {
                 string srcType = (string)el.Element("SourceType");
-                if (srcType == this.lbExternalSources.SelectedItem.ToString())
+                if (this.lbExternalSources.SelectedItem != null && srcType == this.lbExternalSources.SelectedItem.ToString())
                 {
                     el.Remove();
                     extSource.Save(extSourcePath);
@@ -1067,6 +1067,13 @@ namespace BranoRex.Schematics.Setup
             GlobalVariableService.ChangeLimitSTRX_WATX = false;
             if (this.lbExternalSources.SelectedItem.ToString() != "None")
             {
+                double pri;
+                double sec;
+                if (!double.TryParse(this.txtPri.Text, out pri) || !double.TryParse(this.txtSec.Text, out sec) || pri <= 0 || sec <= 0)
+                {
+                    MessageBox.Show(Resources.PriAndSec + " 1.", "External Source", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 if (this.cbType.SelectedItem.ToString() == "Amplifier / Analog Control")
                 {
                     string srcType = this.txtSourceType.Text;
