@@ -115,6 +115,7 @@ namespace BranoRex.UserControl
             {
                 ParameterObject parameterObject = new ParameterObject();
                 parameterObject.ParameterLabel = label[i].Text;
+                parameterObject.Option.Range1 = Parameter.ParametersObjects[i].Option.Range1;
                 // Parses with the current culture and throws FormatException on empty or
                 // non-numeric text.
                 parameterObject.ParameterValue = float.Parse(textBox[i].Text);
