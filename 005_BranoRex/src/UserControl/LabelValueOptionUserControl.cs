@@ -128,6 +128,7 @@ namespace BranoRex.UserControl
                 var optionString = String.Join(";", lstOption);
                 parameterObject.Option.OptionChoices = optionString;
                 parameterObject.Option.OptionValue = optionValue;
+                parameterObject.Option.Range1 = Parameter.ParametersObjects[i].Option.Range1;
                 // Each row is validated before it is added. An exception here means no list is
                 // returned.
                 InputValidationService.ValidateInputRange(parameterObject.ParameterLabel, parameterObject.Option.Range1, parameterObject.Option.OptionValue, parameterObject.ParameterValue);
