@@ -298,7 +298,11 @@ namespace BranoRex.UserControl
         {
             int iIndex = 0;
             iIndex = Output.GetOptionValueBaseUnitIndex(LimitAny.LimitsObjects[index].Option.OptionChoices, UnitPrefix);
-            this.rbtnLimitOptions[iIndex].Checked = true;
+            System.Windows.Forms.RadioButton rbtnOption = this.gbLimitOptions2[index].Controls.OfType<System.Windows.Forms.RadioButton>().ElementAtOrDefault(iIndex);
+            if (rbtnOption != null)
+            {
+                rbtnOption.Checked = true;
+            }
         }
 
         /// <summary>
