@@ -184,7 +184,7 @@ namespace BranoRex.UserControl
             }
 
             double NearestValues = 0;
-            if (Convert.ToDouble(value) > 0 || Convert.ToDouble(value) <= 999)
+            if (Convert.ToDouble(value) > 0 && Convert.ToDouble(value) <= 999)
             {
                 NearestValues = Convert.ToDouble(value);
             }
