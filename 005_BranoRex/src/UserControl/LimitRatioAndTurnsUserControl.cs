@@ -242,7 +242,7 @@ namespace BranoRex.UserControl
             txtPrimary.Text = value;
             txtSecondary.Text = "1";
             txtPrimaryTurns.Text = value;
-            txtSecondaryTurns.Text = value;
+            txtSecondaryTurns.Text = "1";
         }
 
         /// <summary>
