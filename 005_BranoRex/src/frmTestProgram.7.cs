@@ -89,7 +89,7 @@ namespace BranoRex
                                 lbxTestsTakenGeneral.Focus();
                                 break;
                             }
-                            else if (i == (index - 1))
+                            else if (i == (index - 1) && GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber == TestNumber - 1)
                             {
                                 GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber) + 1;
 
@@ -247,7 +247,7 @@ namespace BranoRex
                                 lbxTestsTakenAudit.Focus();
                                 break;
                             }
-                            else if (i == (index - 1))
+                            else if (i == (index - 1) && GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber == TestNumber - 1)
                             {
                                 GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) + 1;
 
@@ -399,7 +399,7 @@ namespace BranoRex
                                 lbxTestsTakenDiagnostic.Focus();
                                 break;
                             }
-                            else if (i == (index - 1))
+                            else if (i == (index - 1) && GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber == TestNumber - 1)
                             {
                                 GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) + 1;
 
