@@ -273,6 +273,48 @@ public class ProgramMenuTests
         Assert.Equal(-1, selected);
     }
 
+    // Moving a test moves only its own code and that of the test it swaps with: a code further
+    // up or down the list keeps its test. A new code is saved only once a colour is picked.
+    [Fact]
+    public void MovingATestLeavesTheCodesOfOtherTests()
+    {
+        string test = "R, VN, L, P1, P2, 0, 100m, 800m, **********";
+        string path = Write("MOVE", new[] { test, "OUT, X, 00, **********", test, test },
+            codes: new[] { "1, 0x0054E3, E1", "3, 0xFF0000, E3", "4, 0xFFFFFF, E4" });
+        string up = null, down = null, marked = null;
+        Run(path, (form, program) =>
+        {
+            form.Size = new System.Drawing.Size(1280, 1024);
+            Menu(form, "Program", "Edit").PerformClick();
+            var list = program.lbxTestsTakenGeneral;
+            void Click(int row, string item)
+            {
+                Application.DoEvents();
+                var r = list.GetItemRectangle(row);
+                Call(program, "LbxTestsTaken_MouseDown", list, new MouseEventArgs(MouseButtons.Right, 1, r.X + 2, r.Y + 2, 0));
+                list.ContextMenuStrip.Items.Cast<ToolStripItem>().First(x => x.Text == item).PerformClick();
+            }
+            Click(2, "Move test up");
+            up = Section(program.TestPrograms(), "[Error Codes]");
+            Click(1, "Move test down");
+            down = Section(program.TestPrograms(), "[Error Codes]");
+            Click(1, "Set Error Code");
+            marked = Section(program.TestPrograms(), "[Error Codes]");
+        }, dialog =>
+        {
+            All(dialog).OfType<CheckBox>().Single().Checked = true;
+            All(dialog).OfType<TextBox>().Single().Text = "E2";
+            var save = All(dialog).OfType<Button>().Single(b => b.Text == "Save");
+            save.PerformClick();
+            All(dialog).OfType<ComboBox>().Single().SelectedItem = "Blue";
+            save.PerformClick();
+        });
+
+        Assert.Equal("1, 0x0054E3, E1|2, 0xFF0000, E3|4, 0xFFFFFF, E4", up);
+        Assert.Equal("1, 0x0054E3, E1|3, 0xFF0000, E3|4, 0xFFFFFF, E4", down);
+        Assert.Equal("1, 0x0054E3, E1|2, 0x0000FF, E2|3, 0xFF0000, E3|4, 0xFFFFFF, E4", marked);
+    }
+
     // Job: Program > Options. A part count out of 0..30000 is refused with its message; every
     // option accepted reaches the program's header, AQL line, fixture, audit interval and
     // custom text.

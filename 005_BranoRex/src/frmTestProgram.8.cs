@@ -93,7 +93,7 @@ namespace BranoRex {
                                 lbxTestsTakenGeneral.SelectedIndex = TestIndex + 1;
                                 lbxTestsTakenGeneral.Focus();
                             }
-                            else if (i == FoundTestColorCodeIndex + 1) {
+                            else if (i == FoundTestColorCodeIndex + 1 && Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber == TestNumber + 1) {
                                 // Its number drops by one because its test has moved up into the
                                 // selected test's old slot.
                                 Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber =
@@ -256,7 +256,7 @@ namespace BranoRex {
                                 lbxTestsTakenAudit.SelectedIndex = TestIndex + 1;
                                 lbxTestsTakenAudit.Focus();
                             }
-                            else if (i == FoundTestColorCodeIndex + 1) {
+                            else if (i == FoundTestColorCodeIndex + 1 && Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber == TestNumber + 1) {
                                 Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber =
                                     Convert.ToInt32(Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) - 1;
 
@@ -404,7 +404,7 @@ namespace BranoRex {
                                 lbxTestsTakenDiagnostic.SelectedIndex = TestIndex + 1;
                                 lbxTestsTakenDiagnostic.Focus();
                             }
-                            else if (i == FoundTestColorCodeIndex + 1) {
+                            else if (i == FoundTestColorCodeIndex + 1 && Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber == TestNumber + 1) {
                                 Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber =
                                     Convert.ToInt32(Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) - 1;
 
