@@ -7,7 +7,7 @@ namespace BranoRex.Menu.Program.AutoProgram
         /// <summary>
         /// Required method for Designer support - do not modify
         /// the contents of this method with the code editor.
-        /// The fields are declared in FrmAutoProgram.cs and Dispose is in FrmAutoProgram.6.cs. The
+        /// The fields are declared in FrmAutoProgram.cs and Dispose is in FrmAutoProgram.Events.cs. The
         /// step group boxes sit directly on the form, because IndexChanged hides the form's own
         /// group boxes; gbSelectHipot sits inside gbStressTestConfiguration.
         /// </summary>
