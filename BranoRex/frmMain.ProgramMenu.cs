@@ -13,7 +13,7 @@ namespace BranoRex
             {
                 //Edit general tab
                 if (mfrmTestProgram.lbxTestsTakenGeneral.SelectedIndex < 0) { return; }
-                var testIndex = ((ListBox)mfrmTestProgram.lbxTestsTakenGeneral).SelectedIndex;
+                var testIndex = mfrmTestProgram.lbxTestsTakenGeneral.SelectedIndex;
                 var enmTest = (int)Service.GlobalVariableService.TestTakenListGeneral[testIndex].EnmTestType;
                 var existTestCode = (Model.Enums.EnumTestType)enmTest;
 
@@ -52,7 +52,7 @@ namespace BranoRex
             {
                 //Edit audit tab
                 if (mfrmTestProgram.lbxTestsTakenAudit.SelectedIndex < 0) { return; }
-                var testIndex = ((ListBox)mfrmTestProgram.lbxTestsTakenAudit).SelectedIndex;
+                var testIndex = mfrmTestProgram.lbxTestsTakenAudit.SelectedIndex;
                 var enmTest = (int)Service.GlobalVariableService.TestTakenListAudit[testIndex].EnmTestType;
                 var existTestCode = (Model.Enums.EnumTestType)enmTest;
 
@@ -90,7 +90,7 @@ namespace BranoRex
             {
                 //Edit diagnostic tab
                 if (mfrmTestProgram.lbxTestsTakenDiagnostic.SelectedIndex < 0) { return; }
-                var testIndex = ((ListBox)mfrmTestProgram.lbxTestsTakenDiagnostic).SelectedIndex;
+                var testIndex = mfrmTestProgram.lbxTestsTakenDiagnostic.SelectedIndex;
                 var enmTest = (int)Service.GlobalVariableService.TestTakenListDiagnostic[testIndex].EnmTestType;
                 var existTestCode = (Model.Enums.EnumTestType)enmTest;
 
@@ -128,7 +128,7 @@ namespace BranoRex
 
         private void MnuProgramInsertTest_Click(object sender, EventArgs e)
         {
-            var enmTest = (((ListBox)mfrmTestProgram.lbxTestList).SelectedIndex);
+            var enmTest = (mfrmTestProgram.lbxTestList.SelectedIndex);
             var test = (Model.Enums.EnumTestType)enmTest;
 
             switch (test.ToString())
@@ -177,16 +177,16 @@ namespace BranoRex
             if (mfrmTestProgram.SelectedTab == "GeneralTests")
             {
                 if (mfrmTestProgram.lbxTestsTakenGeneral.SelectedIndex < 0) { return; }
-                var intStartIndex = ((ListBox)mfrmTestProgram.lbxTestsTakenGeneral).SelectedIndex;
-                Service.GlobalVariableService.TestTakenListGeneral.RemoveAt(((ListBox)mfrmTestProgram.lbxTestsTakenGeneral).SelectedIndex);
+                var intStartIndex = mfrmTestProgram.lbxTestsTakenGeneral.SelectedIndex;
+                Service.GlobalVariableService.TestTakenListGeneral.RemoveAt(mfrmTestProgram.lbxTestsTakenGeneral.SelectedIndex);
                 mfrmTestProgram.lbxTestsTakenGeneral.Items.Remove(mfrmTestProgram.lbxTestsTakenGeneral.SelectedItem);
                 frmTestProgram.RemoveErrorCodeFromGenAndRefreshTestNumber(intStartIndex);
             }
             else if (mfrmTestProgram.SelectedTab == "AuditTests")
             {
                 if (mfrmTestProgram.lbxTestsTakenAudit.SelectedIndex < 0) { return; }
-                int intIndex = ((ListBox)mfrmTestProgram.lbxTestsTakenAudit).SelectedIndex;
-                Service.GlobalVariableService.TestTakenListAudit.RemoveAt(((ListBox)mfrmTestProgram.lbxTestsTakenAudit).SelectedIndex);
+                int intIndex = mfrmTestProgram.lbxTestsTakenAudit.SelectedIndex;
+                Service.GlobalVariableService.TestTakenListAudit.RemoveAt(mfrmTestProgram.lbxTestsTakenAudit.SelectedIndex);
                 mfrmTestProgram.lbxTestsTakenAudit.Items.Remove(mfrmTestProgram.lbxTestsTakenAudit.SelectedItem);
                 int intStartIndex = mfrmTestProgram.lbxTestsTakenGeneral.Items.Count + intIndex;
                 frmTestProgram.RemoveErrorCodeFromAudAndRefreshTestNumber(intStartIndex);
@@ -194,8 +194,8 @@ namespace BranoRex
             else
             {
                 if (mfrmTestProgram.lbxTestsTakenDiagnostic.SelectedIndex < 0) { return; }
-                int intIndex = ((ListBox)mfrmTestProgram.lbxTestsTakenDiagnostic).SelectedIndex;
-                Service.GlobalVariableService.TestTakenListDiagnostic.RemoveAt(((ListBox)mfrmTestProgram.lbxTestsTakenDiagnostic).SelectedIndex);
+                int intIndex = mfrmTestProgram.lbxTestsTakenDiagnostic.SelectedIndex;
+                Service.GlobalVariableService.TestTakenListDiagnostic.RemoveAt(mfrmTestProgram.lbxTestsTakenDiagnostic.SelectedIndex);
                 mfrmTestProgram.lbxTestsTakenDiagnostic.Items.Remove(mfrmTestProgram.lbxTestsTakenDiagnostic.SelectedItem);
                 int intStartIndex = mfrmTestProgram.lbxTestsTakenGeneral.Items.Count + mfrmTestProgram.lbxTestsTakenAudit.Items.Count + intIndex;
                 frmTestProgram.RemoveErrorCodeFromDiagAndRefreshTestNumber(intStartIndex);

@@ -200,7 +200,7 @@ namespace BranoRex
 
                 // The winding index is always 1 here, unlike cores and screens, which use the part
                 // count plus one.
-                var w = new SchematicWinding(leftOrRight: CoreSide.Left, index: (byte)1, hi: hi, lo: lo, x: 0, y: 0);
+                var w = new SchematicWinding(leftOrRight: CoreSide.Left, index: 1, hi: hi, lo: lo, x: 0, y: 0);
 
                 mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.AddWinding, w, byTerminalOnly: false);
             }
@@ -235,7 +235,7 @@ namespace BranoRex
 
                 mSchemaEditor = ShowOrActiveForm(mSchemaEditor, typeof(frmSchematicEditor)) as frmSchematicEditor;
 
-                var w = new SchematicWinding(leftOrRight: CoreSide.Right, index: (byte)1, hi: hi, lo: lo, x: 0, y: 0);
+                var w = new SchematicWinding(leftOrRight: CoreSide.Right, index: 1, hi: hi, lo: lo, x: 0, y: 0);
 
                 mSchemaEditor.Action<SchematicPart>(SchematicDraw.MasterCanvas.Tool.AddWinding, w, byTerminalOnly: false);
             }

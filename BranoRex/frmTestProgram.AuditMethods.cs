@@ -96,7 +96,7 @@ namespace BranoRex
                     // null and Invoke throws. Any exception thrown inside the factory method is
                     // caught the same way. Both cases end the method silently, with no dialog and
                     // no change.
-                    test = ((object)testInstance).GetType().GetMethod(testType.ToString()).Invoke(testInstance, null);
+                    test = testInstance.GetType().GetMethod(testType.ToString()).Invoke(testInstance, null);
                 }
                 catch
                 {

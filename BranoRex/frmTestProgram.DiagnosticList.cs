@@ -161,7 +161,7 @@ namespace BranoRex
             {
                 using (StreamWriter sw = new StreamWriter(SaveFileDlg.FileName))
                 {
-                    ((Model.TestProgram.TestProgram)_testProgramService).Part.Value = Path.GetFileNameWithoutExtension(SaveFileDlg.FileName);
+                    _testProgramService.Part.Value = Path.GetFileNameWithoutExtension(SaveFileDlg.FileName);
 
                     string fileOutput = _testProgramService.GetTestProgramOutput();
 

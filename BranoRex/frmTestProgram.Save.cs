@@ -41,13 +41,13 @@ namespace BranoRex
                     {
                         if (GlobalVariableService.Schematic.Nodes[i].Name == item.Name)
                         {
-                            if (item.Node != (ushort)0)
+                            if (item.Node != 0)
                             {
                                 GlobalVariableService.Schematic.Nodes[i].Node = item.Node;
                             }
                             else
                             {
-                                if (GlobalVariableService.Schematic.Nodes[i].Node != (ushort)0)
+                                if (GlobalVariableService.Schematic.Nodes[i].Node != 0)
                                 {
                                     // Writing to item only compiles because the node type is a
                                     // reference type, so this changes the shared array element.
@@ -190,13 +190,13 @@ namespace BranoRex
                     {
                         if (GlobalVariableService.Schematic.Nodes[i].Name == item.Name)
                         {
-                            if (item.Node != (ushort)0)
+                            if (item.Node != 0)
                             {
                                 GlobalVariableService.Schematic.Nodes[i].Node = item.Node;
                             }
                             else
                             {
-                                if (GlobalVariableService.Schematic.Nodes[i].Node != (ushort)0)
+                                if (GlobalVariableService.Schematic.Nodes[i].Node != 0)
                                 {
                                     item.Node = GlobalVariableService.Schematic.Nodes[i].Node;
                                 }

@@ -830,8 +830,8 @@ namespace SchematicDraw
             if (n != null)
             {
                 p = n.Location;
-                p.X += (int)(n.Size.Width / 2);
-                p.Y += (int)(n.Size.Height / 2);
+                p.X += n.Size.Width / 2;
+                p.Y += n.Size.Height / 2;
                 p.X += n.Parent.Location.X;
                 p.Y += n.Parent.Location.Y;
             }

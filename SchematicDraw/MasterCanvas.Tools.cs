@@ -171,7 +171,7 @@ namespace SchematicDraw
 
                 //Iterate to add channel for ends.
                 int offInd = 0;
-                int SZ = (int)(InterconnectDotSize/2);
+                int SZ = InterconnectDotSize/2;
                 // Walks the slots in the same order as the index pass above, so offInd matches the
                 // slot numbers in FirstIndex and LastIndex.
                 foreach (var Y in Windings)
@@ -303,13 +303,13 @@ namespace SchematicDraw
                 finally
                 {
                     if (pWhite != null)
-                        (pWhite as IDisposable).Dispose();
+                        pWhite.Dispose();
                 }
             }
             finally
             {
                 if (p != null)
-                    (p as IDisposable).Dispose();
+                    p.Dispose();
             }
         }
 

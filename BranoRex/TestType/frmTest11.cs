@@ -75,7 +75,7 @@ namespace BranoRex.TestType
         {
             // This matches on the designer Name strings, so each terminal control needs a unique
             // Name. A sender matching neither name changes nothing.
-            if (((Control)sender).Name == ((Control)xHighTerminalAvailableAndUsedUserControl).Name)
+            if (((Control)sender).Name == xHighTerminalAvailableAndUsedUserControl.Name)
             {
                 xLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in xHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -83,7 +83,7 @@ namespace BranoRex.TestType
                     xLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Add(item);
                 }
             }
-            else if (((Control)sender).Name == ((Control)yHighTerminalAvailableAndUsedUserControl).Name)
+            else if (((Control)sender).Name == yHighTerminalAvailableAndUsedUserControl.Name)
             {
                 yLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in yHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -99,7 +99,7 @@ namespace BranoRex.TestType
         /// </summary>
         private void OnLowTerminalAvailableAndUsedUserControlBtnAddClicked(object sender, EventArgs e)
         {
-            if (((Control)sender).Name == ((Control)xLowTerminalAvailableAndUsedUserControl).Name)
+            if (((Control)sender).Name == xLowTerminalAvailableAndUsedUserControl.Name)
             {
                 xHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in xLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -107,7 +107,7 @@ namespace BranoRex.TestType
                     xHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Add(item);
                 }
             }
-            else if (((Control)sender).Name == ((Control)yLowTerminalAvailableAndUsedUserControl).Name)
+            else if (((Control)sender).Name == yLowTerminalAvailableAndUsedUserControl.Name)
             {
                 yHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in yLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -119,7 +119,7 @@ namespace BranoRex.TestType
 
         private void OnHighTerminalAvailableAndUsedUserControlBtnRemoveClicked(object sender, EventArgs e)
         {
-            if (((Control)sender).Name == ((Control)xHighTerminalAvailableAndUsedUserControl).Name)
+            if (((Control)sender).Name == xHighTerminalAvailableAndUsedUserControl.Name)
             {
                 xLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in xHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -127,7 +127,7 @@ namespace BranoRex.TestType
                     xLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Add(item);
                 }
             }
-            else if (((Control)sender).Name == ((Control)yHighTerminalAvailableAndUsedUserControl).Name)
+            else if (((Control)sender).Name == yHighTerminalAvailableAndUsedUserControl.Name)
             {
                 yLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in yHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -139,7 +139,7 @@ namespace BranoRex.TestType
 
         private void OnLowTerminalAvailableAndUsedUserControlBtnRemoveClicked(object sender, EventArgs e)
         {
-            if (((Control)sender).Name == ((Control)xLowTerminalAvailableAndUsedUserControl).Name)
+            if (((Control)sender).Name == xLowTerminalAvailableAndUsedUserControl.Name)
             {
                 xHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in xLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -147,7 +147,7 @@ namespace BranoRex.TestType
                     xHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Add(item);
                 }
             }
-            else if (((Control)sender).Name == ((Control)yLowTerminalAvailableAndUsedUserControl).Name)
+            else if (((Control)sender).Name == yLowTerminalAvailableAndUsedUserControl.Name)
             {
                 yHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in yLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -159,7 +159,7 @@ namespace BranoRex.TestType
 
         private void OnHighTerminalAvailableAndUsedUserControlDoubleClickAdd(object sender, EventArgs e)
         {
-            if (((Control)sender).Name == ((Control)xHighTerminalAvailableAndUsedUserControl).Name)
+            if (((Control)sender).Name == xHighTerminalAvailableAndUsedUserControl.Name)
             {
                 xLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in xHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -167,7 +167,7 @@ namespace BranoRex.TestType
                     xLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Add(item);
                 }
             }
-            else if (((Control)sender).Name == ((Control)yHighTerminalAvailableAndUsedUserControl).Name)
+            else if (((Control)sender).Name == yHighTerminalAvailableAndUsedUserControl.Name)
             {
                 yLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in yHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -179,7 +179,7 @@ namespace BranoRex.TestType
 
         private void OnLowTerminalAvailableAndUsedUserControlDoubleClickAdd(object sender, EventArgs e)
         {
-            if (((Control)sender).Name == ((Control)xLowTerminalAvailableAndUsedUserControl).Name)
+            if (((Control)sender).Name == xLowTerminalAvailableAndUsedUserControl.Name)
             {
                 xHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in xLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -187,7 +187,7 @@ namespace BranoRex.TestType
                     xHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Add(item);
                 }
             }
-            else if (((Control)sender).Name == ((Control)yLowTerminalAvailableAndUsedUserControl).Name)
+            else if (((Control)sender).Name == yLowTerminalAvailableAndUsedUserControl.Name)
             {
                 yHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in yLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -199,7 +199,7 @@ namespace BranoRex.TestType
 
         private void OnHighTerminalAvailableAndUsedUserControlDoubleClickRemove(object sender, EventArgs e)
         {
-            if (((Control)sender).Name == ((Control)xHighTerminalAvailableAndUsedUserControl).Name)
+            if (((Control)sender).Name == xHighTerminalAvailableAndUsedUserControl.Name)
             {
                 xLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in xHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -207,7 +207,7 @@ namespace BranoRex.TestType
                     xLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Add(item);
                 }
             }
-            else if (((Control)sender).Name == ((Control)yHighTerminalAvailableAndUsedUserControl).Name)
+            else if (((Control)sender).Name == yHighTerminalAvailableAndUsedUserControl.Name)
             {
                 yLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in yHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -219,7 +219,7 @@ namespace BranoRex.TestType
 
         private void OnLowTerminalAvailableAndUsedUserControlDoubleClickRemove(object sender, EventArgs e)
         {
-            if (((Control)sender).Name == ((Control)xLowTerminalAvailableAndUsedUserControl).Name)
+            if (((Control)sender).Name == xLowTerminalAvailableAndUsedUserControl.Name)
             {
                 xHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in xLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items)
@@ -227,7 +227,7 @@ namespace BranoRex.TestType
                     xHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Add(item);
                 }
             }
-            else if (((Control)sender).Name == ((Control)yLowTerminalAvailableAndUsedUserControl).Name)
+            else if (((Control)sender).Name == yLowTerminalAvailableAndUsedUserControl.Name)
             {
                 yHighTerminalAvailableAndUsedUserControl.lbxAvailable.Items.Clear();
                 foreach (var item in yLowTerminalAvailableAndUsedUserControl.lbxAvailable.Items)

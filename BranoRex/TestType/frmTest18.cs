@@ -111,7 +111,7 @@ namespace BranoRex.TestType
                             TestTakenGeneral = new Model.TestProgram.TestTakenGeneral()
                             {
                                 EnmTestType = _testType,
-                                Test = (object)_test,
+                                Test = _test,
                                 UIOutput = UIOutputService.GT18(_testType, _test),
                                 FileOutput = FileOutput.ToString()
                             };
@@ -121,7 +121,7 @@ namespace BranoRex.TestType
                             TestTakenAudit = new Model.TestProgram.TestTakenAudit()
                             {
                                 EnmTestType = _testType,
-                                Test = (object)_test,
+                                Test = _test,
                                 UIOutput = UIOutputService.GT18(_testType, _test),
                                 FileOutput = FileOutput.ToString()
                             };
@@ -131,7 +131,7 @@ namespace BranoRex.TestType
                             TestTakenDiagnostic = new Model.TestProgram.TestTakenDiagnostic()
                             {
                                 EnmTestType = _testType,
-                                Test = (object)_test,
+                                Test = _test,
                                 UIOutput = UIOutputService.GT18(_testType, _test),
                                 FileOutput = FileOutput.ToString()
                             };

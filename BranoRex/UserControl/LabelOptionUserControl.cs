@@ -36,9 +36,8 @@ namespace BranoRex.UserControl
             textBox = new System.Windows.Forms.TextBox[parameterCount];
             label = new System.Windows.Forms.Label[parameterCount];
             Parameter = parameter; 
-            // Parameter must also implement ILabelNote, or this cast throws InvalidCastException.
-            gbParameter.Text = ((ILabelNote)Parameter).Label;
-            lblNote.Text = ((ILabelNote)Parameter).Note;
+            gbParameter.Text = Parameter.Label;
+            lblNote.Text = Parameter.Note;
             for (int i = 0; i < parameterCount; i++)
             {
                 label[i] = new System.Windows.Forms.Label();
@@ -140,8 +139,8 @@ namespace BranoRex.UserControl
         }
         public IParameter GetParameter()
         {
-            ((ILabelNote)Parameter).Label = gbParameter.Text;
-            ((ILabelNote)Parameter).Note = lblNote.Text;
+            Parameter.Label = gbParameter.Text;
+            Parameter.Note = lblNote.Text;
             // Replaces the whole list with new objects instead of updating the existing ones.
             Parameter.ParametersObjects= GetParameterObjectsOptionsValue();
 

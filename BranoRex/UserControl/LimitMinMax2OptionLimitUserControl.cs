@@ -19,9 +19,7 @@ namespace BranoRex.UserControl
         public ILimitMinMax LimitMinMax { get; set; }
         /// <summary>
         /// Must run once before GetLimitMinMax or SetMeasureValues, since it creates the radio
-        /// button arrays they read. LimitMinMax must also implement INominalNegativePositive,
-        /// ILimitMax and ILabelNote, or the casts below throw. A second call adds another set of
-        /// buttons to the same panels.
+        /// button arrays they read. A second call adds another set of buttons to the same panels.
         /// </summary>
         public void Initialize_ILimit(ILimitMinMax limitMinMax, string testType)
         {
@@ -92,7 +90,7 @@ namespace BranoRex.UserControl
             }
 
             //Nominal
-            string[] checkNominalUnit = ((INominalNegativePositive)LimitMinMax).NominalUnit.OptionChoices.Split(';');
+            string[] checkNominalUnit = LimitMinMax.NominalUnit.OptionChoices.Split(';');
 
             this.rbtnNominalUnitOptions = new RadioButton[checkNominalUnit.Length];
             int iNominalX = 0;
@@ -115,7 +113,7 @@ namespace BranoRex.UserControl
                     rbtnNominalUnitOptions[i].Size = new System.Drawing.Size(iNominalX, 18);
                     // Only a button whose text equals the stored unit is preselected. If none
                     // matches, none is checked.
-                    if (rbtnNominalUnitOptions[i].Text == ((INominalNegativePositive)LimitMinMax).NominalUnit.OptionValue)
+                    if (rbtnNominalUnitOptions[i].Text == LimitMinMax.NominalUnit.OptionValue)
                     {
                         rbtnNominalUnitOptions[i].Checked = true;
                     }
@@ -202,7 +200,7 @@ namespace BranoRex.UserControl
                     break;
             }
 
-            string[] checkMaxUnit = ((ILimitMax)LimitMinMax).MaximumUnit.OptionChoices.Split(';');
+            string[] checkMaxUnit = LimitMinMax.MaximumUnit.OptionChoices.Split(';');
 
             this.rbtnMaxUnitOptions = new RadioButton[checkMaxUnit.Length];
             int iMaxX = 0;
@@ -217,7 +215,7 @@ namespace BranoRex.UserControl
                     rbtnMaxUnitOptions[i].Text = checkMaxUnit[i];
                     rbtnMaxUnitOptions[i].Location = new System.Drawing.Point(6 + iMaxX, 13);
                     rbtnMaxUnitOptions[i].Size = new System.Drawing.Size(iMaxX, 18);
-                    if (rbtnMaxUnitOptions[i].Text == ((ILimitMax)LimitMinMax).MaximumUnit.OptionValue)
+                    if (rbtnMaxUnitOptions[i].Text == LimitMinMax.MaximumUnit.OptionValue)
                     {
                         rbtnMaxUnitOptions[i].Checked = true;
                     }
@@ -229,10 +227,10 @@ namespace BranoRex.UserControl
 
             // initialize textbox values
             this.txtMinimum.Text = LimitMinMax.Minimum.ToString();
-            this.txtMaximum.Text = ((ILimitMax)LimitMinMax).Maximum.ToString();
-            this.txtNominal.Text = ((INominalNegativePositive)LimitMinMax).Nominal.ToString();
-            this.txtNegative.Text = ((INominalNegativePositive)LimitMinMax).Negative.ToString();
-            this.txtPositive.Text = ((INominalNegativePositive)LimitMinMax).Positive.ToString();
+            this.txtMaximum.Text = LimitMinMax.Maximum.ToString();
+            this.txtNominal.Text = LimitMinMax.Nominal.ToString();
+            this.txtNegative.Text = LimitMinMax.Negative.ToString();
+            this.txtPositive.Text = LimitMinMax.Positive.ToString();
 
             // initialize limit option
             string[] checkLimit = LimitMinMax.LimitOptionValue.OptionChoices.Split(';');
@@ -242,8 +240,8 @@ namespace BranoRex.UserControl
             // must be one of OptionChoices; otherwise IndexOf gives -1 and this index throws.
             this.rbtnLimitOptions[x2].Checked = true;
                         
-            this.lblNote.Text = ((ILabelNote)LimitMinMax).Note;
-            this.gbLimit.Text = ((ILabelNote)LimitMinMax).Label;
+            this.lblNote.Text = LimitMinMax.Note;
+            this.gbLimit.Text = LimitMinMax.Label;
         }
 
         public RadioButton[] rbtnLimitOptions;
@@ -394,13 +392,13 @@ namespace BranoRex.UserControl
                     strNominalUnitCheckRange = strNominalUnit;
 
                     // check range here
-                    InputValidationService.ValidateInputRange("Nominal", ((INominalNegativePositive)LimitMinMax).NominalUnit.Range1, strNominalUnitCheckRange, fNominal);
+                    InputValidationService.ValidateInputRange("Nominal", LimitMinMax.NominalUnit.Range1, strNominalUnitCheckRange, fNominal);
                     InputValidationService.ValidateInput_GtE0_Lt100("Negative", fNominalNeg);
                     InputValidationService.ValidateInput_GtE0_Lt100("Positive", fNominalPos);
 
-                    ((INominalNegativePositive)LimitMinMax).Nominal = fNominal;
-                    ((INominalNegativePositive)LimitMinMax).Negative = fNominalNeg;
-                    ((INominalNegativePositive)LimitMinMax).Positive = fNominalPos;
+                    LimitMinMax.Nominal = fNominal;
+                    LimitMinMax.Negative = fNominalNeg;
+                    LimitMinMax.Positive = fNominalPos;
                 }
             }
             // "><", ">" and "<" all contain one of these characters, while "%" and "+/-" contain
@@ -438,17 +436,17 @@ namespace BranoRex.UserControl
                     {
                         // check range here
                         InputValidationService.ValidateInputRange("Minimum", LimitMinMax.MinimumUnit.Range1, strMinUnitCheckRange, fMinimum);
-                        InputValidationService.ValidateInputRange("Maximum", ((ILimitMax)LimitMinMax).MaximumUnit.Range1, strMaxUnitCheckRange, fMaximum);
+                        InputValidationService.ValidateInputRange("Maximum", LimitMinMax.MaximumUnit.Range1, strMaxUnitCheckRange, fMaximum);
                         // Minimum and maximum are compared together, with their units, after each
                         // has passed its own range check.
                         InputValidationService.ValidateInputMinMaxDegs("Minimum and Maximum", fMinimum, strMinUnitCheckRange, fMaximum, strMaxUnitCheckRange);
 
                         LimitMinMax.Minimum = fMinimum;
-                        ((ILimitMax)LimitMinMax).Maximum = fMaximum;
+                        LimitMinMax.Maximum = fMaximum;
                         // Units are written together with the values, so value and unit stay
                         // consistent in the definition.
                         LimitMinMax.MinimumUnit.OptionValue = strMinUnit;
-                        ((ILimitMax)LimitMinMax).MaximumUnit.OptionValue = strMaxUnit;
+                        LimitMinMax.MaximumUnit.OptionValue = strMaxUnit;
                     }
                 }
                 else if (strLimitOption == ">")
@@ -467,10 +465,10 @@ namespace BranoRex.UserControl
                     if (!Mode)
                     {
                         // check range here
-                        InputValidationService.ValidateInputRange("Maximum", ((ILimitMax)LimitMinMax).MaximumUnit.Range1, strMaxUnitCheckRange, fMaximum);
+                        InputValidationService.ValidateInputRange("Maximum", LimitMinMax.MaximumUnit.Range1, strMaxUnitCheckRange, fMaximum);
 
-                        ((ILimitMax)LimitMinMax).Maximum = fMaximum;
-                        ((ILimitMax)LimitMinMax).MaximumUnit.OptionValue = strMaxUnit;
+                        LimitMinMax.Maximum = fMaximum;
+                        LimitMinMax.MaximumUnit.OptionValue = strMaxUnit;
                     }
                 }
             }
@@ -518,7 +516,7 @@ namespace BranoRex.UserControl
             int x = 0;
             // The index refers to the same split of OptionChoices that sized the button arrays, so
             // the positions line up. The arrays are null until Initialize_ILimit has run.
-            x = Service.Helper.Output.GetOptionValueBaseUnitIndex(((INominalNegativePositive)LimitMinMax).NominalUnit.OptionChoices, "");
+            x = Service.Helper.Output.GetOptionValueBaseUnitIndex(LimitMinMax.NominalUnit.OptionChoices, "");
             if (rbtnNominalUnitOptions != null)
             {
                 if (rbtnNominalUnitOptions[x] != null)
@@ -526,7 +524,7 @@ namespace BranoRex.UserControl
                     rbtnNominalUnitOptions[x].Checked = true;
                 }
             }
-            x = Service.Helper.Output.GetOptionValueBaseUnitIndex(((ILimitMax)LimitMinMax).MaximumUnit.OptionChoices, "");
+            x = Service.Helper.Output.GetOptionValueBaseUnitIndex(LimitMinMax.MaximumUnit.OptionChoices, "");
             if (rbtnMaxUnitOptions != null)
             {
                 if (rbtnMaxUnitOptions[x] != null)

@@ -68,8 +68,7 @@ namespace BranoRex.UserControl
         /// <summary>
         /// Builds the option buttons from the ';'-separated choices in limitMinMax and fills the
         /// boxes from its values. It must run before GetLimitMinMax or SetMeasureValues, since both
-        /// use LimitMinMax and the button arrays. The object is cast to INominalNegativePositive,
-        /// ILimitMax and ILabelNote, so it must implement all three.
+        /// use LimitMinMax and the button arrays.
         /// </summary>
         public void Initialize_ILimit(ILimitMinMax limitMinMax, string testType)
         {
@@ -140,7 +139,7 @@ namespace BranoRex.UserControl
             }
 
 
-            var choiceNominal = ((INominalNegativePositive)LimitMinMax).NominalUnit.OptionChoices.Split(';');
+            var choiceNominal = LimitMinMax.NominalUnit.OptionChoices.Split(';');
             // Split never returns an empty array; empty OptionChoices gives one empty string. That
             // case is caught here and leaves rbtnNominalUnitOptions null, which the readers below
             // accept.
@@ -170,7 +169,7 @@ namespace BranoRex.UserControl
                     rbtnNominalUnitOptions[index].Size = new Size((int)tempMultiplier, (int)(1.5 * 12));
                     // Only a choice equal to the saved unit is checked. If none matches, no button
                     // is checked and GetOptionsValue returns an empty string.
-                    if (rbtnNominalUnitOptions[index].Text == ((INominalNegativePositive)LimitMinMax).NominalUnit.OptionValue)
+                    if (rbtnNominalUnitOptions[index].Text == LimitMinMax.NominalUnit.OptionValue)
                     {
                         rbtnNominalUnitOptions[index].Checked = true;
                     }
@@ -250,7 +249,7 @@ namespace BranoRex.UserControl
             }
 
             //Maximum
-            var choiceMaximum = ((ILimitMax)LimitMinMax).MaximumUnit.OptionChoices.Split(';');
+            var choiceMaximum = LimitMinMax.MaximumUnit.OptionChoices.Split(';');
             if (choiceMaximum.Length != 0 && choiceMaximum[0] != "")
             {
                 //Creating RadioButton array
@@ -269,7 +268,7 @@ namespace BranoRex.UserControl
                     rbtnMaxUnitOptions[index].Text = choiceMaximum[index];
                     rbtnMaxUnitOptions[index].Location = new Point(6 + (int)tempMultiplier, 13);
                     rbtnMaxUnitOptions[index].Size = new Size((int)tempMultiplier, (int)(1.5 * 12));
-                    if (this.rbtnMaxUnitOptions[index].Text == ((ILimitMax)LimitMinMax).MaximumUnit.OptionValue)
+                    if (this.rbtnMaxUnitOptions[index].Text == LimitMinMax.MaximumUnit.OptionValue)
                     {
                         rbtnMaxUnitOptions[index].Checked = true;
                     }
@@ -282,9 +281,9 @@ namespace BranoRex.UserControl
             //Setting its basic values
             this.txtMinimum.Text = LimitMinMax.Minimum.ToString();
             this.txtMaximum.Text = LimitMinMax.Maximum.ToString();
-            this.txtNominal.Text = ((INominalNegativePositive)LimitMinMax).Nominal.ToString();
-            this.txtNegative.Text = ((INominalNegativePositive)LimitMinMax).Negative.ToString();
-            this.txtPositive.Text = ((INominalNegativePositive)LimitMinMax).Positive.ToString(); ;
+            this.txtNominal.Text = LimitMinMax.Nominal.ToString();
+            this.txtNegative.Text = LimitMinMax.Negative.ToString();
+            this.txtPositive.Text = LimitMinMax.Positive.ToString(); ;
 
             //Stting default RadioButton value.
             var limitChoices = LimitMinMax.LimitOptionValue.OptionChoices.Split(';');
@@ -294,8 +293,8 @@ namespace BranoRex.UserControl
             var index1 = Array.IndexOf(limitChoices, LimitMinMax.LimitOptionValue.OptionValue);
             rbtnLimitOptions[index1].Checked = true;
 
-            this.lblNote.Text = ((ILabelNote)LimitMinMax).Note;
-            this.gbLimit.Text = ((ILabelNote)LimitMinMax).Label;
+            this.lblNote.Text = LimitMinMax.Note;
+            this.gbLimit.Text = LimitMinMax.Label;
         }
         public void rbtnLimitOptions_CheckedChanged(object sender, EventArgs e)
         {

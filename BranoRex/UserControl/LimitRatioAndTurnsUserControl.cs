@@ -193,7 +193,7 @@ namespace BranoRex.UserControl
                         // Example: 100 and 5 give a ratio of 20. An empty Secondary divides by 0,
                         // which gives infinity (NaN if Primary is also 0) rather than an
                         // exception. That value is then passed to the range check.
-                        float ratioLimit = (float)txtPrimaryV / (float)txtSecondaryV;
+                        float ratioLimit = txtPrimaryV / txtSecondaryV;
                         InputValidationService.ValidateInput_GtE0_Lt100("Positive", txtPositiveV);
                         InputValidationService.ValidateInput_GtE0_Lt100("Negative", txtNegativeV);
                         // 10/1000000 is 0.00001, the "10u" in the readable text.
@@ -266,7 +266,7 @@ namespace BranoRex.UserControl
                 {
                     case "%":
                     case "+/-":
-                        float ratioLimit = (float)txtPrimaryV / (float)txtSecondaryV;
+                        float ratioLimit = txtPrimaryV / txtSecondaryV;
                         InputValidationService.ValidateInput_GtE0_Lt100("Positive", txtPositiveV);
                         InputValidationService.ValidateInput_GtE0_Lt100("Negative", txtNegativeV);
                         // 0.0333 and 30 are roughly reciprocals, so the range covers about 1:30 to
@@ -347,7 +347,7 @@ namespace BranoRex.UserControl
                 {
                     case "%":
                     case "+/-":
-                        float ratioLimit = (float)txtPrimaryV / (float)txtSecondaryV;
+                        float ratioLimit = txtPrimaryV / txtSecondaryV;
                         InputValidationService.ValidateInput_GtE0_Lt100("Positive", txtPositiveV);
                         InputValidationService.ValidateInput_GtE0_Lt100("Negative", txtNegativeV);
                         InputValidationService.ValidateInputRange("Ratio", new Model.TestType.Interface.Range { Min = (float)1/(float)10000, Max = 10000, MinMaxReadableRange = "100u and 10k" }, "", ratioLimit);

@@ -110,29 +110,29 @@ namespace Service.TestOuput
                 if (Unit == "E")
                     return (double)(outputData * 1000000000000000000);
                 else if (Unit == "P")
-                    return (double)outputData * 1000000000000000;
+                    return outputData * 1000000000000000;
                 else if (Unit == "T")
-                    return (double)outputData * 1000000000000;
+                    return outputData * 1000000000000;
                 else if (Unit == "G")
-                    return (double)outputData * 1000000000;
+                    return outputData * 1000000000;
                 else if (Unit == "M")
-                    return (double)outputData * 1000000;
+                    return outputData * 1000000;
                 else if (Unit == "k" || Unit == "K")
-                    return (double)outputData * 1000;
+                    return outputData * 1000;
                 else if (Unit == "H" || Unit == "")
-                    return (double)outputData;
+                    return outputData;
                 else if (Unit == "m")
-                    return (double)outputData * 0.001;
+                    return outputData * 0.001;
                 else if (Unit == "u")
-                    return (double)outputData * 0.000001;
+                    return outputData * 0.000001;
                 else if (Unit == "n")
-                    return (double)outputData * 0.000000001;
+                    return outputData * 0.000000001;
                 else if (Unit == "p")
-                    return (double)outputData * 0.000000000001;
+                    return outputData * 0.000000000001;
                 else if (Unit == "f")
-                    return (double)outputData * 0.000000000000001;
+                    return outputData * 0.000000000000001;
                 else if (Unit == "a")
-                    return (double)outputData * 0.000000000000000001;
+                    return outputData * 0.000000000000000001;
             }
             return 0.0;
         }

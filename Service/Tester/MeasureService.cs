@@ -520,9 +520,8 @@ namespace Service.Tester
             return stringBuilder.ToString().Replace(", ", ",");
         }
         /// <summary>
-        /// Each of the first two terminals is cast to ITerminalHighAndLow for its nodes, and a
-        /// terminal of another type throws InvalidCastException. The whole list is then appended
-        /// again in its input/output form.
+        /// The high and low nodes of the first two terminals are looked up by name. The whole list
+        /// is then appended again in its input/output form.
         /// </summary>
         public static string GT16(EnumTestType _testType, ITestWithManyTerminalsInputAndOutput<IIntegration, IParameter, ITerminalInputAndOutput, ILimitMinMax, IUserOffset, ICompensationAny> _test)
         {
@@ -530,10 +529,10 @@ namespace Service.Tester
             stringBuilder.Append(_testType);
             stringBuilder.Append(ParameterOutputService.ParameterFileOutput(_test.Parameter));
             stringBuilder.Append(IntegrationOutputService.IntegrationFileOutput(_test.Integration));
-            byte highNode1 = GlobalVariableService.Schematic.Nodes.Where(t => t.Name == ((ITerminalHighAndLow)_test.Terminals[0]).HighTerminal).Select(t => t.Node).FirstOrDefault();
-            byte lowNode1 = GlobalVariableService.Schematic.Nodes.Where(t => t.Name == ((ITerminalHighAndLow)_test.Terminals[0]).LowTerminal).Select(t => t.Node).FirstOrDefault();
-            byte highNode2 = GlobalVariableService.Schematic.Nodes.Where(t => t.Name == ((ITerminalHighAndLow)_test.Terminals[1]).HighTerminal).Select(t => t.Node).FirstOrDefault();
-            byte lowNode2 = GlobalVariableService.Schematic.Nodes.Where(t => t.Name == ((ITerminalHighAndLow)_test.Terminals[1]).LowTerminal).Select(t => t.Node).FirstOrDefault();
+            byte highNode1 = GlobalVariableService.Schematic.Nodes.Where(t => t.Name == _test.Terminals[0].HighTerminal).Select(t => t.Node).FirstOrDefault();
+            byte lowNode1 = GlobalVariableService.Schematic.Nodes.Where(t => t.Name == _test.Terminals[0].LowTerminal).Select(t => t.Node).FirstOrDefault();
+            byte highNode2 = GlobalVariableService.Schematic.Nodes.Where(t => t.Name == _test.Terminals[1].HighTerminal).Select(t => t.Node).FirstOrDefault();
+            byte lowNode2 = GlobalVariableService.Schematic.Nodes.Where(t => t.Name == _test.Terminals[1].LowTerminal).Select(t => t.Node).FirstOrDefault();
             stringBuilder.Append($",{highNode1}");
             stringBuilder.Append($",{lowNode1}");
             stringBuilder.Append($",{highNode2}");

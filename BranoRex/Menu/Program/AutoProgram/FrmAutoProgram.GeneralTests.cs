@@ -53,7 +53,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                 // Only groups with at least two terminal nodes become windings, and only the first
                 // two nodes are used, so any extra nodes in a group are ignored. Grouping is by
                 // both Id and platform side, so one Id on two sides gives two windings.
-                var windingGroups = terminalsByWindingIdAndSide.Where(x => x.Nodes.Count > 1).Select(t => new WindingGrouped() { Id = t.Id, Node1 = ((WindingAndSide)t.Nodes[0]).Value, Node2 = ((WindingAndSide)t.Nodes[1]).Value, EnmPlatformSide = t.CoreSide }).ToList();
+                var windingGroups = terminalsByWindingIdAndSide.Where(x => x.Nodes.Count > 1).Select(t => new WindingGrouped() { Id = t.Id, Node1 = t.Nodes[0].Value, Node2 = t.Nodes[1].Value, EnmPlatformSide = t.CoreSide }).ToList();
                 var partName = XMLAutoProgram.PartName(SelectedPartType);
                 var testTypes = XMLAutoProgram.TestType(partName);
                 // Distinct means each test type is built once, even when the part definition lists

@@ -99,55 +99,55 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)1000000000000000000).ToString("0.####");
+                    var minusValue = "-" + (Value / 1000000000000000000).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)1000000000000000000).ToString("0.####");
+                else return (Value / 1000000000000000000).ToString("0.####");
             }
             else if (Unit == "P")
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)1000000000000000).ToString("0.####");
+                    var minusValue = "-" + (Value / 1000000000000000).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)1000000000000000).ToString("0.####");
+                else return (Value / 1000000000000000).ToString("0.####");
             }
             else if (Unit == "T")
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)1000000000000).ToString("0.####");
+                    var minusValue = "-" + (Value / 1000000000000).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)1000000000000).ToString("0.####");
+                else return (Value / 1000000000000).ToString("0.####");
             }
             else if (Unit == "G")
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)1000000000).ToString("0.####");
+                    var minusValue = "-" + (Value / 1000000000).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)1000000000).ToString("0.####");
+                else return (Value / 1000000000).ToString("0.####");
             }
             else if (Unit == "M")
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)1000000).ToString("0.####");
+                    var minusValue = "-" + (Value / 1000000).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)1000000).ToString("0.####");
+                else return (Value / 1000000).ToString("0.####");
             }
             else if (Unit == "k" || Unit == "K")
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)1000).ToString("0.####");
+                    var minusValue = "-" + (Value / 1000).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)1000).ToString("0.####");
+                else return (Value / 1000).ToString("0.####");
             }
             else if (Unit == "")
             {
@@ -155,64 +155,64 @@ namespace BranoRex.Menu.Program.AutoProgram
                 // same prefix.
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)1).ToString("0.####");
+                    var minusValue = "-" + (Value / 1).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)1).ToString("0.####");
+                else return (Value / 1).ToString("0.####");
             }
             else if (Unit == "m")
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)0.001).ToString("0.####");
+                    var minusValue = "-" + (Value / 0.001).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)0.001).ToString("0.####");
+                else return (Value / 0.001).ToString("0.####");
             }
             else if (Unit == "u")
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)0.000001).ToString("0.####");
+                    var minusValue = "-" + (Value / 0.000001).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)0.000001).ToString("0.####");
+                else return (Value / 0.000001).ToString("0.####");
             }
             else if (Unit == "n")
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)0.000000001).ToString("0.####");
+                    var minusValue = "-" + (Value / 0.000000001).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)0.000000001).ToString("0.####");
+                else return (Value / 0.000000001).ToString("0.####");
             }
             else if (Unit == "p")
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)0.000000000001).ToString("0.####");
+                    var minusValue = "-" + (Value / 0.000000000001).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)0.000000000001).ToString("0.####");
+                else return (Value / 0.000000000001).ToString("0.####");
             }
             else if (Unit == "f")
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)0.000000000000001).ToString("0.####");
+                    var minusValue = "-" + (Value / 0.000000000000001).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)0.000000000000001).ToString("0.####");
+                else return (Value / 0.000000000000001).ToString("0.####");
             }
             else if (Unit == "a")
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / (double)0.000000000000000001).ToString("0.####");
+                    var minusValue = "-" + (Value / 0.000000000000000001).ToString("0.####");
                     return minusValue;
                 }
-                else return (Value / (double)0.000000000000000001).ToString("0.####");
+                else return (Value / 0.000000000000000001).ToString("0.####");
             }
             // Only an unrecognised prefix reaches here, and the value is then shown as a grouped
             // whole number with its sign lost.

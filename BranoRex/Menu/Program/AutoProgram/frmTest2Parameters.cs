@@ -110,7 +110,7 @@ namespace BranoRex.Menu.Program.AutoProgram
 			// The first parameter is kept as voltage and the second as frequency, so both must
 			// exist.
 			Voltage = _test.Parameter.ParametersObjects[0].ParameterValue;
-			Frequency = (float)_test.Parameter.ParametersObjects[1].ParameterValue;
+			Frequency = _test.Parameter.ParametersObjects[1].ParameterValue;
 		}
 
 		#endregion ButtonHandlers
