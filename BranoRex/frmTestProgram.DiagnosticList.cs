@@ -108,7 +108,7 @@ namespace BranoRex
             {
                 if (GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber > (TestNum + 1))
                 {
-                    GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) - 1;
+                    GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber - 1;
                     GlobalVariableService.TestTakenListDiagErrorColorCode[i].FileOutput = String.Format("{0}, {1}, {2}", GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber,
                                                                                                                          GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor,
                                                                                                                          GlobalVariableService.TestTakenListDiagErrorColorCode[i].ErrorCode);

@@ -274,7 +274,7 @@ namespace BranoRex
                         // copy.
                         if (i >= TestNumber)
                         {
-                            GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber) + 1;
+                            GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber + 1;
                             var fileoutput1 = $"{GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListGenErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListGenErrorColorCode[i].ErrorCode}";
                             // FileOutput is rebuilt from the new number so that the saved text
                             // matches TestNumber. Without this line, the old number would still be
@@ -289,7 +289,7 @@ namespace BranoRex
                         // slot for the inserted test.
                         if (GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber >= TestNumber)
                         {
-                            GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber) + 1;
+                            GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber + 1;
                             var fileoutput1 = $"{GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListGenErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListGenErrorColorCode[i].ErrorCode}";
                             GlobalVariableService.TestTakenListGenErrorColorCode[i].FileOutput = fileoutput1;
                         }
@@ -303,7 +303,7 @@ namespace BranoRex
                 {
                     if (GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber >= TestNumber)
                     {
-                        GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) + 1;
+                        GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber + 1;
                         var fileoutput1 = $"{GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListAudErrorColorCode[i].ErrorCode}";
                         GlobalVariableService.TestTakenListAudErrorColorCode[i].FileOutput = fileoutput1;
                     }
@@ -313,7 +313,7 @@ namespace BranoRex
                 {
                     if (GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber >= TestNumber)
                     {
-                        GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) + 1;
+                        GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber + 1;
                         var fileoutput1 = $"{GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].ErrorCode}";
                         GlobalVariableService.TestTakenListDiagErrorColorCode[i].FileOutput = fileoutput1;
                     }
@@ -329,7 +329,7 @@ namespace BranoRex
                         // must already be sorted by TestNumber.
                         if (i >= TestNumber)
                         {
-                            GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) + 1;
+                            GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber + 1;
                             var fileoutput1 = $"{GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListAudErrorColorCode[i].ErrorCode}";
                             GlobalVariableService.TestTakenListAudErrorColorCode[i].FileOutput = fileoutput1;
                         }
@@ -338,7 +338,7 @@ namespace BranoRex
                     {
                         if (GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber >= TestNumber)
                         {
-                            GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) + 1;
+                            GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber + 1;
                             var fileoutput1 = $"{GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListAudErrorColorCode[i].ErrorCode}";
                             GlobalVariableService.TestTakenListAudErrorColorCode[i].FileOutput = fileoutput1;
                         }
@@ -351,7 +351,7 @@ namespace BranoRex
                 {
                     if (GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber >= TestNumber)
                     {
-                        GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) + 1;
+                        GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber + 1;
                         var fileoutput1 = $"{GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].ErrorCode}";
                         GlobalVariableService.TestTakenListDiagErrorColorCode[i].FileOutput = fileoutput1;
                     }
@@ -367,7 +367,7 @@ namespace BranoRex
                         // general entries come earlier in the numbering and are left unchanged.
                         if (i >= TestNumber)
                         {
-                            GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) + 1;
+                            GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber + 1;
                             var fileoutput1 = $"{GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].ErrorCode}";
                             GlobalVariableService.TestTakenListDiagErrorColorCode[i].FileOutput = fileoutput1;
                         }
@@ -376,7 +376,7 @@ namespace BranoRex
                     {
                         if (GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber >= TestNumber)
                         {
-                            GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) + 1;
+                            GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber + 1;
                             var fileoutput1 = $"{GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].ErrorCode}";
                             GlobalVariableService.TestTakenListDiagErrorColorCode[i].FileOutput = fileoutput1;
                         }

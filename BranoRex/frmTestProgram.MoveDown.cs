@@ -58,7 +58,7 @@ namespace BranoRex {
                                 // its new slot; for example, TestNumber 2 becomes 3 when the test
                                 // moves from index 1 to index 2.
                                 Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = 
-                                    Convert.ToInt32(Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber) + 1;
+                                    Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber + 1;
 
                                 // FileOutput is rebuilt as "number, colour, code" so the saved
                                 // line carries the new number rather than the old one.
@@ -97,7 +97,7 @@ namespace BranoRex {
                                 // Its number drops by one because its test has moved up into the
                                 // selected test's old slot.
                                 Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber =
-                                    Convert.ToInt32(Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber) - 1;
+                                    Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber - 1;
 
                                 string newFileOutput = $"{Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber}, " +
                                                        $"{Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].HexColor}, " +
@@ -164,7 +164,7 @@ namespace BranoRex {
                                     // into the selected test's slot, and no marking moves down
                                     // because the selected test has none.
                                     Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber =
-                                        Convert.ToInt32(Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber) - 1;
+                                        Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber - 1;
 
                                     string newFileOutput = $"{Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber}, " +
                                                            $"{Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].HexColor}, " +
@@ -231,7 +231,7 @@ namespace BranoRex {
                         for (int i = 0; i < Service.GlobalVariableService.TestTakenListAudErrorColorCode.Count; i++) {
                             if (i == FoundTestColorCodeIndex) {
                                 Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber =
-                                    Convert.ToInt32(Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) + 1;
+                                    Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber + 1;
 
                                 string newFileOutput = $"{Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber}, " +
                                                        $"{Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor}, " +
@@ -258,7 +258,7 @@ namespace BranoRex {
                             }
                             else if (i == FoundTestColorCodeIndex + 1 && Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber == TestNumber + 1) {
                                 Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber =
-                                    Convert.ToInt32(Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) - 1;
+                                    Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber - 1;
 
                                 string newFileOutput = $"{Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber}, " +
                                                        $"{Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor}, " +
@@ -313,7 +313,7 @@ namespace BranoRex {
                             for (int i = 0; i < Service.GlobalVariableService.TestTakenListAudErrorColorCode.Count; i++) {
                                 if (i == FoundTestColorCodeIndex) {
                                     Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber =
-                                        Convert.ToInt32(Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) - 1;
+                                        Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber - 1;
 
                                     string newFileOutput = $"{Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber}, " +
                                                            $"{Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor}, " +
@@ -379,7 +379,7 @@ namespace BranoRex {
                         for (int i = 0; i < Service.GlobalVariableService.TestTakenListDiagErrorColorCode.Count; i++) {
                             if (i == FoundTestColorCodeIndex) {
                                 Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber =
-                                    Convert.ToInt32(Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) + 1;
+                                    Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber + 1;
 
                                 string newFileOutput = $"{Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber}, " +
                                                        $"{Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor}, " +
@@ -406,7 +406,7 @@ namespace BranoRex {
                             }
                             else if (i == FoundTestColorCodeIndex + 1 && Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber == TestNumber + 1) {
                                 Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber =
-                                    Convert.ToInt32(Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) - 1;
+                                    Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber - 1;
 
                                 string newFileOutput = $"{Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber}, " +
                                                        $"{Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor}, " +
@@ -458,7 +458,7 @@ namespace BranoRex {
                             for (int i = 0; i < Service.GlobalVariableService.TestTakenListDiagErrorColorCode.Count; i++) {
                                 if (i == FoundTestColorCodeIndex) {
                                     Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber =
-                                        Convert.ToInt32(Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) - 1;
+                                        Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber - 1;
 
                                     string newFileOutput = $"{Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber}, " +
                                                            $"{Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor}, " +

@@ -60,7 +60,7 @@ namespace BranoRex
                                 // FileOutput is rebuilt right after the number changes, as
                                 // "number, colour, code", so the saved text matches the new
                                 // number.
-                                GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber) - 1;
+                                GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber - 1;
 
                                 string FileOutput = $"{GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListGenErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListGenErrorColorCode[i].ErrorCode}";
 
@@ -91,7 +91,7 @@ namespace BranoRex
                             }
                             else if (i == (index - 1) && GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber == TestNumber - 1)
                             {
-                                GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber) + 1;
+                                GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber + 1;
 
                                 string FileOutput = $"{GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListGenErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListGenErrorColorCode[i].ErrorCode}";
 
@@ -150,7 +150,7 @@ namespace BranoRex
                                 {
                                     // That note follows its test down one place, so its number
                                     // goes up by one.
-                                    GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber) + 1;
+                                    GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber + 1;
 
                                     string FileOutput = $"{GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListGenErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListGenErrorColorCode[i].ErrorCode}";
 
@@ -225,7 +225,7 @@ namespace BranoRex
                         {
                             if (i == index)
                             {
-                                GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) - 1;
+                                GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber - 1;
 
                                 string FileOutput = $"{GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListAudErrorColorCode[i].ErrorCode}";
 
@@ -249,7 +249,7 @@ namespace BranoRex
                             }
                             else if (i == (index - 1) && GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber == TestNumber - 1)
                             {
-                                GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) + 1;
+                                GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber + 1;
 
                                 string FileOutput = $"{GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListAudErrorColorCode[i].ErrorCode}";
 
@@ -303,7 +303,7 @@ namespace BranoRex
                                 {
                                     // The note on the audit test above moves down with its test,
                                     // so its number gains one.
-                                    GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) + 1;
+                                    GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber + 1;
 
                                     string FileOutput = $"{GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListAudErrorColorCode[i].ErrorCode}";
 
@@ -376,7 +376,7 @@ namespace BranoRex
                         {
                             if (i == index)
                             {
-                                GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) - 1;
+                                GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber - 1;
 
                                 string FileOutput = $"{GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].ErrorCode}";
 
@@ -401,7 +401,7 @@ namespace BranoRex
                             }
                             else if (i == (index - 1) && GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber == TestNumber - 1)
                             {
-                                GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) + 1;
+                                GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber + 1;
 
                                 string FileOutput = $"{GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].ErrorCode}";
 
@@ -456,7 +456,7 @@ namespace BranoRex
                                 {
                                     // The note on the diagnostic test above moves down with its
                                     // test, so its number gains one.
-                                    GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) + 1;
+                                    GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber + 1;
 
                                     string FileOutput = $"{GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor}, {GlobalVariableService.TestTakenListDiagErrorColorCode[i].ErrorCode}";
 

@@ -19,7 +19,7 @@ public partial class frmTestProgram : Form
             // Every Audit entry moves up by one, whatever its number. All Audit and Diagnostic
             // numbers sit after the General ones, so one more General test pushes each of them up.
             Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber =
-                Convert.ToInt32(Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) + 1;
+                Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber + 1;
             // FileOutput is rebuilt from the new number, since the saved line carries the number
             // too, e.g. "6, <color>, <code>".
             var fileOutput = string.Format("{0}, {1}, {2}",
@@ -33,7 +33,7 @@ public partial class frmTestProgram : Form
         {
             // Diagnostic numbers sit after General ones as well, so they shift by the same amount.
             Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber =
-                Convert.ToInt32(Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) + 1;
+                Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber + 1;
             var fileOutput = string.Format("{0}, {1}, {2}",
                 Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber,
                 Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor,
@@ -54,7 +54,7 @@ public partial class frmTestProgram : Form
             // Only Diagnostic entries move here. General and Audit numbers all sit below the
             // Diagnostic range.
             Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber =
-                Convert.ToInt32(Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) + 1;
+                Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber + 1;
             var fileOutput = string.Format("{0}, {1}, {2}",
                 Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber,
                 Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor,
@@ -342,7 +342,7 @@ public partial class frmTestProgram : Form
             if (Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber > TestNum + 1)
             {
                 Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber =
-                    Convert.ToInt32(Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber) - 1;
+                    Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber - 1;
                 var fileOutput = string.Format("{0}, {1}, {2}",
                     Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber,
                     Service.GlobalVariableService.TestTakenListGenErrorColorCode[i].HexColor,
@@ -357,7 +357,7 @@ public partial class frmTestProgram : Form
             if (Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber > TestNum + 1)
             {
                 Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber =
-                    Convert.ToInt32(Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) - 1;
+                    Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber - 1;
                 var fileOutput = string.Format("{0}, {1}, {2}",
                     Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber,
                     Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor,
@@ -372,7 +372,7 @@ public partial class frmTestProgram : Form
             if (Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber > TestNum + 1)
             {
                 Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber =
-                    Convert.ToInt32(Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) - 1;
+                    Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber - 1;
                 var fileOutput = string.Format("{0}, {1}, {2}",
                     Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber,
                     Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor,
@@ -671,7 +671,7 @@ public partial class frmTestProgram : Form
             if (Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber > TestNum + 1)
             {
                 Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber =
-                    Convert.ToInt32(Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) - 1;
+                    Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber - 1;
                 var fileOutput = string.Format("{0}, {1}, {2}",
                     Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber,
                     Service.GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor,
@@ -686,7 +686,7 @@ public partial class frmTestProgram : Form
             if (Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber > TestNum + 1)
             {
                 Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber =
-                    Convert.ToInt32(Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) - 1;
+                    Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber - 1;
                 Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].FileOutput = string.Format("{0}, {1}, {2}",
                     Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber,
                     Service.GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor,

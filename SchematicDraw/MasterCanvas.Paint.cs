@@ -49,7 +49,7 @@ namespace SchematicDraw
                 {
                     // FileOutput embeds the test number, so it is rebuilt right after the number
                     // changes to keep the two in step.
-                    GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber) - 1;
+                    GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber - 1;
                     string FileOutput = string.Format("{0}, {1}, {2}", GlobalVariableService.TestTakenListGenErrorColorCode[i].TestNumber, GlobalVariableService.TestTakenListGenErrorColorCode[i].HexColor, GlobalVariableService.TestTakenListGenErrorColorCode[i].ErrorCode);
                     GlobalVariableService.TestTakenListGenErrorColorCode[i].FileOutput = FileOutput;
                 }
@@ -59,7 +59,7 @@ namespace SchematicDraw
             {
                 if (GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber > TestNum + 1)
                 {
-                    GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) - 1;
+                    GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber - 1;
                     string FileOutput = string.Format("{0}, {1}, {2}", GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber, GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor, GlobalVariableService.TestTakenListAudErrorColorCode[i].ErrorCode);
                     GlobalVariableService.TestTakenListAudErrorColorCode[i].FileOutput = FileOutput;
                 }
@@ -69,7 +69,7 @@ namespace SchematicDraw
             {
                 if (GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber > TestNum + 1)
                 {
-                    GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) - 1;
+                    GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber - 1;
                     string FileOutput = string.Format("{0}, {1}, {2}", GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber, GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor, GlobalVariableService.TestTakenListDiagErrorColorCode[i].ErrorCode);
                     GlobalVariableService.TestTakenListDiagErrorColorCode[i].FileOutput = FileOutput;
                 }
@@ -106,7 +106,7 @@ namespace SchematicDraw
             {
                 if (GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber > TestNum + 1)
                 {
-                    GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber) - 1;
+                    GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber - 1;
                     string FileOutput = string.Format("{0}, {1}, {2}", GlobalVariableService.TestTakenListAudErrorColorCode[i].TestNumber, GlobalVariableService.TestTakenListAudErrorColorCode[i].HexColor, GlobalVariableService.TestTakenListAudErrorColorCode[i].ErrorCode);
                     GlobalVariableService.TestTakenListAudErrorColorCode[i].FileOutput = FileOutput;
                 }
@@ -116,7 +116,7 @@ namespace SchematicDraw
             {
                 if (GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber > TestNum + 1)
                 {
-                    GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) - 1;
+                    GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber - 1;
                     string FileOutput = string.Format("{0}, {1}, {2}", GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber, GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor, GlobalVariableService.TestTakenListDiagErrorColorCode[i].ErrorCode);
                     GlobalVariableService.TestTakenListDiagErrorColorCode[i].FileOutput = FileOutput;
                 }
@@ -152,7 +152,7 @@ namespace SchematicDraw
             {
                 if (GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber > TestNum + 1)
                 {
-                    GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = Convert.ToInt32(GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber) - 1;
+                    GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber = GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber - 1;
                     string FileOutput = string.Format("{0}, {1}, {2}", GlobalVariableService.TestTakenListDiagErrorColorCode[i].TestNumber, GlobalVariableService.TestTakenListDiagErrorColorCode[i].HexColor, GlobalVariableService.TestTakenListDiagErrorColorCode[i].ErrorCode);
                     GlobalVariableService.TestTakenListDiagErrorColorCode[i].FileOutput = FileOutput;
                 }

@@ -35,7 +35,7 @@ namespace Service
             TestAudit.EnmTestType = enmTestType;
             // The raw line is kept unchanged as the audit's file output, so the record can be
             // traced back to the exact program line even when parsing of later fields goes wrong.
-            TestAudit.FileOutput = TestLine.ToString();
+            TestAudit.FileOutput = TestLine;
             TestInstance TheTestInstance = new TestInstance();
             // The method is looked up by the enum member's name and called with no arguments; if
             // TestInstance has no public method of that exact name, Test is null rather than an

@@ -34,7 +34,7 @@ namespace Service
 			int testTypeIndex = (int)testType;
 			// FileOutput keeps the untouched input line, so the raw text is still available even
 			// if no group handles this type.
-			TestTakenDiagnostic testTakenDiagnostic = new TestTakenDiagnostic() { EnmTestType = testType, FileOutput = TestLine.ToString() };
+			TestTakenDiagnostic testTakenDiagnostic = new TestTakenDiagnostic() { EnmTestType = testType, FileOutput = TestLine };
 
 			TestInstance testInstance = new TestInstance();
 			// The reflection call looks for a parameterless public method on TestInstance whose

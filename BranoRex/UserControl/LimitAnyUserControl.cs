@@ -266,7 +266,7 @@ namespace BranoRex.UserControl
                 if (strUnitArray.Length < 2 && strUnitArray[0] == "")
                 {
                     sUnit = "";
-                    sValue = Convert.ToString(value);
+                    sValue = value;
                 }
                 else
                 {

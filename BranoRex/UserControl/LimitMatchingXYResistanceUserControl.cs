@@ -201,7 +201,7 @@ namespace BranoRex.UserControl
             if (Units.Length < 2 && Units[0] == "")
             {
                 CurrentUnitPrefix = "";
-                CurrentValue = Convert.ToString(value);
+                CurrentValue = value;
             }
             else
             {

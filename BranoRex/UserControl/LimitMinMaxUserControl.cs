@@ -589,7 +589,7 @@ namespace BranoRex.UserControl
             if (unitChoices.Length < 2 && unitChoices[0] == "")
             {
                 unit = "";
-                temp = Convert.ToString(value);
+                temp = value;
             }
             else
             {

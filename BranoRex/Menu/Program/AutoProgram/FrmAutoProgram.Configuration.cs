@@ -555,7 +555,7 @@ namespace BranoRex.Menu.Program.AutoProgram
         {
             // The port is opened per run and disposed at the end of the using block, so every
             // activity gets a fresh connection.
-            var port = new SerialPort(ComPort, Convert.ToInt32(9600), Parity.None, 8, StopBits.One)
+            var port = new SerialPort(ComPort, 9600, Parity.None, 8, StopBits.One)
             {
                 Handshake = Handshake.RequestToSend,
                 NewLine = "\n",
