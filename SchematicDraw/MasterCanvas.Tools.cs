@@ -830,9 +830,7 @@ namespace SchematicDraw
         {
             double width = from.X - to.X;
             double height = from.Y - to.Y;
-            double dist = Math.Sqrt(width * width + height * height);
-
-            return dist;
+            return Math.Sqrt(width * width + height * height);
         }
 
         /// <summary>
@@ -929,9 +927,7 @@ namespace SchematicDraw
             // is false.
             float dist = (float)(Math.Abs(temp) / Math.Sqrt(length));
 
-            var isSelected = dist < (Math.Abs(width) / 2f);
-
-            return isSelected;
+            return dist < (Math.Abs(width) / 2f);
         }
 
         /// <summary>

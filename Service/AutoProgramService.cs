@@ -1045,8 +1045,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string a = "-" + (Value / 1e18).ToString("0.####");
-                    return a;
+                    return "-" + (Value / 1e18).ToString("0.####");
                 }
                 else
                 {
@@ -1057,8 +1056,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string b = "-" + (Value / 1e15).ToString("0.####");
-                    return b;
+                    return "-" + (Value / 1e15).ToString("0.####");
                 }
                 else
                 {
@@ -1069,8 +1067,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string c = "-" + (Value / 1e12).ToString("0.####");
-                    return c;
+                    return "-" + (Value / 1e12).ToString("0.####");
                 }
                 else
                 {
@@ -1081,8 +1078,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string d = "-" + (Value / 1e9).ToString("0.####");
-                    return d;
+                    return "-" + (Value / 1e9).ToString("0.####");
                 }
                 else
                 {
@@ -1093,8 +1089,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string e = "-" + (Value / 1e6).ToString("0.####");
-                    return e;
+                    return "-" + (Value / 1e6).ToString("0.####");
                 }
                 else
                 {
@@ -1105,8 +1100,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string e = "-" + (Value / 1e3).ToString("0.####");
-                    return e;
+                    return "-" + (Value / 1e3).ToString("0.####");
                 }
                 else
                 {
@@ -1117,8 +1111,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string f = "-" + (Value / 1e0).ToString("0.####");
-                    return f;
+                    return "-" + (Value / 1e0).ToString("0.####");
                 }
                 else
                 {
@@ -1129,8 +1122,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string g = "-" + (Value / 1e-3).ToString("0.####");
-                    return g;
+                    return "-" + (Value / 1e-3).ToString("0.####");
                 }
                 else
                 {
@@ -1141,8 +1133,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string h = "-" + (Value / 1e-6).ToString("0.####");
-                    return h;
+                    return "-" + (Value / 1e-6).ToString("0.####");
                 }
                 else
                 {
@@ -1153,8 +1144,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string i = "-" + (Value / 1e-9).ToString("0.####");
-                    return i;
+                    return "-" + (Value / 1e-9).ToString("0.####");
                 }
                 else
                 {
@@ -1165,8 +1155,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string j = "-" + (Value / 1e-12).ToString("0.####");
-                    return j;
+                    return "-" + (Value / 1e-12).ToString("0.####");
                 }
                 else
                 {
@@ -1177,8 +1166,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string k = "-" + (Value / 1e-15).ToString("0.####");
-                    return k;
+                    return "-" + (Value / 1e-15).ToString("0.####");
                 }
                 else
                 {
@@ -1189,8 +1177,7 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
             {
                 if (MinusValue)
                 {
-                    string l = "-" + (Value / 1e-18).ToString("0.####");
-                    return l;
+                    return "-" + (Value / 1e-18).ToString("0.####");
                 }
                 else
                 {

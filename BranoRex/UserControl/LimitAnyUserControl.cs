@@ -461,8 +461,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value / 1000000000000000000).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value / 1000000000000000000).ToString("0.####");
                 }
                 else
                 {
@@ -473,8 +472,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value / 1000000000000000).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value / 1000000000000000).ToString("0.####");
                 }
                 else
                 {
@@ -485,8 +483,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value / 1000000000000).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value / 1000000000000).ToString("0.####");
                 }
                 else
                 {
@@ -497,8 +494,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value / 1000000000).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value / 1000000000).ToString("0.####");
                 }
                 else
                 {
@@ -509,8 +505,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value / 1000000).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value / 1000000).ToString("0.####");
                 }
                 else
                 {
@@ -521,8 +516,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value / 1000).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value / 1000).ToString("0.####");
                 }
                 else
                 {
@@ -533,8 +527,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value).ToString("0.####");
                 }
                 else
                 {
@@ -545,8 +538,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value / .001).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value / .001).ToString("0.####");
                 }
                 else
                 {
@@ -557,8 +549,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value / 0.000001).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value / 0.000001).ToString("0.####");
                 }
                 else
                 {
@@ -569,8 +560,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value / 0.000000001).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value / 0.000000001).ToString("0.####");
                 }
                 else
                 {
@@ -581,8 +571,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value / 0.000000000001).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value / 0.000000000001).ToString("0.####");
                 }
                 else
                 {
@@ -593,8 +582,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value / 0.000000000000001).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value / 0.000000000000001).ToString("0.####");
                 }
                 else
                 {
@@ -605,8 +593,7 @@ namespace BranoRex.UserControl
             {
                 if (bMinus)
                 {
-                    string sValue = "-" + (Value / 0.000000000000000001).ToString("0.####");
-                    return sValue;
+                    return "-" + (Value / 0.000000000000000001).ToString("0.####");
                 }
                 else
                 {

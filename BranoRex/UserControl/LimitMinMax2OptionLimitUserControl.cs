@@ -305,9 +305,7 @@ namespace BranoRex.UserControl
         /// </summary>
         public string GetOptionsValue(Label radioButtons)
         {
-            string  strUnit = radioButtons.Text;
-
-            return strUnit;
+            return radioButtons.Text;
         }
         public void EnableNominalLimits()
         {

@@ -371,8 +371,7 @@ namespace BranoRex.UserControl
         /// </summary>
         public string GetOptionsValue(Label lblOption)
         {
-            string lblText = lblOption.Text;
-            return lblText;
+            return lblOption.Text;
         }
 
         /// <summary>
@@ -788,8 +787,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + (Value / 1000000000000000000).ToString("0.####");
-                    return temp;
+                    return "-" + (Value / 1000000000000000000).ToString("0.####");
                 }
                 else
                 {
@@ -800,8 +798,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + (Value / 1000000000000000).ToString("0.####");
-                    return temp;
+                    return "-" + (Value / 1000000000000000).ToString("0.####");
                 }
                 else
                 {
@@ -812,8 +809,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + (Value / 1000000000000).ToString("0.####");
-                    return temp;
+                    return "-" + (Value / 1000000000000).ToString("0.####");
                 }
                 else
                 {
@@ -824,8 +820,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + (Value / 1000000000).ToString("0.####");
-                    return temp;
+                    return "-" + (Value / 1000000000).ToString("0.####");
                 }
                 else
                 {
@@ -836,8 +831,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + (Value / 1000000).ToString("0.####");
-                    return temp;
+                    return "-" + (Value / 1000000).ToString("0.####");
                 }
                 else
                 {
@@ -848,8 +842,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + (Value / 1000).ToString("0.####");
-                    return temp;
+                    return "-" + (Value / 1000).ToString("0.####");
                 }
                 else
                 {
@@ -860,8 +853,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + Value.ToString("0.####");
-                    return temp;
+                    return "-" + Value.ToString("0.####");
                 }
                 else
                 {
@@ -872,8 +864,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + (Value / 0.001).ToString("0.####");
-                    return temp;
+                    return "-" + (Value / 0.001).ToString("0.####");
                 }
                 else
                 {
@@ -884,8 +875,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + (Value / 0.000001).ToString("0.####");
-                    return temp;
+                    return "-" + (Value / 0.000001).ToString("0.####");
                 }
                 else
                 {
@@ -896,8 +886,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + (Value / 0.000000001).ToString("0.####");
-                    return temp;
+                    return "-" + (Value / 0.000000001).ToString("0.####");
                 }
                 else
                 {
@@ -908,8 +897,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + (Value / 0.000000000001).ToString("0.####");
-                    return temp;
+                    return "-" + (Value / 0.000000000001).ToString("0.####");
                 }
                 else
                 {
@@ -920,8 +908,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + (Value / 0.000000000000001).ToString("0.####");
-                    return temp;
+                    return "-" + (Value / 0.000000000000001).ToString("0.####");
                 }
                 else
                 {
@@ -932,8 +919,7 @@ namespace BranoRex.UserControl
             {
                 if (blmesure == true)
                 {
-                    string temp = "-" + (Value / 0.000000000000000001).ToString("0.####");
-                    return temp;
+                    return "-" + (Value / 0.000000000000000001).ToString("0.####");
                 }
                 else
                 {

@@ -70,8 +70,7 @@ namespace BranoRex.UserControl
 
         public string GetOptionsValue(Label lblOption)
         {
-            string option = lblOption.Text;
-            return option;
+            return lblOption.Text;
         }
 
         public IReferenceImpedance GetReferenceImpendance()

@@ -14,15 +14,13 @@ namespace Service.TestOuput
 		{
 			// Only the first character of the integration value's string form is written. An empty
 			// string makes Substring throw.
-			string outputInstructions = ", " + integration.IntegrationValue.ToString().Substring(0, 1);
-			return (outputInstructions);
+			return ", " + integration.IntegrationValue.ToString().Substring(0, 1);
 		}
 
 		//Function for UIMessageUpdate
 		public static string IntegrationUIOutput(IIntegration integration)
 		{
-			string result = $"{Environment.NewLine}\tIntegration: " + integration.IntegrationValue;
-			return result;
+			return $"{Environment.NewLine}\tIntegration: " + integration.IntegrationValue;
 		}
 	}
 }

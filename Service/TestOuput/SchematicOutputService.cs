@@ -31,8 +31,7 @@ namespace Service.TestOuput
                 sb.Append($", {tp.WindingList[0].Value} {tp.WindingList[1].Value}");
             }
             Console.WriteLine(sb.ToString());
-            string serviceFile = (sb.ToString());
-            return serviceFile;
+            return sb.ToString();
         }
     }
 }

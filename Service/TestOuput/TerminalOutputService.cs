@@ -15,16 +15,12 @@ namespace Service.TestOuput
     {
         public static string ITerminalHighAndLowFileOutput(ITerminalHighAndLow terminalHighAndLow)
         {
-            var s = ", " + terminalHighAndLow.HighTerminal + ", " + terminalHighAndLow.LowTerminal;
-
-            return s;
+            return ", " + terminalHighAndLow.HighTerminal + ", " + terminalHighAndLow.LowTerminal;
         }
 
         public static string ITerminalHighAndLowWithCommonFileOutput(ITerminalHighAndLowWithCommon terminalHighAndLowWithCommon)
         {
-            var s = $", {terminalHighAndLowWithCommon.HighTerminal}, {terminalHighAndLowWithCommon.LowTerminal}, {terminalHighAndLowWithCommon.CommonTerminal}";
-
-            return s;
+            return $", {terminalHighAndLowWithCommon.HighTerminal}, {terminalHighAndLowWithCommon.LowTerminal}, {terminalHighAndLowWithCommon.CommonTerminal}";
         }
 
         public static string ITerminalHighAndLowFileOutput(List<ITerminalHighAndLow> terminalHighAndLows)

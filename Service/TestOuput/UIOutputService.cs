@@ -33,8 +33,7 @@ public class UIOutputService
         int pos = Array.IndexOf(testHeader.ToCharArray(), ' ');
         // The range runs from just after the space to the end. Example: "Foo " (trailing space
         // only) gives an empty header.
-        string removed = testHeader[(pos + 1)..];
-        return removed;
+        return testHeader[(pos + 1)..];
     }
 
     /* 1. Integration + Terminal(High And Low) + Extra */

@@ -2565,8 +2565,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e18).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1e18).ToString("G15");
                 }
                 else
                 {
@@ -2577,8 +2576,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e15).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1e15).ToString("G15");
                 }
                 else
                 {
@@ -2589,8 +2587,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e12).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1e12).ToString("G15");
                 }
                 else
                 {
@@ -2602,8 +2599,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e9).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1e9).ToString("G15");
                 }
                 else
                 {
@@ -2614,8 +2610,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e6).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1e6).ToString("G15");
                 }
                 else
                 {
@@ -2627,8 +2622,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e3).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1e3).ToString("G15");
                 }
                 else
                 {
@@ -2641,8 +2635,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1.0).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1.0).ToString("G15");
                 }
                 else
                 {
@@ -2654,8 +2647,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e-3).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1e-3).ToString("G15");
                 }
                 else
                 {
@@ -2667,8 +2659,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e-6).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1e-6).ToString("G15");
                 }
                 else
                 {
@@ -2680,8 +2671,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e-9).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1e-9).ToString("G15");
                 }
                 else
                 {
@@ -2693,8 +2683,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e-12).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1e-12).ToString("G15");
                 }
                 else
                 {
@@ -2705,8 +2694,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e-15).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1e-15).ToString("G15");
                 }
                 else
                 {
@@ -2718,8 +2706,7 @@ namespace Service.TestType
             {
                 if (isNegative)
                 {
-                    string value = ("-" + (Value / 1e-18).ToString("G15"));
-                    return (value);
+                    return "-" + (Value / 1e-18).ToString("G15");
                 }
                 else
                 {

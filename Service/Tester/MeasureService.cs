@@ -229,8 +229,7 @@ namespace Service.Tester
                     }
                 }
             }
-            string result = stringBuilder.ToString().Replace(", ", ",");
-            return result;
+            return stringBuilder.ToString().Replace(", ", ",");
         }
         /// <summary>
         /// Sends only the type, the integration and the two nodes. For example, "R" plus
@@ -367,8 +366,7 @@ namespace Service.Tester
                     }
                 }
             }
-            string result = stringBuilder.ToString().Replace(", ", ",");
-            return result;
+            return stringBuilder.ToString().Replace(", ", ",");
         }
         /// <summary>
         /// Same layout as GT10. Only the limit type of the test differs, and the limit does not go
@@ -396,8 +394,7 @@ namespace Service.Tester
                     }
                 }
             }
-            string result = stringBuilder.ToString().Replace(", ", ",");
-            return result;
+            return stringBuilder.ToString().Replace(", ", ",");
         }
         /// <summary>
         /// The three terminal pairs are sent in order, primary before secondary, and their order in
@@ -606,8 +603,7 @@ namespace Service.Tester
             // The compensation is appended after all the node fields, and GT19 is the only builder
             // that sends it.
             stringBuilder.Append(CompensationOutputService.CompensationAnyFileOutput(_test.Compensation));
-            string result = stringBuilder.ToString().Replace(", ", ",");
-            return result;
+            return stringBuilder.ToString().Replace(", ", ",");
         }
         /// <summary>
         /// The measurement prefix is sent as is, without the "M" to "R" mapping used in GT14.
@@ -654,8 +650,7 @@ namespace Service.Tester
                     }
                 }
             }
-            string result = stringBuilder.ToString().Replace(", ", ",");
-            return result;
+            return stringBuilder.ToString().Replace(", ", ",");
         }
         /// <summary>
         /// Type, parameter text, integration and the two nodes, with no second argument.

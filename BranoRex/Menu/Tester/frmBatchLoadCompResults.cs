@@ -503,8 +503,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var exaText = "-" + (num / 1e18).ToString("0.####");
-                    return exaText;
+                    return "-" + (num / 1e18).ToString("0.####");
                 }
                 else
                     return (num / 1e18).ToString("0.####");
@@ -513,8 +512,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var petaText = "-" + (num / 1e15).ToString("0.####");
-                    return petaText;
+                    return "-" + (num / 1e15).ToString("0.####");
                 }
                 else
                     return (num / 1e15).ToString("0.####");
@@ -523,8 +521,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var teraText = "-" + (num / 1e12).ToString("0.####");
-                    return teraText;
+                    return "-" + (num / 1e12).ToString("0.####");
                 }
                 else
                     return (num / 1e12).ToString("0.####");
@@ -533,8 +530,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var gigaText = "-" + (num / 1e9).ToString("0.####");
-                    return gigaText;
+                    return "-" + (num / 1e9).ToString("0.####");
                 }
                 else
                     return (num / 1e9).ToString("0.####");
@@ -544,8 +540,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var megaText = "-" + (num / 1e6).ToString("0.####");
-                    return megaText;
+                    return "-" + (num / 1e6).ToString("0.####");
                 }
                 else
                     return (num / 1e6).ToString("0.####");
@@ -554,8 +549,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var kiloText = "-" + (num / 1000d).ToString("0.####");
-                    return kiloText;
+                    return "-" + (num / 1000d).ToString("0.####");
                 }
                 else
                     return (num / 1000d).ToString("0.####");
@@ -565,8 +559,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var text = "-" + num.ToString("0.####");
-                    return text;
+                    return "-" + num.ToString("0.####");
                 }
                 else
                     return num.ToString("0.####");
@@ -576,8 +569,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var text = "-" + num.ToString("0.####");
-                    return text;
+                    return "-" + num.ToString("0.####");
                 }
                 else
                     return num.ToString("0.####");
@@ -587,8 +579,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var text = "-" + num.ToString("0.####");
-                    return text;
+                    return "-" + num.ToString("0.####");
                 }
                 else
                     return num.ToString("0.####");
@@ -598,8 +589,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var milliText = "-" + (num / 1e-3).ToString("0.####");
-                    return milliText;
+                    return "-" + (num / 1e-3).ToString("0.####");
                 }
                 else
                     return (num / 1e-3).ToString("0.####");
@@ -609,8 +599,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var microText = "-" + (num / 1e-6).ToString("0.####");
-                    return microText;
+                    return "-" + (num / 1e-6).ToString("0.####");
                 }
                 else
                     return (num / 1e-6).ToString("0.####");
@@ -620,8 +609,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var nanoText = "-" + (num / 1e-9).ToString("0.####");
-                    return nanoText;
+                    return "-" + (num / 1e-9).ToString("0.####");
                 }
                 else
                     return (num / 1e-9).ToString("0.####");
@@ -631,8 +619,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var picoText = "-" + (num / 1e-12).ToString("0.####");
-                    return picoText;
+                    return "-" + (num / 1e-12).ToString("0.####");
                 }
                 else
                     return (num / 1e-12).ToString("0.####");
@@ -642,8 +629,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var femtoText = "-" + (num / 1e-15).ToString("0.####");
-                    return femtoText;
+                    return "-" + (num / 1e-15).ToString("0.####");
                 }
                 else
                     return (num / 1e-15).ToString("0.####");
@@ -653,8 +639,7 @@ namespace BranoRex.Menu.Tester
             {
                 if (isnum)
                 {
-                    var attoText = "-" + (num / 1e-18).ToString("0.####");
-                    return attoText;
+                    return "-" + (num / 1e-18).ToString("0.####");
                 }
                 else
                     return (num / 1e-18).ToString("0.####");

@@ -546,9 +546,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             // Index is used one-based for every value except 1; only then does the position come
             // from the part-type name, otherwise the result is Index + 1. Example: Index 3 gives
             // 4, Index 1 gives whatever GetIndex returns for the shown item text.
-            var ret = Index != 1 ? Index + 1 : indexA;
-
-            return ret;
+            return Index != 1 ? Index + 1 : indexA;
         }
 
         private void BackgroundWorker1_DoWork(object sender, DoWorkEventArgs e)

@@ -99,8 +99,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 1000000000000000000).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 1000000000000000000).ToString("0.####");
                 }
                 else return (Value / 1000000000000000000).ToString("0.####");
             }
@@ -108,8 +107,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 1000000000000000).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 1000000000000000).ToString("0.####");
                 }
                 else return (Value / 1000000000000000).ToString("0.####");
             }
@@ -117,8 +115,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 1000000000000).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 1000000000000).ToString("0.####");
                 }
                 else return (Value / 1000000000000).ToString("0.####");
             }
@@ -126,8 +123,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 1000000000).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 1000000000).ToString("0.####");
                 }
                 else return (Value / 1000000000).ToString("0.####");
             }
@@ -135,8 +131,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 1000000).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 1000000).ToString("0.####");
                 }
                 else return (Value / 1000000).ToString("0.####");
             }
@@ -144,8 +139,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 1000).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 1000).ToString("0.####");
                 }
                 else return (Value / 1000).ToString("0.####");
             }
@@ -155,8 +149,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                 // same prefix.
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 1).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 1).ToString("0.####");
                 }
                 else return (Value / 1).ToString("0.####");
             }
@@ -164,8 +157,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 0.001).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 0.001).ToString("0.####");
                 }
                 else return (Value / 0.001).ToString("0.####");
             }
@@ -173,8 +165,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 0.000001).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 0.000001).ToString("0.####");
                 }
                 else return (Value / 0.000001).ToString("0.####");
             }
@@ -182,8 +173,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 0.000000001).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 0.000000001).ToString("0.####");
                 }
                 else return (Value / 0.000000001).ToString("0.####");
             }
@@ -191,8 +181,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 0.000000000001).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 0.000000000001).ToString("0.####");
                 }
                 else return (Value / 0.000000000001).ToString("0.####");
             }
@@ -200,8 +189,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 0.000000000000001).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 0.000000000000001).ToString("0.####");
                 }
                 else return (Value / 0.000000000000001).ToString("0.####");
             }
@@ -209,8 +197,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             {
                 if (minus)
                 {
-                    var minusValue = "-" + (Value / 0.000000000000000001).ToString("0.####");
-                    return minusValue;
+                    return "-" + (Value / 0.000000000000000001).ToString("0.####");
                 }
                 else return (Value / 0.000000000000000001).ToString("0.####");
             }
@@ -233,113 +220,97 @@ namespace BranoRex.Menu.Program.AutoProgram
                 // frequency unit, matching the two returned numbers.
                 Unit[0] = "mV";
                 Unit[1] = "MHz";
-                float[] VoltageAndFreq = new float[2] { 50f, 3f };
-                return VoltageAndFreq;
+                return new float[] { 50f, 3f };
             }
             else if (MeasureValue <= 0.000001)
             {
                 Unit[0] = "mV";
                 Unit[1] = "MHz";
-                float[] VoltageAndFreq = new float[2] { 150f, 1f };
-                return VoltageAndFreq;
+                return new float[] { 150f, 1f };
             }
             else if (MeasureValue <= 0.000003)
             {
                 Unit[0] = "mV";
                 Unit[1] = "MHz";
-                float[] VoltageAndFreq = new float[2] { 500f, 1f };
-                return VoltageAndFreq;
+                return new float[] { 500f, 1f };
             }
             else if (MeasureValue <= 0.00001)
             {
                 Unit[0] = "mV";
                 Unit[1] = "kHz";
-                float[] VoltageAndFreq = new float[2] { 500f, 300f };
-                return VoltageAndFreq;
+                return new float[] { 500f, 300f };
             }
             else if (MeasureValue <= 0.00003)
             {
                 Unit[0] = "mV";
                 Unit[1] = "kHz";
-                float[] VoltageAndFreq = new float[2] { 500f, 100f };
-                return VoltageAndFreq;
+                return new float[] { 500f, 100f };
             }
             else if (MeasureValue <= 0.0001)
             {
                 Unit[0] = "mV";
                 Unit[1] = "kHz";
-                float[] VoltageAndFreq = new float[2] { 500f, 30f };
-                return VoltageAndFreq;
+                return new float[] { 500f, 30f };
             }
             else if (MeasureValue <= 0.0003)
             {
                 Unit[0] = "mV";
                 Unit[1] = "kHz";
-                float[] VoltageAndFreq = new float[2] { 500f, 10f };
-                return VoltageAndFreq;
+                return new float[] { 500f, 10f };
             }
             else if (MeasureValue <= 0.001)
             {
                 Unit[0] = "mV";
                 Unit[1] = "kHz";
-                float[] VoltageAndFreq = new float[2] { 500f, 3f };
-                return VoltageAndFreq;
+                return new float[] { 500f, 3f };
             }
             else if (MeasureValue <= 0.003)
             {
                 Unit[0] = "mV";
                 Unit[1] = "kHz";
-                float[] VoltageAndFreq = new float[2] { 500f, 1f };
-                return VoltageAndFreq;
+                return new float[] { 500f, 1f };
             }
             else if (MeasureValue <= 0.01)
             {
                 Unit[0] = "mV";
                 Unit[1] = "Hz";
-                float[] VoltageAndFreq = new float[2] { 500f, 300f };
-                return VoltageAndFreq;
+                return new float[] { 500f, 300f };
             }
             else if (MeasureValue <= 0.03)
             {
                 Unit[0] = "mV";
                 Unit[1] = "Hz";
-                float[] VoltageAndFreq = new float[2] { 500f, 100f };
-                return VoltageAndFreq;
+                return new float[] { 500f, 100f };
             }
             else if (MeasureValue <= 0.1)
             {
                 Unit[0] = "V";
                 Unit[1] = "Hz";
-                float[] VoltageAndFreq = new float[2] { 1f, 50f };
-                return VoltageAndFreq;
+                return new float[] { 1f, 50f };
             }
             else if (MeasureValue <= 0.3)
             {
                 Unit[0] = "V";
                 Unit[1] = "Hz";
-                float[] VoltageAndFreq = new float[2] { 3f, 50f };
-                return VoltageAndFreq;
+                return new float[] { 3f, 50f };
             }
             else if (MeasureValue <= 1)
             {
                 Unit[0] = "V";
                 Unit[1] = "Hz";
-                float[] VoltageAndFreq = new float[2] { 3f, 50f };
-                return VoltageAndFreq;
+                return new float[] { 3f, 50f };
             }
             else if (MeasureValue <= 3)
             {
                 Unit[0] = "V";
                 Unit[1] = "Hz";
-                float[] VoltageAndFreq = new float[2] { 3f, 20f };
-                return VoltageAndFreq;
+                return new float[] { 3f, 20f };
             }
             else
             {
                 Unit[0] = "V";
                 Unit[1] = "Hz";
-                float[] VoltageAndFreq = new float[2] { 5f, 20f };
-                return VoltageAndFreq;
+                return new float[] { 5f, 20f };
             }
         }
 
