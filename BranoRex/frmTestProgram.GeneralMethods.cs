@@ -119,10 +119,10 @@ namespace BranoRex
             // listed in two groups always opens the earlier dialog. Each cast below throws
             // InvalidCastException when the test object lacks that group's interface, and nothing
             // in this method catches it.
-            if (TestTypesGroupings.Where(x => x.GroupType == 0).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT1).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
-                // Group 0 and groups 3, 23 and 24 cast to the same interface but open different
-                // dialogs. The group number decides the dialog, not the interface.
+                // GT1, GT4, GT24 and GT25 cast to the same interface but open different dialogs.
+                // The group decides the dialog, not the interface.
                 ITest<IIntegration,
                       IParameter,
                       ITerminalHighAndLow,
@@ -137,9 +137,9 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest1(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)1).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT2).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
-                // Group 1 accepts any limit kind. Group 9 uses the same interface shape but
+                // GT2 accepts any limit kind. GT10 uses the same interface shape but
                 // requires min/max limits.
                 ITestHiLoAvailUsed<IIntegration,
                                    IParameter,
@@ -155,7 +155,7 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest2(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)2).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT3).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestHiLoAvailUsedNoIntegration<IParameter,
                                                 ITerminalAvailableAndUsed,
@@ -170,7 +170,7 @@ namespace BranoRex
                 activeForm = new TestType.frmTest3(SelectedTab, enamTestType, typeObject);
 
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)3).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT4).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITest<IIntegration,
                       IParameter,
@@ -185,7 +185,7 @@ namespace BranoRex
                                            ICompensationAny>)aTest;
                 activeForm = new TestType.frmTest4(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)4).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT5).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestNoIntegrationWithCompensation<IParameter,
                                                         ITerminalHighAndLow,
@@ -198,7 +198,7 @@ namespace BranoRex
                                                                                                         ICompensationAny>)aTest;
                 activeForm = new TestType.frmTest5(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)5).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT6).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITest<IIntegration,
                      IParameter,
@@ -213,9 +213,9 @@ namespace BranoRex
                                           ICompensationAny>)aTest;
                 activeForm = new TestType.frmTest6(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)6).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT7).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
-                // Groups 6 and 7 differ only in the limit kind, XY resistance matching against
+                // GT7 and GT8 differ only in the limit kind, XY resistance matching against
                 // nominal ratio matching. The cast must match the group or it throws.
                 ITestWith2TerminalsXY<IIntegration,
                                       IParameter,
@@ -231,7 +231,7 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest7(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)7).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT8).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestWith2TerminalsXY<IIntegration,
                                       IParameter,
@@ -247,7 +247,7 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest8(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)8).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT9).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestHiLoAddCompensation<IIntegration,
                                         IParameter,
@@ -265,7 +265,7 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest9(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)9).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT10).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestHiLoAvailUsed<IIntegration,
                                    IParameter,
@@ -281,7 +281,7 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest10(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)10).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT11).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestHiLoAvailUsed<IIntegration,
                                    IParameter,
@@ -297,9 +297,9 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest11(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)11).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT12).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
-                // Groups 11 and 12 cast to the same polarity interface and differ only in the
+                // GT12 and GT13 cast to the same polarity interface and differ only in the
                 // dialog they open.
                 ITestWithPolarity<IIntegration,
                                   IParameter,
@@ -318,7 +318,7 @@ namespace BranoRex
                 activeForm = new TestType.frmTest12(SelectedTab, enamTestType, typeObject);
 
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)12).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT13).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestWithPolarity<IIntegration,
                                   IParameter,
@@ -336,7 +336,7 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest13(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)13).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT14).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestWithMeasurementAndPolarity<IIntegration,
                                                 IParameter,
@@ -357,7 +357,7 @@ namespace BranoRex
                 activeForm = new TestType.frmTest14(SelectedTab, enamTestType, typeObject);
 
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)14).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT15).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestWithManyTerminals<IIntegration,
                                        IParameter,
@@ -373,7 +373,7 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest15(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)15).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT16).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestWithManyTerminalsInputAndOutput<IIntegration,
                                                      IParameter,
@@ -390,7 +390,7 @@ namespace BranoRex
                 activeForm = new TestType.frmTest16(SelectedTab, enamTestType, typeObject);
 
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)16).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT17).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestWithReferenceImpedance<IIntegration,
                                             IParameter,
@@ -409,7 +409,7 @@ namespace BranoRex
                 activeForm = new TestType.frmTest17(SelectedTab, enamTestType, typeObject);
 
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)17).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT18).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestWith2Terminals<IIntegration,
                                     IParameter,
@@ -427,7 +427,7 @@ namespace BranoRex
                 activeForm = new TestType.frmTest18(SelectedTab, enamTestType, typeObject);
 
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)18).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT19).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITest2HiLoWithCompensation<IIntegration,
                                             IParameter,
@@ -444,7 +444,7 @@ namespace BranoRex
                 activeForm = new TestType.frmTest19(SelectedTab, enamTestType, typeObject);
 
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)19).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT20).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestWithFrequency<IIntegration,
                                    IParameter,
@@ -464,7 +464,7 @@ namespace BranoRex
                 activeForm = new TestType.frmTest20(SelectedTab, enamTestType, typeObject);
 
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)20).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT21).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestWithMeasurement<IIntegration,
                                      IParameter,
@@ -486,7 +486,7 @@ namespace BranoRex
                 activeForm = new TestType.frmTest21(SelectedTab, enamTestType, typeObject);
 
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)21).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT22).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITest<IIntegration,
                        IParameter,
@@ -502,7 +502,7 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest22(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)22).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT23).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestHiLoAvailUsed<IIntegration,
                                       IParameter,
@@ -518,7 +518,7 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest23(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)23).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT24).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITest<IIntegration,
                       IParameter,
@@ -534,7 +534,7 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest24(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)24).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT25).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITest<IIntegration,
                       IParameter,
@@ -550,23 +550,23 @@ namespace BranoRex
 
                 activeForm = new TestType.frmTest25(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)25).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT26).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 // The trim dialog is the only one built without SelectedTab.
                 ITestTrim typeObject = (ITestTrim)aTest;
                 activeForm = new TestType.frmTrim(enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)26).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT27).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestRelay<IRelay> typeObject = (ITestRelay<IRelay>)aTest;
                 activeForm = new TestType.frmOut(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)27).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT28).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestWait<IWait> typeObject = (ITestWait<IWait>)aTest;
                 activeForm = new TestType.frmWait(SelectedTab, enamTestType, typeObject);
             }
-            else if (TestTypesGroupings.Where(x => x.GroupType == (EnumGroupType)28).ToList().Exists(x => x.EnmTestType == testTypeIndex))
+            else if (TestTypesGroupings.Where(x => x.GroupType == EnumGroupType.GT29).ToList().Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITestWithManyTerminals<IIntegration,
                                        IParameter,

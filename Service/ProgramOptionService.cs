@@ -31,19 +31,19 @@ namespace Service
 
             // Kelvin pre-check values 0, 1 and 2 map to '0', 'D' and 'F'; any other value appends
             // nothing and shortens the header.
-            switch ((int)headerOption.KelvinPreCheckUp)
+            switch (headerOption.KelvinPreCheckUp)
             {
-                case 0:
+                case EnumKelvinPreCheckUp.Off:
                     {
                         result.Append('0');
                         break;
                     }
-                case 1:
+                case EnumKelvinPreCheckUp.IgnoreOpen:
                     {
                         result.Append('D');
                         break;
                     }
-                case 2:
+                case EnumKelvinPreCheckUp.All:
                     {
                         result.Append('F');
                         break;

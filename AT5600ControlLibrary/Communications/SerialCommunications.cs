@@ -75,7 +75,7 @@ public sealed class SerialCommunications : IATConnection
             try
             {
                 if (value == Timeout.InfiniteTimeSpan)
-                    _port.WriteTimeout = -1;
+                    _port.WriteTimeout = SerialPort.InfiniteTimeout;
                 else
                     _port.WriteTimeout = (int)(value.TotalMilliseconds + 0.5);
             }
@@ -98,7 +98,7 @@ public sealed class SerialCommunications : IATConnection
             try
             {
                 if (value == Timeout.InfiniteTimeSpan)
-                    _port.ReadTimeout = -1;
+                    _port.ReadTimeout = SerialPort.InfiniteTimeout;
                 else
                     _port.ReadTimeout = (int)(value.TotalMilliseconds + 0.5);
             }

@@ -180,7 +180,7 @@ namespace BranoRex.Menu.Program
         private void ValidNumberOfParts_KeyPress(object sender, KeyPressEventArgs e)
         {
             //  Number only
-            if (!Char.IsDigit(e.KeyChar) && e.KeyChar != 8)
+            if (!Char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back)
             {
                 e.Handled = true;
             }

@@ -410,8 +410,7 @@ namespace BranoRex.Menu.Tester
             if (strRes.Contains("A_NO_PROG_E"))
                 throw new Exception(Resources.NoProgram);
             var output = string.Empty;
-            // -1 is SerialPort.InfiniteTimeout, so writes wait for the port with no time limit.
-            serialPort.WriteTimeout = -1;
+            serialPort.WriteTimeout = SerialPort.InfiniteTimeout;
             if (!serialPort.IsOpen)
             {
                 // The duration query needs an open port, so the port is opened again if it is

@@ -128,7 +128,7 @@ namespace BranoRex.Menu.Tester
 
                 //Step 1 : To achieved RD_PROG_DUR_USR response
                 //Step 2 : We need to split the durations into a time string array.
-                port.WriteTimeout = -1;
+                port.WriteTimeout = System.IO.Ports.SerialPort.InfiniteTimeout;
                 // Open throws on a port that is already open, hence the check.
                 if (!port.IsOpen)
                 {
