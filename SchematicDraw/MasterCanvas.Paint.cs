@@ -627,7 +627,7 @@ namespace SchematicDraw
                 int LeftCricleX;
                 int RightCricleX;
                 int WindingGapHeight;
-                int LeftDotSignRightEdge;
+                int windingPitch;
 
                 WindingGapHeight = (int)(WindingHeight * WindingGap);
                 LeftWindY = (int)(WindingHeight * WindingGap);
@@ -636,8 +636,8 @@ namespace SchematicDraw
                 RightWindStartX = WindingRightXoffset();
                 // Each winding takes WindingHeight * (1 + WindingGap) vertically, and the first
                 // starts one gap, WindingHeight * WindingGap, below the top.
-                LeftDotSignRightEdge = (int)(WindingHeight * (1 + WindingGap));
-                _iHeight = LeftDotSignRightEdge - WindingGapHeight;
+                windingPitch = (int)(WindingHeight * (1 + WindingGap));
+                _iHeight = windingPitch - WindingGapHeight;
                 _iWidth = RightWindStartX - LeftWindStartX;
                 LeftCricleX = (int)(LeftWindStartX - .7 * WindingHeight);
                 RightCricleX = (int)(RightWindStartX - .7 * WindingHeight);
@@ -653,7 +653,7 @@ namespace SchematicDraw
                 {
                     DrawWindingTurns(g, pen, LeftWindStartX, LeftWindY, CoreSide.Left);
                     _irPartSelectionBoxes.Add(LeftWind.PartNumber, new Rectangle(LeftCricleX, LeftWindY, WindingHeight, WindingHeight));
-                    LeftWindY += LeftDotSignRightEdge;
+                    LeftWindY += windingPitch;
                 }
                 int LCount;
                 if (DrawLeftDummyWinding)
@@ -673,7 +673,7 @@ namespace SchematicDraw
                 {
                     DrawWindingTurns(g, pen, RightWindStartX, RightWindY, CoreSide.Right);
                     _irPartSelectionBoxes.Add(RightWind.PartNumber, new Rectangle(RightCricleX, RightWindY, WindingHeight, WindingHeight));
-                    RightWindY += LeftDotSignRightEdge;
+                    RightWindY += windingPitch;
                 }
                 int RCount;
                 if (DrawRightDummyWinding)

@@ -314,9 +314,9 @@ namespace SchematicDraw
         }
 
 
-        public void DrawCore(Graphics g, Pen p, int LeftCoreCount, int RightCoreCount)
+        public void DrawCore(Graphics g, Pen p, int leftWindingRows, int rightWindingRows)
         {
-            int XLS, XRS, yvar;
+            int leftStackHeight, rightStackHeight, yvar;
             int connection_size = (int)(ConSize * WindingHeight);
             // The core height is set to the terminal diameter here; the selection code later uses
             // it to size core and screen boxes.
@@ -327,18 +327,18 @@ namespace SchematicDraw
             int WOX = (int)(WindingHeight * WindingGap);
             Rectangle SoldrTerm = new Rectangle(0, 0, (int)(ConSize * WindingHeight), (int)(ConSize * WindingHeight));
             screencount = Service.GlobalVariableService.Schematic.LeftScreens.Length > Service.GlobalVariableService.Schematic.RightScreens.Length ? Service.GlobalVariableService.Schematic.LeftScreens.Length : Service.GlobalVariableService.Schematic.RightScreens.Length;
-            int windingcount = LeftCoreCount > RightCoreCount ? LeftCoreCount : RightCoreCount;
+            int windingcount = leftWindingRows > rightWindingRows ? leftWindingRows : rightWindingRows;
 
             int vertspace = (int)(WindingHeight * (1f + WindingGap));
 
             // Height each side needs: its winding rows, two gaps per screen and one and a half
             // gaps per core. Example: WindingHeight 40, WindingGap 0.5, 3 windings, 1 screen and 1
             // core give 3*60 + 40 + 30 = 250.
-            XLS = windingcount * vertspace + (int)(WindingHeight * WindingGap * 2f) * screencount + (int)(WindingHeight * WindingGap * 1.5f) * Service.GlobalVariableService.Schematic.LeftCores.Length;
-            XRS = windingcount * vertspace + (int)(WindingHeight * WindingGap * 2f) * screencount + (int)(WindingHeight * WindingGap * 1.5f) * Service.GlobalVariableService.Schematic.RightCores.Length;
+            leftStackHeight = windingcount * vertspace + (int)(WindingHeight * WindingGap * 2f) * screencount + (int)(WindingHeight * WindingGap * 1.5f) * Service.GlobalVariableService.Schematic.LeftCores.Length;
+            rightStackHeight = windingcount * vertspace + (int)(WindingHeight * WindingGap * 2f) * screencount + (int)(WindingHeight * WindingGap * 1.5f) * Service.GlobalVariableService.Schematic.RightCores.Length;
 
             // The taller side sets the core length, so both core lines end at the same yvar.
-            YE = XLS > XRS ? XLS : XRS;
+            YE = leftStackHeight > rightStackHeight ? leftStackHeight : rightStackHeight;
 
             YS = WOX / 2;
             // With the example above, YS is 10 and yvar is 260.
@@ -417,7 +417,7 @@ namespace SchematicDraw
             }
         }
 
-        public void DrawScreens(Graphics g, Pen p, int LeftCoreCount, int RightCoreCount)
+        public void DrawScreens(Graphics g, Pen p, int leftWindingRows, int rightWindingRows)
         {
             int XL = WindingLeftXoffset();
             int XR = WindingRightXoffset();
@@ -429,11 +429,11 @@ namespace SchematicDraw
             int size = (int)(WindingHeight * ConSize);
             Rectangle R = new Rectangle(0, 0, size, size);
             SchematicScreen[] RightScreens = Service.GlobalVariableService.Schematic.RightScreens, LeftScreens = Service.GlobalVariableService.Schematic.LeftScreens;
-            // RSC counts LeftScreens and gates the left-hand drawing below; LSC counts
-            // RightScreens and gates the right-hand drawing.
-            int RSC = LeftScreens.Length, LSC = RightScreens.Length;
+            // leftScreenCount gates the left-hand drawing below and rightScreenCount the
+            // right-hand drawing.
+            int leftScreenCount = LeftScreens.Length, rightScreenCount = RightScreens.Length;
             int vertspace = (int)(WindingHeight * (1f + WindingGap));
-            int lefty = LeftCoreCount * vertspace, righty = RightCoreCount * vertspace;
+            int lefty = leftWindingRows * vertspace, righty = rightWindingRows * vertspace;
             int coreheight = lefty > righty ? lefty : righty;
             p.Width = PenWidth;
             // At most two screens per side are drawn. Screen i is offset i fifths of a winding
@@ -445,7 +445,7 @@ namespace SchematicDraw
                 XRW = XR - i * WindingHeight / 5;
                 YE = coreheight + size * 4 * i;
 
-                if (RSC >= i)
+                if (leftScreenCount >= i)
                 {
                     p.Color = ScreenDashColor;
                     p.DashPattern = new float[] {ScreenDashWidth, ScreenDashWidth};
@@ -467,7 +467,7 @@ namespace SchematicDraw
                                                           XLW - (XLS - size), size * 2));
                 }
 
-                if (LSC >= i)
+                if (rightScreenCount >= i)
                 {
                     p.Color = ScreenDashColor;
                     p.DashPattern = new float[] { ScreenDashWidth, ScreenDashWidth };
