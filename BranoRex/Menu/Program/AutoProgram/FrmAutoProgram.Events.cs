@@ -265,20 +265,17 @@ namespace BranoRex.Menu.Program.AutoProgram
                 {
                     txtMsg.Text = message;
                     flag = true;
-                    var leftWindings = AutoProgramService.GetTerminalWindings().Where(x => x.Value.Contains("SCRN") == false && x.Value.Contains("CORE") == false);
-                    var leftWindinings = leftWindings.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList();
-                    var rightWindinings = leftWindings.Where(x => x.EnmPlatformSide == EnumPlatformSide.R).ToList();
-                    var leftScreen = AutoProgramService.GetTerminalWindings().Where(x => x.Value.Contains("SCRN"));
-                    var leftScreens = leftScreen.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList();
-                    var right = AutoProgramService.GetTerminalWindings().Where(x => x.Value.Contains("CORE"));
-                    var leftCores = leftScreen.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList();
-                    var rightScreens = leftScreen.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList();
+                    var windings = AutoProgramService.GetTerminalWindings().Where(x => x.Value.Contains("SCRN") == false && x.Value.Contains("CORE") == false);
+                    var leftWindings = windings.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList();
+                    var rightWindings = windings.Where(x => x.EnmPlatformSide == EnumPlatformSide.R).ToList();
+                    var screens = AutoProgramService.GetTerminalWindings().Where(x => x.Value.Contains("SCRN"));
+                    var leftScreens = screens.Where(x => x.EnmPlatformSide == EnumPlatformSide.L).ToList();
 
 
                     // Needs exactly two left windings, two right windings and one left screen.
                     // lsILKHigh receives the four winding values, left before right, and lsILKLow
                     // receives the screen.
-                    if (leftWindinings.Count == 2 && rightWindinings.Count == 2 && leftScreens.Count == 1)
+                    if (leftWindings.Count == 2 && rightWindings.Count == 2 && leftScreens.Count == 1)
                     {
                         lsILKHigh = new List<string>();
                         lsILKLow = new List<string>();
@@ -286,15 +283,15 @@ namespace BranoRex.Menu.Program.AutoProgram
                         lsRight = new List<string>();
                         lsScreen = new List<string>();
                         // Pair up left windings
-                        for (int i = 0; i < leftWindinings.Count; i++)
+                        for (int i = 0; i < leftWindings.Count; i++)
                         {
-                            lsILKHigh.Add(leftWindinings[i].Value);
-                            lsLeft.Add(leftWindinings[i].Value);
+                            lsILKHigh.Add(leftWindings[i].Value);
+                            lsLeft.Add(leftWindings[i].Value);
                         }
-                        for (int i = 0; i < rightWindinings.Count; i++)
+                        for (int i = 0; i < rightWindings.Count; i++)
                         {
-                            lsILKHigh.Add(rightWindinings[i].Value);
-                            lsRight.Add(rightWindinings[i].Value);
+                            lsILKHigh.Add(rightWindings[i].Value);
+                            lsRight.Add(rightWindings[i].Value);
                         }
 
                         lsILKLow.Add(leftScreens[0].Value);
@@ -341,8 +338,8 @@ namespace BranoRex.Menu.Program.AutoProgram
                 var testType = method.Invoke(TI, null);
                 var testInstance = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)testType;
 
-                bool filterTypeToUseCT = XMLAutoProgram.UseCT(SelectedPartType);
-                if (filterTypeToUseCT)
+                bool useCT = XMLAutoProgram.UseCT(SelectedPartType);
+                if (useCT)
                 {
                     // Parameter indices depend on the test type. For HPDC, 0, 1 and 2 are filled
                     // here, while HPAC has Frequency at index 1, which shifts the others to 2 and
@@ -381,8 +378,8 @@ namespace BranoRex.Menu.Program.AutoProgram
                 var testType = method.Invoke(TI, null);
                 var testInstance = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)testType;
 
-                bool filterTypeToUseCT = XMLAutoProgram.UseCT(SelectedPartType);
-                if (filterTypeToUseCT)
+                bool useCT = XMLAutoProgram.UseCT(SelectedPartType);
+                if (useCT)
                 {
                     testInstance.Parameter.ParametersObjects[0].ParameterValue = 2;
                     testInstance.Parameter.ParametersObjects[0].Option.OptionValue = "kV";

@@ -432,25 +432,25 @@ namespace BranoRex.Menu.Program.AutoProgram
 
                             AutoProgramService.IR_Interwinding("General", terminals.Where(x => x.EnmPlatformSide == EnumPlatformSide.R).ToList(), windingDataTrans.Where(x => x.EnmPlatformSide == EnumPlatformSide.R).ToList(), sp);
 
-                            var isCrossCase = XMLAutoProgram.UseIRCrossCore(SelectedPartType);
-                            if (isCrossCase)
+                            var useIRCrossCore = XMLAutoProgram.UseIRCrossCore(SelectedPartType);
+                            if (useIRCrossCore)
                             {
                                 AutoProgramService.IR_CrossCore("General", terminals, windingDataTrans, sp);
                             }
                             break;
                         case EnumTestType.HPAC:
                         case EnumTestType.HPDC:
-                            var isACHCRNorCORE = XMLAutoProgram.UseHPxCSCRNorCORE(SelectedPartType);
+                            var useHPxCSCRNorCORE = XMLAutoProgram.UseHPxCSCRNorCORE(SelectedPartType);
                             // Both case labels land here. When templates for both AC and DC exist,
                             // only the AC variant is built. If both types appear in the part
                             // definition, this block runs once for each.
                             if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.HPAC))
                             {
-                                AutoProgramService.HPAC("General", terminals, windingDataTrans, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.HPAC).Test, EnumTestType.HPAC, SelectedPartType, isACHCRNorCORE);
+                                AutoProgramService.HPAC("General", terminals, windingDataTrans, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.HPAC).Test, EnumTestType.HPAC, SelectedPartType, useHPxCSCRNorCORE);
                             }
                             else if (_testTakenGeneral.Exists(x => x.EnmTestType == EnumTestType.HPDC))
                             {
-                                AutoProgramService.HPDC("General", terminals, windingDataTrans, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.HPDC).Test, EnumTestType.HPDC, SelectedPartType, isACHCRNorCORE);
+                                AutoProgramService.HPDC("General", terminals, windingDataTrans, _testTakenGeneral.First(x => x.EnmTestType == EnumTestType.HPDC).Test, EnumTestType.HPDC, SelectedPartType, useHPxCSCRNorCORE);
                             }
                             break;
                         case EnumTestType.MAGI:

@@ -29,7 +29,7 @@ namespace BranoRex.Menu.Program.AutoProgram
             string WholeMessage = string.Empty;
             int NumbersOfTestTaken = 0;
             var RunProgramDetailSet = new List<RunProgramDetail>();
-            var rtemp = GlobalVariableService.TestTakenListGeneral;
+            var generalTests = GlobalVariableService.TestTakenListGeneral;
             if (Confirmation == DialogResult.OK)
             {
                 // This loop always runs exactly once because of the unconditional break at its
@@ -38,7 +38,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                 {
                     var listerrorindex = new List<int>();
                     NumbersOfTestTaken++;
-                    var last = rtemp.Count;
+                    var last = generalTests.Count;
                     var s = Service.Tester.RunProgramService.RunBySerialPort(sp);
                     // The split uses the separator field of the form. Empty entries are dropped,
                     // so blank lines between tester replies do not become records.
@@ -53,7 +53,8 @@ namespace BranoRex.Menu.Program.AutoProgram
                         // line makes the indexing below throw.
                         var tmp = one.Split(',').ToArray();
                         // Field 2 is a 1-based test number and is stored 0-based. That 0-based
-                        // value later indexes rtemp, so it must be below rtemp.Count.
+                        // value later indexes generalTests, so it must be below
+                        // generalTests.Count.
                         RunProgramDetailSet.Add(new RunProgramDetail
                         {
                             Index = int.Parse(tmp[2]) - 1,
@@ -76,12 +77,12 @@ namespace BranoRex.Menu.Program.AutoProgram
                     var timesForaverage = NumbersOfTestTaken;
                     // first is captured before anything is changed. It bounds which groups are
                     // processed and is the divisor for the progress percentage.
-                    var first = rtemp.Count;
+                    var first = generalTests.Count;
                     var j = 0;
-                    var GTCow = new List<TestTakenGeneral>();
+                    var learnedTests = new List<TestTakenGeneral>();
                     // Results are grouped by index and test name. Each group keeps the record
                     // order in which the tester reported its results.
-                    var MyNewList = RunProgramDetailSet.GroupBy(x => new { x.Index, x.TestName })
+                    var resultGroups = RunProgramDetailSet.GroupBy(x => new { x.Index, x.TestName })
                         .Select(g => new { Index = g.Key.Index, TestName = g.Key.TestName, Result = g.ToList() })
                         .Select(x => new
                         {
@@ -89,14 +90,14 @@ namespace BranoRex.Menu.Program.AutoProgram
                             TestName = x.TestName,
                             ListOfMeasureValue = x.Result
                         }).ToList();
-                    var myaverge = 0f;
+                    var measuredValue = 0f;
                     // The groups are handled in order of first appearance, not by index. i counts
-                    // groups, while MyNewList[i].Index picks the test in rtemp.
-                    for (int i = 0; i < MyNewList.Count; i++)
+                    // groups, while resultGroups[i].Index picks the test in generalTests.
+                    for (int i = 0; i < resultGroups.Count; i++)
                     {
-                        var mytemp = MyNewList[i].ListOfMeasureValue;
+                        var mytemp = resultGroups[i].ListOfMeasureValue;
                         // With a single pass, timesForaverage is 1, so only the first result of
-                        // each group is read. myaverge is that measured value parsed as a number.
+                        // each group is read. measuredValue is that result parsed as a number.
                         for (int y = 0; y < timesForaverage; y++)
                         {
                             var nums = new List<double>();
@@ -104,7 +105,7 @@ namespace BranoRex.Menu.Program.AutoProgram
                             // as a number throws here.
                             double value = double.Parse(mytemp[y].Result);
                             nums.Add(value);
-                            myaverge = (float)nums[y];
+                            measuredValue = (float)nums[y];
                         }
 
                         var min = 0.0f;
@@ -113,38 +114,38 @@ namespace BranoRex.Menu.Program.AutoProgram
                         var maxt = string.Empty;
                         var mintu = string.Empty;
                         var maxtu = string.Empty;
-                        // Groups at a position of rtemp.Count or higher are skipped. They add
-                        // nothing to GTCow and do not advance the progress.
+                        // Groups at a position of generalTests.Count or higher are skipped. They
+                        // add nothing to learnedTests and do not advance the progress.
                         if (i < first)
                         {
-                            // gdd is the stored test that this result group belongs to, found by
-                            // the 0-based index from field 2.
-                            var gdd = rtemp[MyNewList[i].Index];
-                            // Only the test types listed below produce an entry in GTCow. A stored
-                            // test of any other type is not added, so it is absent from the list
-                            // written back at the end.
-                            switch (gdd.EnmTestType)
+                            // storedTest is the stored test that this result group belongs to,
+                            // found by the 0-based index from field 2.
+                            var storedTest = generalTests[resultGroups[i].Index];
+                            // Only the test types listed below produce an entry in learnedTests. A
+                            // stored test of any other type is not added, so it is absent from the
+                            // list written back at the end.
+                            switch (storedTest.EnmTestType)
                             {
                                 case EnumTestType.R:
                                     // The stored Test is cast to the interface shape of its type.
                                     // A test whose object does not have that shape throws an
                                     // InvalidCastException here.
-                                    var testInstruction = (ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)gdd.Test;
+                                    var testInstruction = (ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)storedTest.Test;
 
                                     // Above 0.0005 the test gets a min/max window around the
                                     // measured value. At or below it, only an upper bound is set,
                                     // so a near-zero reading does not produce a tiny or zero
                                     // minimum.
-                                    if (myaverge > 0.0005)
+                                    if (measuredValue > 0.0005)
                                     {
                                         // Each limit is formatted and then parsed back. The stored
                                         // number is therefore the rounded mantissa that
                                         // FormatNumber gives, and the unit prefix comes separately
                                         // from FormatUnit.
-                                        mint = FormatNumber(MinResult(myaverge));
-                                        maxt = FormatNumber(MaxResult(myaverge));
-                                        mintu = FormatUnit(MinResult(myaverge));
-                                        maxtu = FormatUnit(MaxResult(myaverge));
+                                        mint = FormatNumber(MinResult(measuredValue));
+                                        maxt = FormatNumber(MaxResult(measuredValue));
+                                        mintu = FormatUnit(MinResult(measuredValue));
+                                        maxtu = FormatUnit(MaxResult(measuredValue));
                                         // float.Parse uses the current culture. It must read the
                                         // decimal mark the same way FormatNumber writes it.
                                         min = (float.Parse(mint));
@@ -165,16 +166,16 @@ namespace BranoRex.Menu.Program.AutoProgram
                                         // Only Maximum and its unit are written on this path.
                                         // Minimum keeps its earlier value, and the "<" option
                                         // turns the test into an upper-bound check.
-                                        if (MaxResult(myaverge) > 0.0005)
+                                        if (MaxResult(measuredValue) > 0.0005)
                                         {
-                                            maxt = FormatNumber(MaxResult(myaverge));
-                                            maxtu = FormatUnit(MaxResult(myaverge));
+                                            maxt = FormatNumber(MaxResult(measuredValue));
+                                            maxtu = FormatUnit(MaxResult(measuredValue));
                                         }
                                         else
                                         {
-                                            // The number comes from MaxResult(myaverge), but the
-                                            // unit prefix is taken from FormatUnit(0.0005).
-                                            maxt =FormatNumber(MaxResult(myaverge));
+                                            // The number comes from MaxResult(measuredValue), but
+                                            // the unit prefix is taken from FormatUnit(0.0005).
+                                            maxt =FormatNumber(MaxResult(measuredValue));
                                             maxtu = FormatUnit(0.0005);
                                         }
                                         max = (float.Parse(maxt));
@@ -187,14 +188,14 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     // message.
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             // Error is set to false before each message is shown.
                                             // This is the same state used for the final
                                             // learning-finished message.
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.Failed + " " +
-                                                           gdd.EnmTestType.ToString() +
+                                                           storedTest.EnmTestType.ToString() +
                                                            Environment.NewLine;
                                             // The whole accumulated text is shown again each time,
                                             // so earlier failures stay visible. Wait() holds until
@@ -206,17 +207,17 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     }
                                     // The GT method picked for each type builds the entry that
                                     // replaces the old one. Each case calls its own GT variant.
-                                    GTCow.Add(TestTakenOutput.GT4(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT4(storedTest.EnmTestType,
                                         testInstruction));
                                     break;
                                 case EnumTestType.LS:
-                                    var testInstruction2 = (ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)gdd.Test;
+                                    var testInstruction2 = (ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)storedTest.Test;
                                     // Inductance has no low-value branch. A min/max window is
                                     // always set from the measured value, with "H" as the unit.
-                                    mint = FormatNumber(MinResult(myaverge));
-                                    maxt = FormatNumber(MaxResult(myaverge));
-                                    mintu = FormatUnit(MinResult(myaverge));
-                                    maxtu = FormatUnit(MaxResult(myaverge));
+                                    mint = FormatNumber(MinResult(measuredValue));
+                                    maxt = FormatNumber(MaxResult(measuredValue));
+                                    mintu = FormatUnit(MinResult(measuredValue));
+                                    maxtu = FormatUnit(MaxResult(measuredValue));
                                     min = (float.Parse(mint));
                                     max = (float.Parse(maxt));
                                     testInstruction2.Limit.Minimum = min;
@@ -227,56 +228,56 @@ namespace BranoRex.Menu.Program.AutoProgram
                                        maxtu + "H";
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.Failed + " " +
-                                                           gdd.EnmTestType.ToString() +
+                                                           storedTest.EnmTestType.ToString() +
                                                            Environment.NewLine;
                                             SetMessage(WholeMessage);
                                             Wait();
                                         }
                                     }
-                                    GTCow.Add(TestTakenOutput.GT1(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT1(storedTest.EnmTestType,
                                         testInstruction2));
                                     break;
                                 case EnumTestType.TR:
-                                    var testInstruction12 = (ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny>)gdd.Test;
+                                    var testInstruction12 = (ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny>)storedTest.Test;
                                     // The measured ratio becomes Primary against a fixed Secondary
                                     // of 1, with a 10% tolerance either way. For example, a
                                     // measured 2.5 gives 2.5:1 accepted from 2.25 to 2.75.
-                                    testInstruction12.Limit.Primary = myaverge;
+                                    testInstruction12.Limit.Primary = measuredValue;
                                     testInstruction12.Limit.Secondary = 1.0f;
                                     testInstruction12.Limit.NegativeErrorPercent = 10;
                                     testInstruction12.Limit.PositiveErrorPercent = 10;
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage =
-                                                $"{WholeMessage}{Resources.Failed} {gdd.EnmTestType}{Environment.NewLine}";
+                                                $"{WholeMessage}{Resources.Failed} {storedTest.EnmTestType}{Environment.NewLine}";
                                             SetMessage(WholeMessage);
                                             Wait();
                                         }
                                     }
 
-                                    GTCow.Add(TestTakenOutput.GT12(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT12(storedTest.EnmTestType,
                                         testInstruction12));
                                     break;
                                 case EnumTestType.IR:
-                                    var testInstruction13 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)gdd.Test;
+                                    var testInstruction13 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)storedTest.Test;
                                     // The first limit entry is set to half the measured value. For
                                     // example, a reading of 2 Ohm stores 1 Ohm. This case writes
                                     // LimitsObjects[0], so that entry must exist.
-                                    mint = FormatNumber(myaverge/2);
+                                    mint = FormatNumber(measuredValue/2);
                                     testInstruction13.Limit.LimitsObjects[0].LimitValue = float.Parse(mint);
-                                    mintu = FormatUnit(myaverge / 2);
+                                    mintu = FormatUnit(measuredValue / 2);
                                     testInstruction13.Limit.LimitsObjects[0].Option.OptionValue =
                                         mintu + "Ohm";
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             // A failure here is reported as a short circuit, not
@@ -291,19 +292,19 @@ namespace BranoRex.Menu.Program.AutoProgram
                                             Wait();
                                         }
                                     }
-                                    GTCow.Add(TestTakenOutput.GT2(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT2(storedTest.EnmTestType,
                                         testInstruction13));
                                     break;
                                 case EnumTestType.HPAC:
-                                    var testInstruction14 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)gdd.Test;
+                                    var testInstruction14 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)storedTest.Test;
                                     // The limit is twice the measured current, but never less than
                                     // 0.000001 A. For example, 0.002 A gives 0.004 A, while
                                     // 0.0000003 A gives the floor of 0.000001 A.
-                                    if (myaverge > 0.000001)
+                                    if (measuredValue > 0.000001)
                                     {
-                                        mint = FormatNumber(myaverge * 2);
+                                        mint = FormatNumber(measuredValue * 2);
                                         testInstruction14.Limit.LimitsObjects[0].LimitValue = float.Parse(mint);
-                                        mintu = FormatUnit(myaverge * 2);
+                                        mintu = FormatUnit(measuredValue * 2);
                                         testInstruction14.Limit.LimitsObjects[0].Option.OptionValue =
                                             mintu + "A";
                                     }
@@ -318,7 +319,7 @@ namespace BranoRex.Menu.Program.AutoProgram
 
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             // Unlike the IR message, there is no space between the
@@ -329,21 +330,21 @@ namespace BranoRex.Menu.Program.AutoProgram
                                             Wait();
                                         }
                                     }
-                                    GTCow.Add(TestTakenOutput.GT23(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT23(storedTest.EnmTestType,
                                         testInstruction14));
                                     break;
                                 case EnumTestType.HPDC:
-                                    var testInstruction15 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)gdd.Test;
+                                    var testInstruction15 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)storedTest.Test;
                                     // HPDC has no floor. The limit is always twice the measured
                                     // current, so a zero reading gives a zero limit.
-                                    mint = FormatNumber(myaverge * 2);
+                                    mint = FormatNumber(measuredValue * 2);
                                     testInstruction15.Limit.LimitsObjects[0].LimitValue = float.Parse(mint);
-                                    mintu = FormatUnit(myaverge * 2);
+                                    mintu = FormatUnit(measuredValue * 2);
                                     testInstruction15.Limit.LimitsObjects[0].Option.OptionValue =
                                         mintu + "A";
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.ThereIsShortCircuit1 + ": "+ Environment.NewLine + Resources.ThereIsShortCircuit2 + ": HPDC" + Environment.NewLine + Resources.ThereIsShortCircuit3 + ": " + testInstruction15.Terminals[0].Used.Replace(";", ",")
@@ -353,20 +354,20 @@ namespace BranoRex.Menu.Program.AutoProgram
                                         }
                                     }
 
-                                    GTCow.Add(TestTakenOutput.GT23(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT23(storedTest.EnmTestType,
                                         testInstruction15));
                                     break;
                                 case EnumTestType.MAGI:
-                                    var testInstruction22 = (ITestWithMeasurement<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IFrequency, IMeasurement, ICompensationAny>)gdd.Test;
+                                    var testInstruction22 = (ITestWithMeasurement<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IFrequency, IMeasurement, ICompensationAny>)storedTest.Test;
                                     // The threshold for AC current is 0.001 A. At or below it only
                                     // an upper bound is set with "<", and Minimum keeps its
                                     // earlier value.
-                                    if (myaverge > 0.001)
+                                    if (measuredValue > 0.001)
                                     {
-                                        mint = FormatNumber(MinResult(myaverge));
-                                        maxt = FormatNumber(MaxResult(myaverge));
-                                        mintu = FormatUnit(MinResult(myaverge));
-                                        maxtu = FormatUnit(MaxResult(myaverge));
+                                        mint = FormatNumber(MinResult(measuredValue));
+                                        maxt = FormatNumber(MaxResult(measuredValue));
+                                        mintu = FormatUnit(MinResult(measuredValue));
+                                        maxtu = FormatUnit(MaxResult(measuredValue));
                                         min = (float.Parse(mint));
                                         max = (float.Parse(maxt));
                                         testInstruction22.Limit.Minimum = min;
@@ -379,17 +380,17 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     }
                                     else
                                     {
-                                        if (MaxResult(myaverge) > 0.001)
+                                        if (MaxResult(measuredValue) > 0.001)
                                         {
-                                            maxt = FormatNumber(MaxResult(myaverge));
-                                            maxtu = FormatUnit(MaxResult(myaverge));
+                                            maxt = FormatNumber(MaxResult(measuredValue));
+                                            maxtu = FormatUnit(MaxResult(measuredValue));
                                         }
                                         else
                                         {
                                             // As with DC resistance, the number comes from
-                                            // MaxResult(myaverge) while the unit prefix is taken
-                                            // from FormatUnit(0.001).
-                                            maxt = FormatNumber(MaxResult(myaverge));
+                                            // MaxResult(measuredValue) while the unit prefix is
+                                            // taken from FormatUnit(0.001).
+                                            maxt = FormatNumber(MaxResult(measuredValue));
                                             maxtu = FormatUnit(0.001);
                                         }
                                         max = (float.Parse(maxt));
@@ -400,26 +401,26 @@ namespace BranoRex.Menu.Program.AutoProgram
 
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.Failed + " " +
-                                                           gdd.EnmTestType.ToString() +
+                                                           storedTest.EnmTestType.ToString() +
                                                            Environment.NewLine;
                                             SetMessage(WholeMessage);
                                             Wait();
                                         }
                                     }
 
-                                    GTCow.Add(TestTakenOutput.GT21(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT21(storedTest.EnmTestType,
                                         testInstruction22));
                                     break;
                                 case EnumTestType.VOC:
-                                    var testInstruction23 = (ITestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny>)gdd.Test;
+                                    var testInstruction23 = (ITestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny>)storedTest.Test;
                                     // Hipot limits have no unit prefix. The number is written as
                                     // plain volts, so its scale must already be in volts.
-                                    mint = FormatNumber(MinResult(myaverge));
-                                    maxt = FormatNumber(MaxResult(myaverge));
+                                    mint = FormatNumber(MinResult(measuredValue));
+                                    maxt = FormatNumber(MaxResult(measuredValue));
                                     min = (float.Parse(mint));
                                     max = (float.Parse(maxt));
                                     testInstruction23.Limit.Minimum = min;
@@ -430,26 +431,26 @@ namespace BranoRex.Menu.Program.AutoProgram
                                         "V";
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.Failed + " " +
-                                                           gdd.EnmTestType.ToString() +
+                                                           storedTest.EnmTestType.ToString() +
                                                            Environment.NewLine;
                                             SetMessage(WholeMessage);
                                             Wait();
                                         }
                                     }
 
-                                    GTCow.Add(TestTakenOutput.GT14(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT14(storedTest.EnmTestType,
                                         testInstruction23));
                                     break;
                                 case EnumTestType.VS:
-                                    var testInstruction24 = (ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)gdd.Test;
-                                    mint = FormatNumber(MinResult(myaverge));
-                                    maxt = FormatNumber(MaxResult(myaverge));
-                                    mintu = FormatUnit(MinResult(myaverge));
-                                    maxtu = FormatUnit(MaxResult(myaverge));
+                                    var testInstruction24 = (ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)storedTest.Test;
+                                    mint = FormatNumber(MinResult(measuredValue));
+                                    maxt = FormatNumber(MaxResult(measuredValue));
+                                    mintu = FormatUnit(MinResult(measuredValue));
+                                    maxtu = FormatUnit(MaxResult(measuredValue));
                                     min = (float.Parse(mint));
                                     max = (float.Parse(maxt));
                                     testInstruction24.Limit.Minimum = min;
@@ -460,26 +461,26 @@ namespace BranoRex.Menu.Program.AutoProgram
                                         maxtu + "Vs";
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.Failed + " " +
-                                                           gdd.EnmTestType.ToString() +
+                                                           storedTest.EnmTestType.ToString() +
                                                            Environment.NewLine;
                                             SetMessage(WholeMessage);
                                             Wait();
                                         }
                                     }
 
-                                    GTCow.Add(TestTakenOutput.GT4(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT4(storedTest.EnmTestType,
                                         testInstruction24));
                                     break;
                                 case EnumTestType.SURG:
-                                    var testInstruction25 = (ITestNoIntegrationWithCompensation<IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)gdd.Test;
-                                    mint = FormatNumber(MinResult(myaverge));
-                                    maxt = FormatNumber(MaxResult(myaverge));
-                                    mintu = FormatUnit(MinResult(myaverge));
-                                    maxtu = FormatUnit(MaxResult(myaverge));
+                                    var testInstruction25 = (ITestNoIntegrationWithCompensation<IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)storedTest.Test;
+                                    mint = FormatNumber(MinResult(measuredValue));
+                                    maxt = FormatNumber(MaxResult(measuredValue));
+                                    mintu = FormatUnit(MinResult(measuredValue));
+                                    maxtu = FormatUnit(MaxResult(measuredValue));
                                     min = (float.Parse(mint));
                                     max = (float.Parse(maxt));
                                     testInstruction25.Limit.Minimum = min;
@@ -490,55 +491,55 @@ namespace BranoRex.Menu.Program.AutoProgram
                                         maxtu + "Vsec";
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.Failed + " " +
-                                                           gdd.EnmTestType.ToString() +
+                                                           storedTest.EnmTestType.ToString() +
                                                            Environment.NewLine;
                                             SetMessage(WholeMessage);
                                             Wait();
                                         }
                                     }
 
-                                    GTCow.Add(TestTakenOutput.GT5(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT5(storedTest.EnmTestType,
                                         testInstruction25));
                                     break;
                                 case EnumTestType.CTM:
-                                    var testInstruction26 = (ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny>)gdd.Test;
+                                    var testInstruction26 = (ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny>)storedTest.Test;
                                     // Unlike TR, the primary value is rounded to four decimals
                                     // (FormatNumber would drop its prefix, 1000 giving 1), and the
                                     // tolerance is 5%. For example, a measured 4.33 gives 4.33:1
                                     // accepted from about 4.11 to 4.55.
-                                    var y = (float)Math.Round(myaverge, 4);
+                                    var y = (float)Math.Round(measuredValue, 4);
                                     testInstruction26.Limit.Primary = y;
                                     testInstruction26.Limit.Secondary = 1.0f;
                                     testInstruction26.Limit.NegativeErrorPercent = 5;
                                     testInstruction26.Limit.PositiveErrorPercent = 5;
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.Failed + " " +
-                                                           gdd.EnmTestType.ToString() +
+                                                           storedTest.EnmTestType.ToString() +
                                                            Environment.NewLine;
                                             SetMessage(WholeMessage);
                                             Wait();
                                         }
                                     }
 
-                                    GTCow.Add(TestTakenOutput.GT13(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT13(storedTest.EnmTestType,
                                         testInstruction26));
                                     break;
                                 case EnumTestType.CTP:
-                                    var testInstruction27 = (ITestWithManyTerminals<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)gdd.Test;
+                                    var testInstruction27 = (ITestWithManyTerminals<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny>)storedTest.Test;
                                     // The window is ±5 in absolute terms, not a percentage. For
                                     // example, a measured 100 gives 95 to 105, and any value under
                                     // 5 gives a negative minimum. No unit is written for this
                                     // type.
-                                    float redut = myaverge - 5;
-                                    float addup = myaverge + 5;
+                                    float redut = measuredValue - 5;
+                                    float addup = measuredValue + 5;
                                     mint = FormatNumber(redut);
                                     maxt = FormatNumber(addup);
                                     min = (float.Parse(mint));
@@ -547,49 +548,49 @@ namespace BranoRex.Menu.Program.AutoProgram
                                     testInstruction27.Limit.Maximum = max;
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.Failed + " " +
-                                                           gdd.EnmTestType.ToString() +
+                                                           storedTest.EnmTestType.ToString() +
                                                            Environment.NewLine;
                                             SetMessage(WholeMessage);
                                             Wait();
                                         }
                                     }
 
-                                    GTCow.Add(TestTakenOutput.GT29(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT29(storedTest.EnmTestType,
                                         testInstruction27));
                                     break;
                                 case EnumTestType.L2:
-                                    var testInstruction28 = (ITestWith2TerminalsXY<IIntegration, IParameter, ITerminalHighAndLow, ILimitMatchingNominalRatio, IUserOffset, ICompensationAny>)gdd.Test;
+                                    var testInstruction28 = (ITestWith2TerminalsXY<IIntegration, IParameter, ITerminalHighAndLow, ILimitMatchingNominalRatio, IUserOffset, ICompensationAny>)storedTest.Test;
                                     // The nominal ratio is taken as measured, without rounding,
                                     // with a fixed error of 1 on each side.
-                                    testInstruction28.Limit.NominalRatio = myaverge;
+                                    testInstruction28.Limit.NominalRatio = measuredValue;
                                     testInstruction28.Limit.NegativeError = 1f;
                                     testInstruction28.Limit.PositiveError = 1f;
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.Failed + " " +
-                                                           gdd.EnmTestType.ToString() +
+                                                           storedTest.EnmTestType.ToString() +
                                                            Environment.NewLine;
                                             SetMessage(WholeMessage);
                                             Wait();
                                         }
                                     }
 
-                                    GTCow.Add(TestTakenOutput.GT8(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT8(storedTest.EnmTestType,
                                         testInstruction28));
                                     break;
                                 case EnumTestType.C:
-                                    var testInstruction18 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny>)gdd.Test;
-                                    mint = FormatNumber(MinResult(myaverge));
-                                    maxt = FormatNumber(MaxResult(myaverge));
-                                    mintu = FormatUnit(MinResult(myaverge));
-                                    maxtu = FormatUnit(MaxResult(myaverge));
+                                    var testInstruction18 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny>)storedTest.Test;
+                                    mint = FormatNumber(MinResult(measuredValue));
+                                    maxt = FormatNumber(MaxResult(measuredValue));
+                                    mintu = FormatUnit(MinResult(measuredValue));
+                                    maxtu = FormatUnit(MaxResult(measuredValue));
                                     min = (float.Parse(mint));
                                     max = (float.Parse(maxt));
                                     // These are capacitance limits in farads. The prefix from
@@ -602,66 +603,66 @@ namespace BranoRex.Menu.Program.AutoProgram
                                         maxtu + "F";
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.Failed + " " +
-                                                           gdd.EnmTestType.ToString() +
+                                                           storedTest.EnmTestType.ToString() +
                                                            Environment.NewLine;
                                             SetMessage(WholeMessage);
                                             Wait();
                                         }
                                     }
 
-                                    GTCow.Add(TestTakenOutput.GT10(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT10(storedTest.EnmTestType,
                                         testInstruction18));
                                     break;
                                 case EnumTestType.ILK:
-                                    var testInstruction35 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)gdd.Test;
+                                    var testInstruction35 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)storedTest.Test;
                                     // AC leakage limits use the measured value itself, not a
                                     // multiple of it, as the only limit entry.
-                                    mint = FormatNumber(myaverge);
+                                    mint = FormatNumber(measuredValue);
                                     testInstruction35.Limit.LimitsObjects[0].LimitValue = float.Parse(mint);
-                                    mintu = FormatUnit(myaverge);
+                                    mintu = FormatUnit(measuredValue);
                                     testInstruction35.Limit.LimitsObjects[0].Option.OptionValue =
                                         mintu + "A";
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.Failed + " " +
-                                                           gdd.EnmTestType.ToString() +
+                                                           storedTest.EnmTestType.ToString() +
                                                            Environment.NewLine;
                                             SetMessage(WholeMessage);
                                             Wait();
                                         }
                                     }
 
-                                    GTCow.Add(TestTakenOutput.GT2(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT2(storedTest.EnmTestType,
                                         testInstruction35));
                                     break;
                                 case EnumTestType.HPF:
-                                    var testInstruction36 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)gdd.Test;
-                                    mint = FormatNumber(myaverge);
+                                    var testInstruction36 = (ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny>)storedTest.Test;
+                                    mint = FormatNumber(measuredValue);
                                     testInstruction36.Limit.LimitsObjects[0].LimitValue = float.Parse(mint);
-                                    mintu = FormatUnit(myaverge);
+                                    mintu = FormatUnit(measuredValue);
                                     testInstruction36.Limit.LimitsObjects[0].Option.OptionValue =
                                         mintu + "A";
                                     for (int o = 0; o < listerrorindex.Count; o++)
                                     {
-                                        if (listerrorindex[o] == MyNewList[i].Index)
+                                        if (listerrorindex[o] == resultGroups[i].Index)
                                         {
                                             Error = false;
                                             WholeMessage = WholeMessage + Resources.Failed + " " +
-                                                           gdd.EnmTestType.ToString() +
+                                                           storedTest.EnmTestType.ToString() +
                                                            Environment.NewLine;
                                             SetMessage(WholeMessage);
                                             Wait();
                                         }
                                     }
 
-                                    GTCow.Add(TestTakenOutput.GT23(gdd.EnmTestType,
+                                    learnedTests.Add(TestTakenOutput.GT23(storedTest.EnmTestType,
                                         testInstruction36));
                                     break;
                             }
@@ -675,7 +676,7 @@ namespace BranoRex.Menu.Program.AutoProgram
 
                     // The global list is replaced with a new list that holds only the entries
                     // built in this run, in the order the groups were processed.
-                    GlobalVariableService.TestTakenListGeneral = new List<TestTakenGeneral>(GTCow);
+                    GlobalVariableService.TestTakenListGeneral = new List<TestTakenGeneral>(learnedTests);
 
                     break;
                 }
