@@ -110,17 +110,17 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 				Header = new Header();
 				// The first header line goes to Value and every later one to AqlValue, so with
 				// three lines AqlValue holds the third.
-				var isAqlHeader = 0;
+				var headerLineIndex = 0;
 				var headerIndex = i + 1;
 				for (; headerIndex < Array.IndexOf(items, "[Bins]"); headerIndex++)
 				{
 					i++;
-					if (isAqlHeader == 0)
+					if (headerLineIndex == 0)
 						Header.Value = items[headerIndex];
 					else
 						Header.AqlValue = items[headerIndex];
 
-					isAqlHeader++;
+					headerLineIndex++;
 				}
 			}
 
@@ -473,8 +473,8 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 
 	public List<TestTakenAudit> GetTestTakenListAudit(string listingValue)
 	{
-		List<TestTakenAudit> testTakenGenerals = new List<TestTakenAudit>();
-		if (string.IsNullOrWhiteSpace(listingValue)) return testTakenGenerals;
+		List<TestTakenAudit> testTakenAudits = new List<TestTakenAudit>();
+		if (string.IsNullOrWhiteSpace(listingValue)) return testTakenAudits;
 
 		TestTypesGroupingService testTypeService = new();
 		string[] items = listingValue
@@ -484,10 +484,10 @@ public partial class TestProgramService : Model.TestProgram.TestProgram
 
 		foreach (string item in items)
 		{
-			testTakenGenerals.Add(ExtractTestAudit(item));
+			testTakenAudits.Add(ExtractTestAudit(item));
 		}
 
-		return testTakenGenerals;
+		return testTakenAudits;
 	}
 
 	public List<TestTakenDiagnostic> GetTestTakenListDiagnostic(string listingValue)
