@@ -479,7 +479,7 @@ namespace BranoRex.Menu.Tester
         /// </summary>
         private string FormatNumber(double num)
         {
-            bool isnum = false;
+            bool isNegative = false;
             double roundNum = 0;
             if (num == -1e-15)
             {
@@ -491,17 +491,17 @@ namespace BranoRex.Menu.Tester
             {
                 var strNum = num.ToString();
                 // The sign is read from the text and the rest parsed back, so num is non-negative
-                // from here on and isnum keeps the minus.
+                // from here on and isNegative keeps the minus.
                 var neg = strNum.Substring(0, 1);
                 if (neg == "-")
-                { isnum = true; strNum = strNum.Remove(0, 1); num = Convert.ToDouble(strNum); }
+                { isNegative = true; strNum = strNum.Remove(0, 1); num = Convert.ToDouble(strNum); }
                 roundNum = Math.Pow(10, Math.Max(0, Math.Log10(num) - 2));
                 num = (num / roundNum) * roundNum;
 
             }
             if (num >= 1e18)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + (num / 1e18).ToString("0.####");
                 }
@@ -510,7 +510,7 @@ namespace BranoRex.Menu.Tester
             }
             if (num >= 1e15)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + (num / 1e15).ToString("0.####");
                 }
@@ -519,7 +519,7 @@ namespace BranoRex.Menu.Tester
             }
             if (num >= 1e12)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + (num / 1e12).ToString("0.####");
                 }
@@ -528,7 +528,7 @@ namespace BranoRex.Menu.Tester
             }
             if (num >= 1e9)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + (num / 1e9).ToString("0.####");
                 }
@@ -538,7 +538,7 @@ namespace BranoRex.Menu.Tester
 
             if (num >= 1e6)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + (num / 1e6).ToString("0.####");
                 }
@@ -547,7 +547,7 @@ namespace BranoRex.Menu.Tester
             }
             if (num >= 1e3)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + (num / 1000d).ToString("0.####");
                 }
@@ -557,7 +557,7 @@ namespace BranoRex.Menu.Tester
 
             if (num >= 1e2)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + num.ToString("0.####");
                 }
@@ -567,7 +567,7 @@ namespace BranoRex.Menu.Tester
 
             if (num >= 1e1)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + num.ToString("0.####");
                 }
@@ -577,7 +577,7 @@ namespace BranoRex.Menu.Tester
 
             if (num >= 1e0)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + num.ToString("0.####");
                 }
@@ -587,7 +587,7 @@ namespace BranoRex.Menu.Tester
 
             if (num >= 1e-3)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + (num / 1e-3).ToString("0.####");
                 }
@@ -597,7 +597,7 @@ namespace BranoRex.Menu.Tester
 
             if (num >= 1e-6)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + (num / 1e-6).ToString("0.####");
                 }
@@ -607,7 +607,7 @@ namespace BranoRex.Menu.Tester
 
             if (num >= 1e-9)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + (num / 1e-9).ToString("0.####");
                 }
@@ -617,7 +617,7 @@ namespace BranoRex.Menu.Tester
 
             if (num >= 1e-12)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + (num / 1e-12).ToString("0.####");
                 }
@@ -627,7 +627,7 @@ namespace BranoRex.Menu.Tester
 
             if (num >= 1e-15)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + (num / 1e-15).ToString("0.####");
                 }
@@ -637,7 +637,7 @@ namespace BranoRex.Menu.Tester
 
             if (num >= 1e-18)
             {
-                if (isnum)
+                if (isNegative)
                 {
                     return "-" + (num / 1e-18).ToString("0.####");
                 }
@@ -1035,7 +1035,7 @@ namespace BranoRex.Menu.Tester
             #region Raw RunProg Results
             List<bool> isLoadCompEnable = IsLoadCompEnable;
 
-            List<string> resultainDataHex = new List<string>();
+            List<string> resultTexts = new List<string>();
             List<string> runprogComparisonResults = new List<string>();
             List<string> newResult = new List<string>();
 
@@ -1046,15 +1046,15 @@ namespace BranoRex.Menu.Tester
             {
                 // Column 2 is "Result", as laid out in InitGridView, and holds text such as "4.7
                 // kOhm" built from value, prefix and unit.
-                resultainDataHex.Add(dgvResults.Rows[i].Cells[2].Value.ToString());
+                resultTexts.Add(dgvResults.Rows[i].Cells[2].Value.ToString());
             }
 
-            for (int i = 0; i < resultainDataHex.Count; i++)
+            for (int i = 0; i < resultTexts.Count; i++)
             {
-                var prefixUnit = GetPrefix(GetAlphaStringOnly(resultainDataHex[i]));
+                var prefixUnit = GetPrefix(GetAlphaStringOnly(resultTexts[i]));
                 // Each entry becomes the bare number followed by its prefix letter. "4.7 kOhm"
                 // becomes "4.7k", "330 uH  " becomes "330u", and "12 Ohm" becomes "12".
-                resultainDataHex[i] = GetFloatNumberOnly(resultainDataHex[i]).ToString() + prefixUnit;
+                resultTexts[i] = GetFloatNumberOnly(resultTexts[i]).ToString() + prefixUnit;
             }
 
             int faults = 0; int diagnostics = 0; int header = 0;
@@ -1158,12 +1158,12 @@ namespace BranoRex.Menu.Tester
                         // "a,b,c, 4.7k,POS".
                         if (isLoadCompEnable[i])
                         {
-                            x += " " + resultainDataHex[index] + ",";
+                            x += " " + resultTexts[index] + ",";
                             index++;
                         }
                         else
                         {
-                            x += arrPos[j] + ", " + resultainDataHex[index] + ",";
+                            x += arrPos[j] + ", " + resultTexts[index] + ",";
                             index++;
                         }
                     }
