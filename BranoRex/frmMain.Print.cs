@@ -131,7 +131,6 @@ namespace BranoRex
             e.Graphics.DrawString("Date:", font, Brushes.Black, 435, 75);
             e.Graphics.DrawString(CurrentDate, font, Brushes.Black, 505, 75);
 
-            var PrinterSettings = _pDocument.PrinterSettings.ToPage.ToString();
             e.Graphics.DrawString("Page:", font, Brushes.Black, 435, 90);
             // Both page values arrive as strings from the caller and are printed exactly as given.
             e.Graphics.DrawString($"{CurrentPage} of {MaxPage}", font, Brushes.Black, 505, 90);

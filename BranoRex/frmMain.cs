@@ -416,18 +416,18 @@ namespace BranoRex
 
         private bool AddCoreLimit()
         {
-            var firstorDefault = new List<SchematicPart>();
+            var cores = new List<SchematicPart>();
 
             foreach (var part in GlobalVariableService.Schematic.Parts)
             {
                 // Classifies every part by its first node, so each part in Parts must have at
                 // least one node or this throws.
-                if (part.Nodes[0].IsCoreName) { firstorDefault.Add(part); }
+                if (part.Nodes[0].IsCoreName) { cores.Add(part); }
             }
 
             // Blocks only at exactly two cores; a schematic that already holds three or more
             // passes this check.
-            if (firstorDefault.Count == 2)
+            if (cores.Count == 2)
             {
                 MessageBox.Show(Resources.TwoCores, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return true;
@@ -437,28 +437,28 @@ namespace BranoRex
 
         private SchematicPart AddCore(CoreSide coreSide)
         {
-            var firstorDefault = new List<SchematicPart>();
+            var cores = new List<SchematicPart>();
 
             foreach (var part in GlobalVariableService.Schematic.Parts)
             {
-                if (part.Nodes[0].IsCoreName) { firstorDefault.Add(part); }
+                if (part.Nodes[0].IsCoreName) { cores.Add(part); }
             }
 
             var core_Name = "";
 
             // With no cores the requested side is kept and the name is always CORE1; with two or
             // more cores the name stays empty, so callers must check AddCoreLimit first.
-            if (firstorDefault.Count == 0)
+            if (cores.Count == 0)
             {
                 core_Name = "CORE1";
             }
-            else if (firstorDefault.Count == 1)
+            else if (cores.Count == 1)
             {
                 // With exactly one core present, the new core takes whichever of CORE1 or CORE2 is
                 // free, and is put on the side opposite the existing core, overriding the side the
                 // menu asked for. Example: CORE1 on the left gives CORE2 on the right.
-                core_Name = (firstorDefault[0].Nodes[0].Name == "CORE1" ? "CORE2" : "CORE1");
-                coreSide = firstorDefault[0].Nodes[0].CoreSide == CoreSide.Left ? CoreSide.Right : CoreSide.Left;
+                core_Name = (cores[0].Nodes[0].Name == "CORE1" ? "CORE2" : "CORE1");
+                coreSide = cores[0].Nodes[0].CoreSide == CoreSide.Left ? CoreSide.Right : CoreSide.Left;
             }
 
             // The index is one past the current part count, so with 3 parts the new core gets
@@ -470,13 +470,13 @@ namespace BranoRex
         private bool AddScreenLimit()
         {
             var testNames = new List<string> { "SCRN1", "SCRN2", "SCRN3", "SCRN4" };
-            var firstorDefault = new List<SchematicPart>();
+            var screens = new List<SchematicPart>();
 
             foreach (var part in GlobalVariableService.Schematic.Parts)
             {
                 if (part.Nodes[0].IsScreenName) 
                 {
-                    firstorDefault.Add(part);
+                    screens.Add(part);
 
                     // Removing each used name leaves the free names in order for AddScreen. A
                     // screen whose name is not in the list removes nothing but still counts toward
@@ -485,7 +485,7 @@ namespace BranoRex
                 }
             }
 
-            if (firstorDefault.Count >= 4)
+            if (screens.Count >= 4)
             {
                 MessageBox.Show(Resources.FourScreen, Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return true;
@@ -496,13 +496,13 @@ namespace BranoRex
         private SchematicPart AddScreen(CoreSide coreSide)
         {
             var testNames = new List<string> { "SCRN1", "SCRN2", "SCRN3", "SCRN4" };
-            var firstorDefault = new List<SchematicPart>();
+            var screens = new List<SchematicPart>();
 
             foreach (var part in GlobalVariableService.Schematic.Parts)
             {
                 if (part.Nodes[0].IsScreenName)
                 {
-                    firstorDefault.Add(part);
+                    screens.Add(part);
 
                     testNames.Remove(part.Nodes[0].Name);
 
