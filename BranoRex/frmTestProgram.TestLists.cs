@@ -407,9 +407,9 @@ public partial class frmTestProgram : Form
                 var partOrgName = Path.GetFileNameWithoutExtension(s.FileName);
                 // A name is accepted only if it matches NameCheckRegex and has at most 20
                 // characters, as the warning text below states.
-                var noCheck = NameCheckRegex().IsMatch(partOrgName);
-                noCheck = noCheck && (partOrgName.Length <= 20);
-                if (noCheck)
+                var nameIsValid = NameCheckRegex().IsMatch(partOrgName);
+                nameIsValid = nameIsValid && (partOrgName.Length <= 20);
+                if (nameIsValid)
                 {
                     using var writer = new StreamWriter(s.FileName);
                     // Part must be set before GetTestProgramOutput so the written output carries

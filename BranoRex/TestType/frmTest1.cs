@@ -69,9 +69,9 @@ namespace BranoRex.TestType
             {
                 // Save goes ahead only when the terminal control's out flag comes back false; true
                 // keeps the dialog open with nothing saved.
-                bool bValid = GetInitialTest();
+                bool changeRequested = GetInitialTest();
 
-                if(!bValid) //Test Valid
+                if(!changeRequested) //Test Valid
                 {
                     //Include the current tab being used for the test
                     if (_strSelectedTab == "GeneralTests")
@@ -107,13 +107,13 @@ namespace BranoRex.TestType
         {
             _test.Integration = integrationUserControl.GetIIntegration();
             _test.Parameter = parameterUserControl.GetParameter();
-            _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out bool bValid, _testType);
+            _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out bool changeRequested, _testType);
             // Passes true only during a Measure click, because btnMeasure_Click sets the flag
             // before calling here.
             _test.Limit = limitMinMaxUserControl.GetLimitMinMax(_bMeasurementMode);
             _test.UserOffset = userOffsetUserControl.GetUserOffset();
             _test.Compensation = compensationAnyUserControl.GetCompensation(_testType);
-            return bValid;
+            return changeRequested;
         }
         /// <summary>
         /// Closes the Form

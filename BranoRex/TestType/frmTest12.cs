@@ -111,7 +111,7 @@ namespace BranoRex.TestType
         /// </summary>
         private bool GetInitialTest()
         {
-            bool blUnchange = false;
+            bool windingChanged = false;
 
             _test.Integration = integrationUserControl.GetIIntegration();
             _test.Parameter = parameterUserControl.GetParameter();
@@ -135,9 +135,9 @@ namespace BranoRex.TestType
 
             if (blnWindingChangeFound || blnPriWindingChangeFound || blnSecWindingChangeFound)
             {
-                blUnchange = true;
+                windingChanged = true;
             }
-            return blUnchange;
+            return windingChanged;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
