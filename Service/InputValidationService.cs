@@ -282,11 +282,11 @@ namespace Service
         }
 
         /// <summary>
-        /// HighLow is true when the user accepts the different-winding warning or when validation
-        /// throws; bNo is true only when the user answers No. Both out values are set in finally,
-        /// so they are assigned even when the method throws.
+        /// changeRequested is true when the user accepts the different-winding warning or when
+        /// validation throws; declined is true only when the user answers No. Both out values are
+        /// set in finally, so they are assigned even when the method throws.
         /// </summary>
-        public static void ValidateTerminalValues(List<Winding> windings, string terminalValue1, string terminalValue2, out bool HighLow, EnumTestType TestType, out bool bNo)
+        public static void ValidateTerminalValues(List<Winding> windings, string terminalValue1, string terminalValue2, out bool changeRequested, EnumTestType TestType, out bool declined)
         {
             bool isShown = false;
             bool bNotClose = false;
@@ -359,8 +359,8 @@ namespace Service
             }
             finally
             {
-                bNo = bNotClose;
-                HighLow = isShown;
+                declined = bNotClose;
+                changeRequested = isShown;
             }
         }
 

@@ -82,13 +82,13 @@ namespace BranoRex.UserControl
         /// <summary>
         /// Reads the five selections, validates them, and writes them into the object given to
         /// Initialize_ITerminal, which is changed in place and returned. HighLow is true if any
-        /// check failed. bNo carries the flag from the last pair check that ran. When b is true,
-        /// both pair checks are skipped.
+        /// check failed. declined carries the flag from the last pair check that ran. When b is
+        /// true, both pair checks are skipped.
         /// </summary>
-        public ITerminal2HighAndLowWithOptional GetTerminalHighAndLowWithCommon(out bool HighLow, EnumTestType TestType, out bool bNo, bool b)
+        public ITerminal2HighAndLowWithOptional GetTerminalHighAndLowWithCommon(out bool HighLow, EnumTestType TestType, out bool declined, bool b)
         {
-            var hasError1 = false;
-            var hasError2 = false;
+            var terminal1ChangeRequested = false;
+            var terminal2ChangeRequested = false;
             var hasOptionalError = false;
 
             var hasError = false;
@@ -102,25 +102,25 @@ namespace BranoRex.UserControl
             if(!b)
             {
 
-            InputValidationService.ValidateTerminalValues(Windings, cbxHighTerminal1, cbxLowTerminal1, out hasError1, TestType, out blnorNone);
+            InputValidationService.ValidateTerminalValues(Windings, cbxHighTerminal1, cbxLowTerminal1, out terminal1ChangeRequested, TestType, out blnorNone);
             }
             string cbxHighTerminal2 = this.cbxHighTerminal2.Text.ToString();
             string cbxLowTerminal2 = this.cbxLowTerminal2.Text.ToString();
 
             // The second pair is checked only if the first pair passed and did not set blnorNone.
-            // If the first pair fails, hasError2 stays false.
-            if (!blnorNone&&!hasError1 && !b)
+            // If the first pair fails, terminal2ChangeRequested stays false.
+            if (!blnorNone&&!terminal1ChangeRequested && !b)
             {
-                InputValidationService.ValidateTerminalValues(Windings, cbxHighTerminal2, cbxLowTerminal2, out hasError2, TestType, out blnorNone);
+                InputValidationService.ValidateTerminalValues(Windings, cbxHighTerminal2, cbxLowTerminal2, out terminal2ChangeRequested, TestType, out blnorNone);
             }
 
-            bNo = blnorNone;
+            declined = blnorNone;
             List<string> terminals = new List<string>() { cbxHighTerminal1, cbxLowTerminal1, cbxHighTerminal2, cbxLowTerminal2 };
             string optionalTerminal = string.Empty;
             optionalTerminal = cbxOptionalTerminal.Text.ToString();
             // The optional terminal is checked against all four pair selections, but only when
             // neither pair failed. With b true, both flags stay false, so this check still runs.
-            if (!hasError1 && !hasError2)
+            if (!terminal1ChangeRequested && !terminal2ChangeRequested)
             {
                 InputValidationService.ValidateOptionalTerminalValue(terminals, optionalTerminal, out hasOptionalError);
             }
@@ -133,7 +133,7 @@ namespace BranoRex.UserControl
             Terminal2HighAndLowWithOptional.Terminal2.LowTerminal = cbxLowTerminal2;
             Terminal2HighAndLowWithOptional.OptionalTerminal.Value = optionalTerminal;
 
-            if (hasError1 || hasError2 || hasOptionalError)
+            if (terminal1ChangeRequested || terminal2ChangeRequested || hasOptionalError)
             {
                 hasError = true;
             }

@@ -74,20 +74,20 @@ namespace BranoRex.UserControl
         ///     Get the Terminal from User Control entries - IParameter
         /// </summary>
         /// <returns></returns>
-        public ITerminalHighAndLow GetTerminalHighAndLow(out bool HighLow, EnumTestType TestType)
+        public ITerminalHighAndLow GetTerminalHighAndLow(out bool changeRequested, EnumTestType TestType)
         {
             // In DropDownList style Text is the selected item, or "" when nothing is selected.
             var highTerminal = cbxHighTerminal.Text.ToString();
             var lowTerminal = cbxLowTerminal.Text.ToString();
 
             // Windings from Initialize_ITerminal feed validation. The values are written back only
-            // after it returns, and HighLow passes on its result.
-            InputValidationService.ValidateTerminalValues(Windings, highTerminal, lowTerminal, out var outHighlow, TestType, out var outHighEqualsLow);
+            // after it returns, and changeRequested passes on its result.
+            InputValidationService.ValidateTerminalValues(Windings, highTerminal, lowTerminal, out var outChangeRequested, TestType, out var declined);
 
             TerminalHighAndLow.HighTerminal = highTerminal;
             TerminalHighAndLow.LowTerminal = lowTerminal;
 
-            HighLow = outHighlow;
+            changeRequested = outChangeRequested;
 
             return TerminalHighAndLow;
         }

@@ -65,7 +65,7 @@ namespace BranoRex.UserControl
 
         }
 
-        public ITerminalHighAndLowWithCommon GetTerminalHighAndLowWithCommon(out bool HighLow, EnumTestType TestType)
+        public ITerminalHighAndLowWithCommon GetTerminalHighAndLowWithCommon(out bool changeRequested, EnumTestType TestType)
         {
             // This throws before anything is written back, so an empty common terminal leaves the
             // step unchanged.
@@ -75,7 +75,7 @@ namespace BranoRex.UserControl
 
             // Only high and low go to the validation service. The common terminal's only check is
             // the empty test in Validate.
-            InputValidationService.ValidateTerminalValues(Windings, High, Low, out HighLow, TestType, out _);
+            InputValidationService.ValidateTerminalValues(Windings, High, Low, out changeRequested, TestType, out _);
 
             TerminalHighAndLowWithCommon.HighTerminal = cbxHighTerminal.Text.ToString();
             TerminalHighAndLowWithCommon.LowTerminal = cbxLowTerminal.Text.ToString();

@@ -60,12 +60,12 @@ namespace BranoRex.UserControl
 
         }
 
-        public ITerminalInputAndOutput GetTerminalInputAndOutput(out bool HighLow, EnumTestType TestType)
+        public ITerminalInputAndOutput GetTerminalInputAndOutput(out bool changeRequested, EnumTestType TestType)
         {
             string High = cbxHighTerminal.Text.ToString();
             string Low = cbxLowTerminal.Text.ToString();
 
-            InputValidationService.ValidateTerminalValues(Windings, High, Low, out HighLow, TestType, out _);
+            InputValidationService.ValidateTerminalValues(Windings, High, Low, out changeRequested, TestType, out _);
 
             // The terminals are written before the value is parsed, so a parse failure below
             // leaves the new terminals on the step.
