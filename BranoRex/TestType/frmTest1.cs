@@ -136,8 +136,8 @@ namespace BranoRex.TestType
                 //Measurement Dialogue
                 frmMeasurementDialogue frmMeasurement = new frmMeasurementDialogue() { ComPort = Properties.Settings.Default.Port};
 
-                bool resultBadSelection = GetInitialTest();
-                if(!resultBadSelection)// Test has valid form and user input
+                bool changeRequested = GetInitialTest();
+                if(!changeRequested)// Test has valid form and user input
                 {
                     string strCommand = MeasureService.GT1(_testType, _test);
 

@@ -69,8 +69,8 @@ namespace BranoRex.TestType
                 {
                     // True means a terminal control reported a winding change, so nothing is saved
                     // and the dialog stays open.
-                    bool bChange = GetInitialTest();
-                    if (!bChange)
+                    bool changeRequested = GetInitialTest();
+                    if (!changeRequested)
                     {
                         // The tab name picks the output list. Any value other than the two named
                         // tabs goes to the diagnostic list.
@@ -111,7 +111,7 @@ namespace BranoRex.TestType
         /// </summary>
         private bool GetInitialTest()
         {
-            bool windingChanged = false;
+            bool changeRequested = false;
 
             _test.Integration = integrationUserControl.GetIIntegration();
             _test.Parameter = parameterUserControl.GetParameter();
@@ -119,13 +119,13 @@ namespace BranoRex.TestType
             // terminals.
             _test.Terminals = new List<ITerminalHighAndLow>();
             
-            bool blnWindingChangeFound;
+            bool energizedChangeRequested;
 
-            _test.Terminals.Add(energizedTerminalHighAndLowUserControl.GetTerminalHighAndLow(out blnWindingChangeFound, _testType));
-            bool blnPriWindingChangeFound;
-            _test.Terminals.Add(primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out blnPriWindingChangeFound,_testType));
-            bool blnSecWindingChangeFound;
-            _test.Terminals.Add(secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out blnSecWindingChangeFound, _testType));
+            _test.Terminals.Add(energizedTerminalHighAndLowUserControl.GetTerminalHighAndLow(out energizedChangeRequested, _testType));
+            bool primaryChangeRequested;
+            _test.Terminals.Add(primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out primaryChangeRequested,_testType));
+            bool secondaryChangeRequested;
+            _test.Terminals.Add(secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out secondaryChangeRequested, _testType));
 
             // The measurement flag is true only while btnMeasure_Click runs.
             _test.Limit = limitRatioAndTurnsUserControl.GetLimitMatchingNominalRatio(this._bMeasurementMode);
@@ -133,11 +133,11 @@ namespace BranoRex.TestType
             _test.UserOffset = userOffsetUserControl.GetUserOffset();
             _test.Compensation = compensationAnyUserControl.GetCompensation(_testType);
 
-            if (blnWindingChangeFound || blnPriWindingChangeFound || blnSecWindingChangeFound)
+            if (energizedChangeRequested || primaryChangeRequested || secondaryChangeRequested)
             {
-                windingChanged = true;
+                changeRequested = true;
             }
-            return windingChanged;
+            return changeRequested;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -158,8 +158,8 @@ namespace BranoRex.TestType
                 
                 if (PrimarySecondaryTerminal() == DialogResult.No)
                 {
-                    bool bChange = GetInitialTest();
-                    if (!bChange)
+                    bool changeRequested = GetInitialTest();
+                    if (!changeRequested)
                     {
                         string strCmd = MeasureService.GT12(_testType, _test);
                         frmMeasure.MeasureCommand = strCmd;

@@ -67,8 +67,8 @@ namespace BranoRex.TestType
                 //check to see whether primary and secondary are set on the same terminals - see MKSACI 5484 UX design defect
                 if (PrimarySecondaryTerminal() == DialogResult.No)
                 {
-                    var bTestNotTaken = GetInitialTest();
-                    if (!bTestNotTaken)
+                    var changeRequested = GetInitialTest();
+                    if (!changeRequested)
                     {
                         // Any tab name other than the two matched here stores the result as a
                         // diagnostic test.
@@ -107,18 +107,18 @@ namespace BranoRex.TestType
         /// <summary>
         /// Reads the test from the controls.
         /// </summary>
-        /// <returns>true when the primary or secondary terminals are not set</returns>
+        /// <returns>true when the primary or secondary terminal control requests a change</returns>
         private bool GetInitialTest()
         {
-            var bTestNotTaken = false;
+            var changeRequested = false;
 
             _test.Integration = integrationUserControl.GetIIntegration();
             _test.Parameter = parameterUserControl.GetParameter();
             // Rebuilt in a fixed order: primary at index 0 and secondary at index 1, the same
             // positions Init reads back.
             _test.Terminals = new List<ITerminalHighAndLow>();
-            _test.Terminals.Add(primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out var bIsPrimaryNotSet, _testType));
-            _test.Terminals.Add(secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out var bIsSecondaryNotSet, _testType));
+            _test.Terminals.Add(primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out var primaryChangeRequested, _testType));
+            _test.Terminals.Add(secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out var secondaryChangeRequested, _testType));
 
             // The current-transformer nominal-ratio test reads its limits through the CTM getter;
             // every other type uses the TRL getter. Both are told whether a measurement is in
@@ -138,12 +138,12 @@ namespace BranoRex.TestType
 
             // Every field of the test has already been written from the controls at this point,
             // even when this returns true.
-            if (bIsPrimaryNotSet || bIsSecondaryNotSet)
+            if (primaryChangeRequested || secondaryChangeRequested)
             {
-                bTestNotTaken = true;
+                changeRequested = true;
             }
 
-            return bTestNotTaken;
+            return changeRequested;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -165,8 +165,8 @@ namespace BranoRex.TestType
                 //see MKSACI 5484 UX design defect
                 if (PrimarySecondaryTerminal() == DialogResult.No)
                 {
-                    bool bTestNotTaken = GetInitialTest();
-                    if (!bTestNotTaken)
+                    bool changeRequested = GetInitialTest();
+                    if (!changeRequested)
                     {
                         string strCommand = MeasureService.GT13(_testType, _test);
                         frmMeasurementDialogue.MeasureCommand = strCommand;

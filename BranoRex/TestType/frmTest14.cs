@@ -58,8 +58,8 @@ namespace BranoRex.TestType
             {
                 if (PrimarySecondaryTerminal() == DialogResult.No)
                 {
-                    bool isTerminalErrorExist = this.GetInitialTest();
-                    if (isTerminalErrorExist == false)
+                    bool changeRequested = this.GetInitialTest();
+                    if (changeRequested == false)
                     {
                         // Any tab other than the two named ones saves to the diagnostic group.
                         switch (this._strSelectedTab)
@@ -98,29 +98,29 @@ namespace BranoRex.TestType
         /// </summary>
         private bool GetInitialTest()
         {
-            bool isTerminalExist = false;
+            bool changeRequested = false;
 
             this._test.Integration = integrationUserControl.GetIIntegration();
             this._test.Parameter = this.parameterOptionalUserControl.GetParameter();
             // Primary must stay at index 0 and secondary at index 1, because Init reads them back
             // by those positions.
             this._test.Terminals = new List<ITerminalHighAndLow>();
-            bool isPrimaryTerminalExist;
-            this._test.Terminals.Add(this.primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out isPrimaryTerminalExist, this._testType));
-            bool isSecondaryTerminalExist;
-            this._test.Terminals.Add(this.secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out isSecondaryTerminalExist,  this._testType));
+            bool primaryChangeRequested;
+            this._test.Terminals.Add(this.primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out primaryChangeRequested, this._testType));
+            bool secondaryChangeRequested;
+            this._test.Terminals.Add(this.secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out secondaryChangeRequested,  this._testType));
             this._test.Limit = this.limitMinMaxUserControl.GetLimitMinMax(this._bMeasurementMode);
             this._test.Polarity = this.polarityUserControl.GetPolarity();
             this._test.Measurement = this.measurementUserControl.GetMeasurement();
             this._test.UserOffset = this.userOffsetUserControl.GetUserOffset();
             this._test.Compensation = this.compensationAnyUserControl.GetCompensation( this._testType);
 
-            if (isPrimaryTerminalExist || isSecondaryTerminalExist)
+            if (primaryChangeRequested || secondaryChangeRequested)
             {
-                isTerminalExist = true;
+                changeRequested = true;
             }
 
-            return isTerminalExist;
+            return changeRequested;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -139,8 +139,8 @@ namespace BranoRex.TestType
                 {
                     Service.frmMeasurementDialogue frmMeasurementDialogue = new Service.frmMeasurementDialogue { ComPort = Properties.Settings.Default.Port };
 
-                    bool isTerminalErrorExist = this.GetInitialTest();
-                    if (isTerminalErrorExist == false)
+                    bool changeRequested = this.GetInitialTest();
+                    if (changeRequested == false)
                     {
                         string measureCommand = MeasureService.GT14(_testType, this._test);
 

@@ -85,11 +85,11 @@ namespace BranoRex.TestType
                 // nothing is stored.
                 if (PrimarySecondaryTerminal() == System.Windows.Forms.DialogResult.No)
                 {
-                    bool bGetTest = GetInitialTest();
+                    bool changeRequested = GetInitialTest();
 
-                    // When any terminal control reports its measure flag, saving neither stores
-                    // the test nor closes the dialog.
-                    if (!bGetTest)
+                    // When any terminal control reports a requested change, saving neither
+                    // stores the test nor closes the dialog.
+                    if (!changeRequested)
                     {
                         #region FileOutput
 
@@ -184,7 +184,7 @@ namespace BranoRex.TestType
         /// <returns></returns>
         private bool GetInitialTest()
         {
-            bool bMeasurement = false;
+            bool changeRequested = false;
 
             // Overwrites the test's settings with the current control values, even when the caller
             // then does not save.
@@ -195,21 +195,21 @@ namespace BranoRex.TestType
             _test.Terminals = new List<ITerminalHighAndLow>();
             // Order must stay energized, primary, secondary to match the indexes Init reads and
             // the order written to the file output.
-            _test.Terminals.Add(energizedTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool bEnergizedMeasure, _testType));
-            _test.Terminals.Add(primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool bPrimaryMeasure, _testType));
-            _test.Terminals.Add(secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool bSecondaryMeasure, _testType));
+            _test.Terminals.Add(energizedTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool energizedChangeRequested, _testType));
+            _test.Terminals.Add(primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool primaryChangeRequested, _testType));
+            _test.Terminals.Add(secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool secondaryChangeRequested, _testType));
 
             // Reads the limit according to _bMeasurementMode, which is false during a save.
             _test.Limit = limitMinMax2OptionLimitUserControl.GetLimitMinMax(_bMeasurementMode);
             _test.UserOffset = userOffsetUserControl.GetUserOffset();
             _test.Compensation = compensationAnyUserControl.GetCompensation(_testType);
 
-            if (bEnergizedMeasure || bPrimaryMeasure || bSecondaryMeasure)
+            if (energizedChangeRequested || primaryChangeRequested || secondaryChangeRequested)
             {
-                bMeasurement = true;
+                changeRequested = true;
             }
 
-            return bMeasurement;
+            return changeRequested;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -229,9 +229,9 @@ namespace BranoRex.TestType
                     ComPort = Properties.Settings.Default.Port
                 };
 
-                bool bGetTest = GetInitialTest();
+                bool changeRequested = GetInitialTest();
 
-                if (!bGetTest)
+                if (!changeRequested)
                 {
                     string strCommand = MeasureService.GT15(_testType, _test);
                     frmMeasurementDialogue.MeasureCommand = strCommand;

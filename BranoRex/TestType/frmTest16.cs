@@ -65,9 +65,9 @@ namespace BranoRex.TestType
                 // box whose result is OK, so saving stops here.
                 if (InAndOutTerminal() != DialogResult.No) return;
 
-                bool IsError = GetInitialTest();
+                bool changeRequested = GetInitialTest();
 
-                if (IsError)
+                if (changeRequested)
                 {
                     return;
                 }
@@ -146,24 +146,24 @@ namespace BranoRex.TestType
         }
 
         /// <summary>
-        /// Every control value is written into _test before the error flag is returned, so _test
-        /// holds the form values even when this returns true. Terminals are rebuilt with input at
-        /// index 0 and output at index 1, the order Init reads them in.
+        /// Every control value is written into _test before the changeRequested flag is returned,
+        /// so _test holds the form values even when this returns true. Terminals are rebuilt with
+        /// input at index 0 and output at index 1, the order Init reads them in.
         /// </summary>
         private bool GetInitialTest()
         {
-            bool IsError = false;
+            bool changeRequested = false;
 
             _test.Integration = integrationUserControl.GetIIntegration();
             _test.Parameter = parameterUserControl.GetParameter();
 
             _test.Terminals = new List<ITerminalInputAndOutput>();
 
-            bool bINPUT = false;
-            _test.Terminals.Add(inputTerminalInputAndOutputUserControl.GetTerminalInputAndOutput(out bINPUT, _testType));
+            bool inputChangeRequested = false;
+            _test.Terminals.Add(inputTerminalInputAndOutputUserControl.GetTerminalInputAndOutput(out inputChangeRequested, _testType));
 
-            bool bOUTPUT = false;
-            _test.Terminals.Add(outputTerminalInputAndOutputUserControl.GetTerminalInputAndOutput(out bOUTPUT, _testType));
+            bool outputChangeRequested = false;
+            _test.Terminals.Add(outputTerminalInputAndOutputUserControl.GetTerminalInputAndOutput(out outputChangeRequested, _testType));
 
             _test.Limit = limitMinMaxUserControl.GetLimitMinMax(_bMeasurementMode);
 
@@ -173,12 +173,12 @@ namespace BranoRex.TestType
 
             // Each terminal control reports its own problem through its out flag. Either flag
             // alone fails the whole test.
-            if ((bINPUT || bOUTPUT))
+            if ((inputChangeRequested || outputChangeRequested))
             {
-                IsError = true;
+                changeRequested = true;
             }
 
-            return IsError;
+            return changeRequested;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -197,9 +197,9 @@ namespace BranoRex.TestType
 
                 // The measure command is built from the current form values, so invalid terminals
                 // mean nothing is sent to the tester.
-                bool IsError = GetInitialTest();
+                bool changeRequested = GetInitialTest();
 
-                if (!IsError)
+                if (!changeRequested)
                 {
                     string strCommand = MeasureService.GT16(_testType, _test);
                     dialogue.MeasureCommand = strCommand;

@@ -64,8 +64,8 @@ namespace BranoRex.TestType
             {
                 // This writes every control's value into _test before the check, so _test is
                 // changed even when the save is refused.
-                var bParameterError = GetInitialTest();
-                if (!bParameterError)
+                var changeRequested = GetInitialTest();
+                if (!changeRequested)
                 {
                     //Get File value here...
                     StringBuilder sb = new StringBuilder();
@@ -143,7 +143,7 @@ namespace BranoRex.TestType
             _test.Integration = integrationUserControl.GetIIntegration();
             _test.Parameter = parameterUserControl.GetParameter();
 
-            _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out bool bTerminalError, _testType);
+            _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out bool changeRequested, _testType);
             _test.Limit = limitMinMax2OptionLimitUserControl.GetLimitMinMax(_bMeasurementMode);
             _test.ReferenceImpedance = referenceImpedanceUserControl.GetReferenceImpendance();
             _test.UserOffset = userOffsetUserControl.GetUserOffset();
@@ -151,7 +151,7 @@ namespace BranoRex.TestType
             
             // Only the terminal check can block saving or measuring; the other controls report no
             // error here.
-            return bTerminalError;
+            return changeRequested;
         }
         private void btnCancel_Click(object sender, EventArgs e)
         {
@@ -169,8 +169,8 @@ namespace BranoRex.TestType
                 {
                    ComPort = Settings.Default.Port
                 };
-                var bParameterError = GetInitialTest();
-                if (!bParameterError)
+                var changeRequested = GetInitialTest();
+                if (!changeRequested)
                 {
                     // The command is built from _test as just read from the controls.
                     var strCommand = MeasureService.GT17(_testType, _test);

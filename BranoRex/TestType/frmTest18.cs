@@ -75,8 +75,8 @@ namespace BranoRex.TestType
                 // and the dialog stays open.
                 if (dialogResult == DialogResult.No)
                 {
-                    bool terminalError = GetInitialTest();
-                    if (!terminalError)
+                    bool changeRequested = GetInitialTest();
+                    if (!changeRequested)
                     {
                         System.Text.StringBuilder FileOutput = new System.Text.StringBuilder();
 
@@ -157,27 +157,27 @@ namespace BranoRex.TestType
         /// </summary>
         private bool GetInitialTest()
         {
-            bool error = false;
+            bool changeRequested = false;
 
             _test.Integration = integrationUserControl.GetIIntegration();
             _test.Parameter = parameterUserControl.GetParameter();
 
             // Both out flags are collected before testing them so that every control is read even
             // when the first one fails.
-            _test.InputTerminalWithCommon = inputTerminalHighAndLowWithCommonUserControl.GetTerminalHighAndLowWithCommon(out bool error1, _testType); ;
-            _test.OutputTerminal = outputTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool error2, _testType);
+            _test.InputTerminalWithCommon = inputTerminalHighAndLowWithCommonUserControl.GetTerminalHighAndLowWithCommon(out bool inputChangeRequested, _testType); ;
+            _test.OutputTerminal = outputTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool outputChangeRequested, _testType);
             // The limit control is read in measurement mode only while btnMeasure_Click is
             // running.
             _test.Limit = limitMinMaxUserControl.GetLimitMinMax(_bMeasurementMode);
             _test.UserOffset = userOffsetUserControl.GetUserOffset();
             _test.Compensation = compensationAnyUserControl.GetCompensation(_testType);
 
-            if (error1 || error2)
+            if (inputChangeRequested || outputChangeRequested)
             {
-                error = true;
+                changeRequested = true;
             }
 
-            return error;
+            return changeRequested;
         }
 
         private void btnCancel_Click(object? sender, EventArgs e)
@@ -197,8 +197,8 @@ namespace BranoRex.TestType
                     ComPort = BranoRex.Properties.Settings.Default.Port
                 };
 
-                bool terminalError = GetInitialTest();
-                if (!terminalError)
+                bool changeRequested = GetInitialTest();
+                if (!changeRequested)
                 {
                     string measureCommand = Service.Tester.MeasureService.GT18(_testType, _test);
                     measurementDialogue.MeasureCommand = measureCommand;

@@ -66,7 +66,7 @@ namespace BranoRex.TestType
                  * Wenn nein, wurden die Terminals richtig eingetragen */
                 if (InAndOutTerminal() != DialogResult.No) return;
 
-                bool IsLowHighShortToHarness = false;
+                bool changeRequested = false;
 
                 // Save data on user control to modified object
                 _test.Integration = integrationUserControl.GetIIntegration();
@@ -76,8 +76,8 @@ namespace BranoRex.TestType
                 _test.Terminals = new List<ITerminalHighAndLow>();
                 // Input is added before output so the indices match what Init reads back next
                 // time.
-                _test.Terminals.Add(inputTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool inputshort, _testType));
-                _test.Terminals.Add(outputTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool outputshort, _testType));
+                _test.Terminals.Add(inputTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool inputChangeRequested, _testType));
+                _test.Terminals.Add(outputTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool outputChangeRequested, _testType));
 
                 _test.Frequency = frequencyUserControl.GetFrequency();
                 _test.Limit = limitAnyUserControl.GetLimit(false, _testType);
@@ -87,14 +87,14 @@ namespace BranoRex.TestType
 
                 /* Wenn Input oder Ouput Low and High auf SH zu significant gesetzt wurde 
                     dann Skip Test auf true setzten */
-                if (inputshort || outputshort)
+                if (inputChangeRequested || outputChangeRequested)
                 {
-                    IsLowHighShortToHarness = true;
+                    changeRequested = true;
                 }
 
-                // When either terminal is shorted to harness, the values above are already written
-                // into _test, but no record is built and the form stays open.
-                if (!IsLowHighShortToHarness)
+                // When either terminal control requests a change, the values above are already
+                // written into _test, but no record is built and the form stays open.
+                if (!changeRequested)
                 {
                     StringBuilder commentBuilder = new StringBuilder("");
 

@@ -54,11 +54,11 @@ namespace BranoRex.TestType
             try
             {
                 // The output services below read from _test, so it must be filled from the
-                // controls first. When a value is missing, nothing is saved and the dialog stays
-                // open without a message.
-                var result = GetInitialTest();
+                // controls first. When the terminal control requests a change, nothing is saved
+                // and the dialog stays open without a further message.
+                var changeRequested = GetInitialTest();
 
-                if (!result)
+                if (!changeRequested)
                 {
 
                     var stb = new StringBuilder();
@@ -130,8 +130,8 @@ namespace BranoRex.TestType
 
         /// <summary>
         /// Copies every control's value into _test and returns the terminal control's
-        /// missing-values flag, so true means the entry is incomplete. _test is changed even when
-        /// the flag is true, and Cancel does not undo it.
+        /// changeRequested flag, so true means the user asked to change the terminals. _test is
+        /// changed even when the flag is true, and Cancel does not undo it.
         /// </summary>
         private bool GetInitialTest()
         {
@@ -139,8 +139,8 @@ namespace BranoRex.TestType
          _test.Parameter = parameterUserControl.GetParameter();
          _test.Measurement = measurementUserControl.GetMeasurement();
 
-         var iHasMissingValues = false;
-         _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out iHasMissingValues, _testType);
+         var changeRequested = false;
+         _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out changeRequested, _testType);
 
          // _bMeasurementMode is true only inside btnMeasure_Click, so Save always reads limits in
          // normal mode.
@@ -149,7 +149,7 @@ namespace BranoRex.TestType
          _test.Compensation = compensationAnyUserControl.GetCompensation(_testType);
              
 
-         return iHasMissingValues;
+         return changeRequested;
         }
    
         private void btnCancel_Click(object sender, EventArgs e)
@@ -167,9 +167,9 @@ namespace BranoRex.TestType
                     ComPort = Properties.Settings.Default.Port
                 };
 
-                var result = GetInitialTest();
+                var changeRequested = GetInitialTest();
 
-                if (!result)
+                if (!changeRequested)
                 {
                     
                     // Built after GetInitialTest so the command reflects the current control

@@ -52,12 +52,12 @@ namespace BranoRex.TestType
         {
             try
             {
-                // Controls are read into _test before the missing-values check, so _test keeps the
-                // edits even when nothing is saved.
+                // Controls are read into _test before the changeRequested check, so _test keeps
+                // the edits even when nothing is saved.
                 _test.Parameter = parameterUserControl.GetParameter();
 
-                var iHasMissingValues = false;
-                _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out iHasMissingValues, _testType);
+                var changeRequested = false;
+                _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out changeRequested, _testType);
 
                 // Limits are always read in normal mode, since this dialog has no measurement.
                 _test.Limit = limitAnyUserControl.GetLimit(false, _testType);
@@ -65,8 +65,9 @@ namespace BranoRex.TestType
                 _test.UserOffset = userOffsetUserControl.GetUserOffset();
                 _test.Compensation = compensationAnyUserControl.GetCompensation(_testType);
 
-                // With a terminal value missing, the dialog stays open and shows no message.
-                if (!iHasMissingValues)
+                // When the terminal control requests a change, the dialog stays open and shows no
+                // further message.
+                if (!changeRequested)
                 {
                    var stb = new StringBuilder();
                    stb.Append(_testType);

@@ -63,9 +63,9 @@ namespace BranoRex.TestType
             {
                 // Only the terminal control can report an error. On error nothing is stored and
                 // the form stays open.
-                bool bError = GetInitialTest();
+                bool changeRequested = GetInitialTest();
 
-                if (!bError)
+                if (!changeRequested)
                 {
                     System.Text.StringBuilder sb = new System.Text.StringBuilder();
                     sb.Append(_testType);
@@ -146,12 +146,12 @@ namespace BranoRex.TestType
         {
             _test.Integration = integrationUserControl.GetIIntegration();
             _test.Parameter = parameterOptionalUserControl.GetParameter();
-            var bError = false;
-            _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out bError, _testType);
+            var changeRequested = false;
+            _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out changeRequested, _testType);
             _test.Limit = limitMinMaxUserControl.GetLimitMinMax(_bMeasurementMode);
             _test.UserOffset = userOffsetUserControl.GetUserOffset();
             _test.Compensation = compensationAnyUserControl.GetCompensation(_testType);
-            return bError;
+            return changeRequested;
         }
 
         private void btnMeasure_Click(object sender, System.EventArgs e)
@@ -165,9 +165,9 @@ namespace BranoRex.TestType
                 Service.frmMeasurementDialogue frmMeasurmentErrorDialogue = new Service.frmMeasurementDialogue
                     { ComPort = Properties.Settings.Default.Port };
 
-                var bError = GetInitialTest();
+                var changeRequested = GetInitialTest();
 
-                if (!bError)
+                if (!changeRequested)
                 {
                     var strMeasureCommand = Service.Tester.MeasureService.GT24(_testType, _test);
                     // The measurement dialog offers load compensation here.

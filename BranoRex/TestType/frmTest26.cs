@@ -41,9 +41,9 @@ namespace BranoRex.TestType
                 // goes ahead only on No, which is also the result when the pairs differ.
                 if (PrimarySecondaryTerminal() == DialogResult.No)
                 {
-                    var nullFields = GetInitialTest();
+                    var changeRequested = GetInitialTest();
 
-                    if (!nullFields)
+                    if (!changeRequested)
                     {
                         if (_strSelectedTab == "GeneralTests")
                         {
@@ -81,9 +81,9 @@ namespace BranoRex.TestType
 
                 // The command is built from the current control values, so they are copied into
                 // _test first.
-                var nullFields = GetInitialTest();
+                var changeRequested = GetInitialTest();
 
-                if (!nullFields)
+                if (!changeRequested)
                 {
                     frmMeasure.MeasureCommand = Service.Tester.MeasureService.GT26(_testType, _test);
 
@@ -134,13 +134,13 @@ namespace BranoRex.TestType
 
         private bool GetInitialTest()
         {
-            bool nullFields = false;
+            bool changeRequested = false;
 
             _test.Integration = integrationUserControl.GetIIntegration();
             _test.Parameter = parameterUserControl.GetParameter();
             _test.Terminals = new List<ITerminalHighAndLow>()
-                {primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out var null1, _testType),
-                secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out var null2, _testType)};
+                {primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out var primaryChangeRequested, _testType),
+                secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out var secondaryChangeRequested, _testType)};
             // While measuring, _bMeasurementMode is true and is passed on here, so limits are read
             // differently during a measurement than during a save.
             _test.Limit = limitMinMax2OptionLimitUserControl.GetLimitMinMax(_bMeasurementMode);
@@ -148,14 +148,14 @@ namespace BranoRex.TestType
             _test.Compensation = compensationAnyUserControl.GetCompensation(_testType);
 
             // Both terminal controls have already been read and _test already overwritten by this
-            // point, so an incomplete terminal still leaves _test holding the partial values; only
-            // the save or measure step is skipped.
-            if (null1 | null2)
+            // point, so a requested terminal change still leaves _test holding the values read;
+            // only the save or measure step is skipped.
+            if (primaryChangeRequested | secondaryChangeRequested)
             {
-                nullFields = true;
+                changeRequested = true;
             }
 
-            return nullFields;
+            return changeRequested;
         }
 
         private DialogResult PrimarySecondaryTerminal()

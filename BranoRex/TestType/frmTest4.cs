@@ -59,9 +59,9 @@ namespace BranoRex.TestType
             {
                 // A true flag from the terminal control means nothing is saved and the dialog
                 // stays open, though the control values are already written into _test.
-                bool initialTest = GetInitialTest();
+                bool changeRequested = GetInitialTest();
 
-                if (!initialTest)
+                if (!changeRequested)
                 {
                     if (_strSelectedTab == "GeneralTests")
                     {
@@ -95,11 +95,11 @@ namespace BranoRex.TestType
         private bool GetInitialTest()
         {
             _test.Integration = integrationUserControl.GetIIntegration();
-            _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out bool initialTest, _testType);
+            _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out bool changeRequested, _testType);
             _test.Limit = limitMinMaxUserControl.GetLimitMinMax(_bMeasurementMode);
             _test.UserOffset = userOffsetUserControl.GetUserOffset();
             _test.Compensation = compensationAnyUserControl.GetCompensation(_testType);
-            return initialTest;
+            return changeRequested;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -117,8 +117,8 @@ namespace BranoRex.TestType
                 {
                     ComPort = Settings.Default.Port
                 };
-                bool initialTest = GetInitialTest();
-                if (!initialTest)
+                bool changeRequested = GetInitialTest();
+                if (!changeRequested)
                 {
                     string sciCode = Service.Tester.MeasureService.GT4(_testType, _test);
                     dialogue.MeasureCommand = sciCode;

@@ -57,11 +57,11 @@ namespace BranoRex.TestType
         {
             try
             {
-                bool initialTest = GetInitialTest();
+                bool changeRequested = GetInitialTest();
 
                 // When the terminal control reports true, nothing is saved and the dialog stays
                 // open, but _test already holds the control values.
-                if (!initialTest)
+                if (!changeRequested)
                 {
                     if (_strSelectedTab == "GeneralTests")
                     {
@@ -95,11 +95,11 @@ namespace BranoRex.TestType
         private bool GetInitialTest()
         {
             _test.Parameter = parameterUserControl.GetParameter();
-            _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out bool initialTest, _testType);
+            _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out bool changeRequested, _testType);
             _test.Limit = limitMinMaxUserControl.GetLimitMinMax(_bMeasurementMode);
             _test.Compensation = compensationAnyUserControl.GetCompensation(_testType);
             _test.UserOffset = userOffsetUserControl.GetUserOffset();
-            return initialTest;
+            return changeRequested;
 
         }
 
@@ -118,8 +118,8 @@ namespace BranoRex.TestType
                 {
                     ComPort = Settings.Default.Port
                 };
-                bool initialTest = GetInitialTest();
-                if (!initialTest)
+                bool changeRequested = GetInitialTest();
+                if (!changeRequested)
                 {
                     string sciCode = Service.Tester.MeasureService.GT5(_testType, _test);
                     dialogue.MeasureCommand = sciCode;

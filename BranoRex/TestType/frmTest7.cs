@@ -49,8 +49,8 @@ namespace BranoRex.TestType
         {
             try
             {
-                bool bError = GetInitialTest();
-                if (!bError)
+                bool changeRequested = GetInitialTest();
+                if (!changeRequested)
                 {
                     System.Text.StringBuilder strBuild = new System.Text.StringBuilder();
 
@@ -127,29 +127,29 @@ namespace BranoRex.TestType
         /// </summary>
         private bool GetInitialTest()
         {
-            bool bError = false;
+            bool changeRequested = false;
 
             _test.Integration = integrationUserControl.GetIIntegration();
 
             _test.Terminals = new List<ITerminalHighAndLow>();
-            bool bErrorxTerminal = false;
-            // Both terminals are read before the error check so both controls can report. X is
+            bool xChangeRequested = false;
+            // Both terminals are read before the flag check so both controls can report. X is
             // added first and Y second, matching the indices Init reads them from.
-            _test.Terminals.Add(xTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bErrorxTerminal, _testType));
-            bool bErroryTerminal = false;
-            _test.Terminals.Add(yTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bErroryTerminal, _testType));
+            _test.Terminals.Add(xTerminalHighAndLowUserControl.GetTerminalHighAndLow(out xChangeRequested, _testType));
+            bool yChangeRequested = false;
+            _test.Terminals.Add(yTerminalHighAndLowUserControl.GetTerminalHighAndLow(out yChangeRequested, _testType));
 
             _test.Limit = limitMatchingXYResistanceUserControl.GetLimitMatchingXYResistance(_bMeasurementMode);
 
             _test.UserOffset = userOffsetUserControl.GetUserOffset();
             _test.Compensation = compensationAnyUserControl.GetCompensation(_testType);
 
-            if (bErrorxTerminal || bErroryTerminal)
+            if (xChangeRequested || yChangeRequested)
             {
-                bError = true;
+                changeRequested = true;
             }
 
-            return bError;
+            return changeRequested;
         }
         private void btnCancel_Click(object sender, EventArgs e)
         {
@@ -164,8 +164,8 @@ namespace BranoRex.TestType
             {
                 Service.frmMeasurementDialogue frmMeasurementDialogue = new Service.frmMeasurementDialogue { ComPort = BranoRex.Properties.Settings.Default.Port };
 
-                bool bError = GetInitialTest();
-                if (!bError)
+                bool changeRequested = GetInitialTest();
+                if (!changeRequested)
                 {
                     string sMeasureCommand = Service.Tester.MeasureService.GT7(_testType, _test);
 

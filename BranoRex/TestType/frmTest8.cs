@@ -83,23 +83,23 @@ namespace BranoRex.TestType
 		/// </summary>
 		private bool GetInitialTest()
 		{
-			bool derr = false;
+			bool changeRequested = false;
 
 			_test.Integration = integrationUserControl.GetIIntegration();
 			_test.Parameter = parameterUserControl.GetParameter();
 			// X is added first and Y second, matching the Terminals[0] and Terminals[1] reads in
 			// Init.
 			_test.Terminals = new List<ITerminalHighAndLow>();
-			bool derror; _test.Terminals.Add(xTerminalHighAndLowUserControl.GetTerminalHighAndLow(out derror, _testType));
-			bool dError; _test.Terminals.Add(yTerminalHighAndLowUserControl.GetTerminalHighAndLow(out dError, _testType));
+			bool xChangeRequested; _test.Terminals.Add(xTerminalHighAndLowUserControl.GetTerminalHighAndLow(out xChangeRequested, _testType));
+			bool yChangeRequested; _test.Terminals.Add(yTerminalHighAndLowUserControl.GetTerminalHighAndLow(out yChangeRequested, _testType));
 			// The limit control reads its values differently in measurement mode, so
 			// _bMeasurementMode must be set before this call.
 			_test.Limit = limitMatchingNominalRatioUserControl.GetLimitMatchingNominalRatio(_bMeasurementMode);
 			_test.UserOffset = userOffsetUserControl.GetUserOffset();
 			_test.Compensation = compensationAnyUserControl.GetCompensation(_testType);
-			if (derror | dError)
-				derr = true;
-			return derr;
+			if (xChangeRequested | yChangeRequested)
+				changeRequested = true;
+			return changeRequested;
 		}
 
 		private void btnCancel_Click(object sender, EventArgs e)

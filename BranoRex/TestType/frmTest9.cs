@@ -274,11 +274,11 @@ namespace BranoRex.TestType
                 DialogResult dr = this.PrimarySecondaryTerminal();
                 if (dr == DialogResult.No)
                 {
-                    // A true result means a terminal control reported a problem. Only false lets
+                    // True means a terminal control reported a requested change. Only false lets
                     // the save proceed. The test has already been overwritten from the controls
                     // either way.
-                    bool result = GetInitialTest();
-                    if (result == false)
+                    bool changeRequested = GetInitialTest();
+                    if (changeRequested == false)
                     {
                         StringBuilder sb = new StringBuilder();
 
@@ -358,7 +358,7 @@ namespace BranoRex.TestType
 
         private bool GetInitialTest()
         {
-            bool result = false;
+            bool changeRequested = false;
 
             this._test.Integration = this.integrationUserControl.GetIIntegration();
 
@@ -367,10 +367,10 @@ namespace BranoRex.TestType
             // A new list replaces the old one, so the order of the two Adds fixes index 0 as
             // primary and 1 as secondary. Init and the file output rely on that.
             this._test.Terminals = new List<ITerminalHighAndLow>();
-            bool primaryResult;
-            this._test.Terminals.Add(this.primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out primaryResult, _testType));
-            bool secondaryResult;
-            this._test.Terminals.Add(this.secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out secondaryResult, _testType));
+            bool primaryChangeRequested;
+            this._test.Terminals.Add(this.primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out primaryChangeRequested, _testType));
+            bool secondaryChangeRequested;
+            this._test.Terminals.Add(this.secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out secondaryChangeRequested, _testType));
 
             this._test.TerminalAvailableAndUsed = this.additionalLowTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
 
@@ -382,12 +382,12 @@ namespace BranoRex.TestType
 
             // Either out flag alone rejects the input. Both flags are already set by this point,
             // so the non-short-circuit | changes nothing.
-            if (primaryResult | secondaryResult)
+            if (primaryChangeRequested | secondaryChangeRequested)
             {
-                result = true;
+                changeRequested = true;
             }
 
-            return result;
+            return changeRequested;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -413,8 +413,8 @@ namespace BranoRex.TestType
                 DialogResult dr = this.PrimarySecondaryTerminal();
                 if (dr == DialogResult.No)
                 {
-                    bool result = this.GetInitialTest();
-                    if (result == false)
+                    bool changeRequested = this.GetInitialTest();
+                    if (changeRequested == false)
                     {
                         string measureCommand = MeasureService.GT9(this._testType, this._test);
                         measurementDialogue.MeasureCommand = measureCommand;

@@ -81,7 +81,7 @@ namespace BranoRex.Menu.Program.AutoProgram
         /// </summary>
         private bool GetInitialTestCTM()
         {
-            bool getError = false;
+            bool changeRequested = false;
 
             _testCTM.Parameter = parameterUserControl.GetParameter();
 
@@ -89,39 +89,39 @@ namespace BranoRex.Menu.Program.AutoProgram
             // then secondary.
             _testCTM.Terminals.Clear();
             // Both controls are read before the check, so each one reports its own error.
-            _testCTM.Terminals.Add(this.primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool getErrorPrimary, _testTypeCTM));
-            _testCTM.Terminals.Add(this.secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool getErrorSecondary, _testTypeCTM));
-            if (getErrorPrimary || getErrorSecondary)
+            _testCTM.Terminals.Add(this.primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool primaryChangeRequested, _testTypeCTM));
+            _testCTM.Terminals.Add(this.secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool secondaryChangeRequested, _testTypeCTM));
+            if (primaryChangeRequested || secondaryChangeRequested)
             {
-                getError = true;
+                changeRequested = true;
             }
 
-            return getError;
+            return changeRequested;
         }
 
         private bool GetInitialTestCTP()
         {
-            bool getError = false;
+            bool changeRequested = false;
 
             // This reads the same parameter control as the CTM test. Only the test type passed for
             // terminal validation differs.
             _testCTP.Parameter = parameterUserControl.GetParameter();
 
             _testCTP.Terminals.Clear();
-            _testCTP.Terminals.Add(this.primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool getErrorPrimary, _testTypeCTP));
-            _testCTP.Terminals.Add(this.secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool getErrorSecondary, _testTypeCTP));
-            if (getErrorPrimary || getErrorSecondary)
+            _testCTP.Terminals.Add(this.primaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool primaryChangeRequested, _testTypeCTP));
+            _testCTP.Terminals.Add(this.secondaryTerminalHighAndLowUserControl.GetTerminalHighAndLow(out bool secondaryChangeRequested, _testTypeCTP));
+            if (primaryChangeRequested || secondaryChangeRequested)
             {
-                getError = true;
+                changeRequested = true;
             }
 
-            return getError;
+            return changeRequested;
         }
 
         public void btnOK_Click(object sender, EventArgs e)
         {
-            bool getErrorCTM = GetInitialTestCTM();
-            if (!getErrorCTM)
+            bool ctmChangeRequested = GetInitialTestCTM();
+            if (!ctmChangeRequested)
             {
                 ctm = TestTakenOutput.GT13(_testTypeCTM, _testCTM);
                 this.TestTakenGeneral = TestTakenOutput.GT13(_testTypeCTM, _testCTM);
@@ -139,8 +139,8 @@ namespace BranoRex.Menu.Program.AutoProgram
             // This runs even if CTM failed. When both succeed, the CTP record and values overwrite
             // the CTM ones, so TestTakenGeneral and the exposed values end up from CTP. A test
             // that fails leaves its properties as they were.
-            bool getErrorCTP = GetInitialTestCTP();
-            if (!getErrorCTP)
+            bool ctpChangeRequested = GetInitialTestCTP();
+            if (!ctpChangeRequested)
             {
                 ctp = TestTakenOutput.GT29(_testTypeCTP, _testCTP);
                 this.TestTakenGeneral = TestTakenOutput.GT29(_testTypeCTP, _testCTP);

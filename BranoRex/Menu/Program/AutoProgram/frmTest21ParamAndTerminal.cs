@@ -51,8 +51,8 @@ namespace BranoRex.Menu.Program.AutoProgram
         public void btnOK_Click(object sender, EventArgs e)
         {
             _test.Parameter = parameterUserControl.GetParameter();
-            _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out bool getError, _testType);
-            if (!getError)
+            _test.Terminals = terminalHighAndLowUserControl.GetTerminalHighAndLow(out bool changeRequested, _testType);
+            if (!changeRequested)
             {
                 this.TestTakenGeneral = TestTakenOutput.GT21(_testType, _test);
             }
