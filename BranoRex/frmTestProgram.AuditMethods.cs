@@ -32,7 +32,7 @@ namespace BranoRex
         {
             List<TestTypesGrouping> _testTypesGroupings = new();
             _testTypesGroupings = TestTypesGrouping.TestTypesGroupings;
-            FormTest _atp = new FormTest(testTypeIndex);
+            FormTest frmTest = new FormTest(testTypeIndex);
             EnumTestType testType = (EnumTestType)testTypeIndex;
             TestInstance testInstance = new TestInstance();
             dynamic test;
@@ -111,7 +111,7 @@ namespace BranoRex
             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
             {
                 ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG0 = test;
-                _atp = new TestType.frmTest1(SelectedTab, testType, atTestG0);
+                frmTest = new TestType.frmTest1(SelectedTab, testType, atTestG0);
             }
             else
             {
@@ -119,7 +119,7 @@ namespace BranoRex
                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                 {
                     ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny> atTestG1 = test;
-                    _atp = new TestType.frmTest2(SelectedTab, testType, atTestG1);
+                    frmTest = new TestType.frmTest2(SelectedTab, testType, atTestG1);
                 }
                 else
                 {
@@ -127,7 +127,7 @@ namespace BranoRex
                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                     {
                         ITestHiLoAvailUsedNoIntegration<IParameter, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny> atTestG2 = test;
-                        _atp = new TestType.frmTest3(SelectedTab, testType, atTestG2);
+                        frmTest = new TestType.frmTest3(SelectedTab, testType, atTestG2);
                     }
                     else
                     {
@@ -135,7 +135,7 @@ namespace BranoRex
                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                         {
                             ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG3 = test;
-                            _atp = new TestType.frmTest4(SelectedTab, testType, atTestG3);
+                            frmTest = new TestType.frmTest4(SelectedTab, testType, atTestG3);
                         }
                         else
                         {
@@ -143,7 +143,7 @@ namespace BranoRex
                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                             {
                                 ITestNoIntegrationWithCompensation<IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG4 = test;
-                                _atp = new TestType.frmTest5(SelectedTab, testType, atTestG4);
+                                frmTest = new TestType.frmTest5(SelectedTab, testType, atTestG4);
                             }
                             else
                             {
@@ -151,7 +151,7 @@ namespace BranoRex
                                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                 {
                                     ITest<IIntegration, IParameter, ITerminal, ILimit, IUserOffset, ICompensationAny> atTestG5 = test;
-                                    _atp = new TestType.frmTest6(SelectedTab, testType, atTestG5);
+                                    frmTest = new TestType.frmTest6(SelectedTab, testType, atTestG5);
                                 }
                                 else
                                 {
@@ -159,7 +159,7 @@ namespace BranoRex
                                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                     {
                                         ITestWith2TerminalsXY<IIntegration, IParameter, ITerminalHighAndLow, ILimitMatchingXYResistance, IUserOffset, ICompensationAny> atTestG6 = test;
-                                        _atp = new TestType.frmTest7(SelectedTab, testType, atTestG6);
+                                        frmTest = new TestType.frmTest7(SelectedTab, testType, atTestG6);
                                     }
                                     else
                                     {
@@ -167,7 +167,7 @@ namespace BranoRex
                                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                         {
                                             ITestWith2TerminalsXY<IIntegration, IParameter, ITerminalHighAndLow, ILimitMatchingNominalRatio, IUserOffset, ICompensationAny> atTestG7 = test;
-                                            _atp = new TestType.frmTest8(SelectedTab, testType, atTestG7);
+                                            frmTest = new TestType.frmTest8(SelectedTab, testType, atTestG7);
                                         }
                                         else
                                         {
@@ -175,7 +175,7 @@ namespace BranoRex
                                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                             {
                                                 ITestHiLoAddCompensation<IIntegration, IParameter, ITerminalHighAndLow, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny> atTestG8 = test;
-                                                _atp = new TestType.frmTest9(SelectedTab, testType, atTestG8);
+                                                frmTest = new TestType.frmTest9(SelectedTab, testType, atTestG8);
                                             }
                                             else
                                             {
@@ -183,7 +183,7 @@ namespace BranoRex
                                                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                 {
                                                     ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitMinMax, IUserOffset, ICompensationAny> atTestG9 = test;
-                                                    _atp = new TestType.frmTest10(SelectedTab, testType, atTestG9);
+                                                    frmTest = new TestType.frmTest10(SelectedTab, testType, atTestG9);
                                                 }
                                                 else
                                                 {
@@ -191,7 +191,7 @@ namespace BranoRex
                                                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                     {
                                                         ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitMatchingNominalRatio, IUserOffset, ICompensationAny> atTestG10 = test;
-                                                        _atp = new TestType.frmTest11(SelectedTab, testType, atTestG10);
+                                                        frmTest = new TestType.frmTest11(SelectedTab, testType, atTestG10);
                                                     }
                                                     else
                                                     {
@@ -199,7 +199,7 @@ namespace BranoRex
                                                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                         {
                                                             ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny> atTestG11 = test;
-                                                            _atp = new TestType.frmTest12(SelectedTab, testType, atTestG11);
+                                                            frmTest = new TestType.frmTest12(SelectedTab, testType, atTestG11);
                                                         }
                                                         else
                                                         {
@@ -207,7 +207,7 @@ namespace BranoRex
                                                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                             {
                                                                 ITestWithPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitPrimarySecondaryRatioAndTurns, IUserOffset, IPolarity, ICompensationAny> atTestG12 = test;
-                                                                _atp = new TestType.frmTest13(SelectedTab, testType, atTestG12);
+                                                                frmTest = new TestType.frmTest13(SelectedTab, testType, atTestG12);
                                                             }
                                                             else
                                                             {
@@ -215,7 +215,7 @@ namespace BranoRex
                                                                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                 {
                                                                     ITestWithMeasurementAndPolarity<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IPolarity, IMeasurement, ICompensationAny> atTestG13 = test;
-                                                                    _atp = new TestType.frmTest14(SelectedTab, testType, atTestG13);
+                                                                    frmTest = new TestType.frmTest14(SelectedTab, testType, atTestG13);
                                                                 }
                                                                 else
                                                                 {
@@ -223,7 +223,7 @@ namespace BranoRex
                                                                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                     {
                                                                         ITestWithManyTerminals<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG14 = test;
-                                                                        _atp = new TestType.frmTest15(SelectedTab, testType, atTestG14);
+                                                                        frmTest = new TestType.frmTest15(SelectedTab, testType, atTestG14);
                                                                     }
                                                                     else
                                                                     {
@@ -231,7 +231,7 @@ namespace BranoRex
                                                                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                         {
                                                                             ITestWithManyTerminalsInputAndOutput<IIntegration, IParameter, ITerminalInputAndOutput, ILimitMinMax, IUserOffset, ICompensationAny> atTestG15 = test;
-                                                                            _atp = new TestType.frmTest16(SelectedTab, testType, atTestG15);
+                                                                            frmTest = new TestType.frmTest16(SelectedTab, testType, atTestG15);
                                                                         }
                                                                         else
                                                                         {
@@ -239,7 +239,7 @@ namespace BranoRex
                                                                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                             {
                                                                                 ITestWithReferenceImpedance<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IReferenceImpedance, ICompensationAny> atTestG16 = test;
-                                                                                _atp = new TestType.frmTest17(SelectedTab, testType, atTestG16);
+                                                                                frmTest = new TestType.frmTest17(SelectedTab, testType, atTestG16);
                                                                             }
                                                                             else
                                                                             {
@@ -247,7 +247,7 @@ namespace BranoRex
                                                                                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                 {
                                                                                     ITestWith2Terminals<IIntegration, IParameter, ITerminalHighAndLowWithCommon, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG17 = test;
-                                                                                    _atp = new TestType.frmTest18(SelectedTab, testType, atTestG17);
+                                                                                    frmTest = new TestType.frmTest18(SelectedTab, testType, atTestG17);
                                                                                 }
                                                                                 else
                                                                                 {
@@ -255,7 +255,7 @@ namespace BranoRex
                                                                                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                     {
                                                                                         ITest2HiLoWithCompensation<IIntegration, IParameter, ITerminal2HighAndLowWithOptional, ILimitMinMax, IUserOffset, ICompensationAny> atTestG18 = test;
-                                                                                        _atp = new TestType.frmTest19(SelectedTab, testType, atTestG18);
+                                                                                        frmTest = new TestType.frmTest19(SelectedTab, testType, atTestG18);
                                                                                     }
                                                                                     else
                                                                                     {
@@ -263,7 +263,7 @@ namespace BranoRex
                                                                                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                         {
                                                                                             ITestWithFrequency<IIntegration, IParameter, ITerminalHighAndLow, ILimitAny, IUserOffset, IFrequency, ICompensationAny> atTestG19 = test;
-                                                                                            _atp = new TestType.frmTest20(SelectedTab, testType, atTestG19);
+                                                                                            frmTest = new TestType.frmTest20(SelectedTab, testType, atTestG19);
                                                                                         }
                                                                                         else
                                                                                         {
@@ -271,7 +271,7 @@ namespace BranoRex
                                                                                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                             {
                                                                                                 ITestWithMeasurement<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, IFrequency, IMeasurement, ICompensationAny> atTestG20 = test;
-                                                                                                _atp = new TestType.frmTest21(SelectedTab, testType, atTestG20);
+                                                                                                frmTest = new TestType.frmTest21(SelectedTab, testType, atTestG20);
                                                                                             }
                                                                                             else
                                                                                             {
@@ -279,7 +279,7 @@ namespace BranoRex
                                                                                                 if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                 {
                                                                                                     ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitAny, IUserOffset, ICompensationAny> atTestG21 = test;
-                                                                                                    _atp = new TestType.frmTest22(SelectedTab, testType, atTestG21);
+                                                                                                    frmTest = new TestType.frmTest22(SelectedTab, testType, atTestG21);
                                                                                                 }
                                                                                                 else
                                                                                                 {
@@ -287,7 +287,7 @@ namespace BranoRex
                                                                                                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                     {
                                                                                                         ITestHiLoAvailUsed<IIntegration, IParameter, ITerminalAvailableAndUsed, ILimitAny, IUserOffset, ICompensationAny> atTestG22 = test;
-                                                                                                        _atp = new TestType.frmTest23(SelectedTab, testType, atTestG22);
+                                                                                                        frmTest = new TestType.frmTest23(SelectedTab, testType, atTestG22);
                                                                                                     }
                                                                                                     else
                                                                                                     {
@@ -295,7 +295,7 @@ namespace BranoRex
                                                                                                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                         {
                                                                                                             ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG23 = test;
-                                                                                                            _atp = new TestType.frmTest24(SelectedTab, testType, atTestG23);
+                                                                                                            frmTest = new TestType.frmTest24(SelectedTab, testType, atTestG23);
                                                                                                         }
                                                                                                         else
                                                                                                         {
@@ -303,7 +303,7 @@ namespace BranoRex
                                                                                                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                             {
                                                                                                                 ITest<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG24 = test;
-                                                                                                                _atp = new TestType.frmTest25(SelectedTab, testType, atTestG24);
+                                                                                                                frmTest = new TestType.frmTest25(SelectedTab, testType, atTestG24);
                                                                                                             }
                                                                                                             else
                                                                                                             {
@@ -313,7 +313,7 @@ namespace BranoRex
                                                                                                                     // The trim dialog is the only one built without
                                                                                                                     // SelectedTab.
                                                                                                                     ITestTrim atTestG25 = test;
-                                                                                                                    _atp = new TestType.frmTrim(testType, atTestG25);
+                                                                                                                    frmTest = new TestType.frmTrim(testType, atTestG25);
                                                                                                                 }
                                                                                                                 else
                                                                                                                 {
@@ -321,7 +321,7 @@ namespace BranoRex
                                                                                                                     if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                                     {
                                                                                                                         ITestRelay<IRelay> atTestG26 = test;
-                                                                                                                        _atp = new TestType.frmOut(SelectedTab, testType, atTestG26);
+                                                                                                                        frmTest = new TestType.frmOut(SelectedTab, testType, atTestG26);
                                                                                                                     }
                                                                                                                     else
                                                                                                                     {
@@ -329,7 +329,7 @@ namespace BranoRex
                                                                                                                         if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                                         {
                                                                                                                             ITestWait<IWait> atTestG27 = test;
-                                                                                                                            _atp = new TestType.frmWait(SelectedTab, testType, atTestG27);
+                                                                                                                            frmTest = new TestType.frmWait(SelectedTab, testType, atTestG27);
                                                                                                                         }
                                                                                                                         else
                                                                                                                         {
@@ -337,7 +337,7 @@ namespace BranoRex
                                                                                                                             if (testTypeGroup.Exists(x => x.EnmTestType == testTypeIndex))
                                                                                                                             {
                                                                                                                                 ITestWithManyTerminals<IIntegration, IParameter, ITerminalHighAndLow, ILimitMinMax, IUserOffset, ICompensationAny> atTestG28 = test;
-                                                                                                                                _atp = new TestType.frmTest29(SelectedTab, testType, atTestG28);
+                                                                                                                                frmTest = new TestType.frmTest29(SelectedTab, testType, atTestG28);
                                                                                                                             }
                                                                                                                             else
                                                                                                                             {
@@ -377,23 +377,23 @@ namespace BranoRex
 
             // The title is taken from lbxTestList at testTypeIndex, so that list must be ordered
             // by the enum values of EnumTestType.
-            _atp.Text = this.lbxTestList.Items[testTypeIndex].ToString();
-            _atp.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+            frmTest.Text = this.lbxTestList.Items[testTypeIndex].ToString();
+            frmTest.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
             // Modal. The code below runs only after the dialog closes.
-            var dialogResult = _atp.ShowDialog();
+            var dialogResult = frmTest.ShowDialog();
 
             if (dialogResult == DialogResult.OK)
             {
                 // Even after OK, a dialog that produced no TestTakenAudit changes nothing.
-                if (_atp.TestTakenAudit != null)
+                if (frmTest.TestTakenAudit != null)
                 {
                     if (action == EnumTestAction.Edit)
                     {
                         // Edit replaces the item in place in both the list and the listbox, so
                         // positions and the selection stay where they were. The listbox row also
                         // gets the text returned by RefreshEditAudTestNumber appended.
-                        GlobalVariableService.TestTakenListAudit[testTakenIndex] = _atp.TestTakenAudit;
-                        this.lbxTestsTakenAudit.Items[testTakenIndex] = _atp.TestTakenAudit.UIOutput + this.RefreshEditAudTestNumber(testTakenIndex);
+                        GlobalVariableService.TestTakenListAudit[testTakenIndex] = frmTest.TestTakenAudit;
+                        this.lbxTestsTakenAudit.Items[testTakenIndex] = frmTest.TestTakenAudit.UIOutput + this.RefreshEditAudTestNumber(testTakenIndex);
                         OwnerObjectTestProgram.UnsaveChanges();
                     }
                     else
@@ -407,8 +407,8 @@ namespace BranoRex
                             // appended and then moved. For example, with 5 rows and row 2
                             // selected, it is added at index 5, removed, and inserted at index 3,
                             // which then becomes selected.
-                            this.lbxTestsTakenAudit.Items.Add(_atp.TestTakenAudit.UIOutput);
-                            GlobalVariableService.TestTakenListAudit.Add(_atp.TestTakenAudit);
+                            this.lbxTestsTakenAudit.Items.Add(frmTest.TestTakenAudit.UIOutput);
+                            GlobalVariableService.TestTakenListAudit.Add(frmTest.TestTakenAudit);
                             var newTestIndex = this.lbxTestsTakenAudit.Items.Count - 1;
                             // The object stored in the list is rebuilt from the dialog's
                             // FileOutput by ExtractTestAudit. The listbox still shows the dialog's
@@ -421,7 +421,7 @@ namespace BranoRex
                             GlobalVariableService.TestTakenListAudit.RemoveAt(newTestIndex);
                             GlobalVariableService.TestTakenListAudit.Insert(selTestType + 1, objTestTakenAudit);
                             this.lbxTestsTakenAudit.Items.RemoveAt(newTestIndex);
-                            this.lbxTestsTakenAudit.Items.Insert(selTestType + 1, _atp.TestTakenAudit.UIOutput);
+                            this.lbxTestsTakenAudit.Items.Insert(selTestType + 1, frmTest.TestTakenAudit.UIOutput);
                             this.lbxTestsTakenAudit.SelectedIndex = selTestType + 1;
                             this.lbxTestsTakenAudit.Focus();
                         }
@@ -429,8 +429,8 @@ namespace BranoRex
                         {
                             // With no selection, the dialog's object is stored as is, not rebuilt
                             // from FileOutput as in the branch above.
-                            this.lbxTestsTakenAudit.Items.Add(_atp.TestTakenAudit.UIOutput);
-                            GlobalVariableService.TestTakenListAudit.Add(_atp.TestTakenAudit);
+                            this.lbxTestsTakenAudit.Items.Add(frmTest.TestTakenAudit.UIOutput);
+                            GlobalVariableService.TestTakenListAudit.Add(frmTest.TestTakenAudit);
                         }
                         // Runs for both Add paths. Test numbering is refreshed only after an Add,
                         // because an Edit does not change positions.

@@ -111,8 +111,8 @@ namespace BranoRex
                             // The test is parsed again from its FileOutput so that UIOutput
                             // carries none of the error text added to the list box row before. The
                             // new row then gets exactly one error code and colour.
-                            string testProgramGeneral = GlobalVariableService.TestTakenListGeneral[TestIndex].FileOutput;
-                            TestTakenGeneral testProgram = TestProgramService.ExtractTest(testProgramGeneral);
+                            string testFileOutput = GlobalVariableService.TestTakenListGeneral[TestIndex].FileOutput;
+                            TestTakenGeneral testProgram = TestProgramService.ExtractTest(testFileOutput);
                             GlobalVariableService.TestTakenListGeneral.RemoveAt(TestIndex);
                             lbxTestsTakenGeneral.Items.RemoveAt(TestIndex);
                             GlobalVariableService.TestTakenListGeneral.Insert(TestIndex, testProgram);
@@ -124,8 +124,8 @@ namespace BranoRex
                             var TestTakenErrorColorcode = TestProgramService.ExtractGenErrorColorcode(ErrorString);
                             GlobalVariableService.TestTakenListGenErrorColorCode.Add(TestTakenErrorColorcode);
 
-                            string testProgramGeneral = GlobalVariableService.TestTakenListGeneral[TestIndex].FileOutput;
-                            TestTakenGeneral testProgram = TestProgramService.ExtractTest(testProgramGeneral);
+                            string testFileOutput = GlobalVariableService.TestTakenListGeneral[TestIndex].FileOutput;
+                            TestTakenGeneral testProgram = TestProgramService.ExtractTest(testFileOutput);
                             GlobalVariableService.TestTakenListGeneral.RemoveAt(TestIndex);
                             lbxTestsTakenGeneral.Items.RemoveAt(TestIndex);
                             GlobalVariableService.TestTakenListGeneral.Insert(TestIndex, testProgram);
@@ -142,8 +142,8 @@ namespace BranoRex
                             if (HaveError)
                             {
                                 GlobalVariableService.TestTakenListGenErrorColorCode.RemoveAt(Index);
-                                string testProgramGeneral = GlobalVariableService.TestTakenListGeneral[TestIndex].FileOutput;
-                                TestTakenGeneral testProgram = TestProgramService.ExtractTest(testProgramGeneral);
+                                string testFileOutput = GlobalVariableService.TestTakenListGeneral[TestIndex].FileOutput;
+                                TestTakenGeneral testProgram = TestProgramService.ExtractTest(testFileOutput);
                                 GlobalVariableService.TestTakenListGeneral.RemoveAt(TestIndex);
                                 lbxTestsTakenGeneral.Items.RemoveAt(TestIndex);
                                 GlobalVariableService.TestTakenListGeneral.Insert(TestIndex, testProgram);
@@ -190,8 +190,8 @@ namespace BranoRex
                             var TestTakenErrorColorcode = TestProgramService.ExtractAudErrorColorcode(ErrorString);
                             GlobalVariableService.TestTakenListAudErrorColorCode.Add(TestTakenErrorColorcode);
 
-                            string testProgramGeneral = GlobalVariableService.TestTakenListAudit[TestIndex].FileOutput;
-                            TestTakenAudit testProgram = TestProgramService.ExtractTestAudit(testProgramGeneral);
+                            string testFileOutput = GlobalVariableService.TestTakenListAudit[TestIndex].FileOutput;
+                            TestTakenAudit testProgram = TestProgramService.ExtractTestAudit(testFileOutput);
                             GlobalVariableService.TestTakenListAudit.RemoveAt(TestIndex);
                             lbxTestsTakenAudit.Items.RemoveAt(TestIndex);
                             GlobalVariableService.TestTakenListAudit.Insert(TestIndex, testProgram);
@@ -203,8 +203,8 @@ namespace BranoRex
                             var TestTakenErrorColorcode = TestProgramService.ExtractAudErrorColorcode(ErrorString);
                             GlobalVariableService.TestTakenListAudErrorColorCode.Add(TestTakenErrorColorcode);
 
-                            string testProgramGeneral = GlobalVariableService.TestTakenListAudit[TestIndex].FileOutput;
-                            TestTakenAudit testProgram = TestProgramService.ExtractTestAudit(testProgramGeneral);
+                            string testFileOutput = GlobalVariableService.TestTakenListAudit[TestIndex].FileOutput;
+                            TestTakenAudit testProgram = TestProgramService.ExtractTestAudit(testFileOutput);
                             GlobalVariableService.TestTakenListAudit.RemoveAt(TestIndex);
                             lbxTestsTakenAudit.Items.RemoveAt(TestIndex);
                             GlobalVariableService.TestTakenListAudit.Insert(TestIndex, testProgram);
@@ -218,8 +218,8 @@ namespace BranoRex
                             if (HaveError)
                             {
                                 GlobalVariableService.TestTakenListAudErrorColorCode.RemoveAt(Index);
-                                string testProgramGeneral = GlobalVariableService.TestTakenListAudit[TestIndex].FileOutput;
-                                TestTakenAudit testProgram = TestProgramService.ExtractTestAudit(testProgramGeneral);
+                                string testFileOutput = GlobalVariableService.TestTakenListAudit[TestIndex].FileOutput;
+                                TestTakenAudit testProgram = TestProgramService.ExtractTestAudit(testFileOutput);
                                 GlobalVariableService.TestTakenListAudit.RemoveAt(TestIndex);
                                 lbxTestsTakenAudit.Items.RemoveAt(TestIndex);
                                 GlobalVariableService.TestTakenListAudit.Insert(TestIndex, testProgram);
@@ -270,8 +270,8 @@ namespace BranoRex
                             var TestTakenErrorColorcode = TestProgramService.ExtractDiagErrorColorcode(ErrorString);
                             GlobalVariableService.TestTakenListDiagErrorColorCode.Add(TestTakenErrorColorcode);
 
-                            string testProgramGeneral = GlobalVariableService.TestTakenListDiagnostic[TestIndex].FileOutput;
-                            TestTakenDiagnostic testProgram = TestProgramService.ExtractTestDiagnostic(testProgramGeneral);
+                            string testFileOutput = GlobalVariableService.TestTakenListDiagnostic[TestIndex].FileOutput;
+                            TestTakenDiagnostic testProgram = TestProgramService.ExtractTestDiagnostic(testFileOutput);
                             GlobalVariableService.TestTakenListDiagnostic.RemoveAt(TestIndex);
                             lbxTestsTakenDiagnostic.Items.RemoveAt(TestIndex);
                             GlobalVariableService.TestTakenListDiagnostic.Insert(TestIndex, testProgram);
@@ -284,8 +284,8 @@ namespace BranoRex
                             var TestTakenErrorColorcode = TestProgramService.ExtractDiagErrorColorcode(ErrorString);
                             GlobalVariableService.TestTakenListDiagErrorColorCode.Add(TestTakenErrorColorcode);
 
-                            string testProgramGeneral = GlobalVariableService.TestTakenListDiagnostic[TestIndex].FileOutput;
-                            TestTakenDiagnostic testProgram = TestProgramService.ExtractTestDiagnostic(testProgramGeneral);
+                            string testFileOutput = GlobalVariableService.TestTakenListDiagnostic[TestIndex].FileOutput;
+                            TestTakenDiagnostic testProgram = TestProgramService.ExtractTestDiagnostic(testFileOutput);
                             GlobalVariableService.TestTakenListDiagnostic.RemoveAt(TestIndex);
                             lbxTestsTakenDiagnostic.Items.RemoveAt(TestIndex);
                             GlobalVariableService.TestTakenListDiagnostic.Insert(TestIndex, testProgram);
@@ -299,8 +299,8 @@ namespace BranoRex
                             if (HaveError)
                             {
                                 GlobalVariableService.TestTakenListDiagErrorColorCode.RemoveAt(Index);
-                                string testProgramGeneral = GlobalVariableService.TestTakenListDiagnostic[TestIndex].FileOutput;
-                                TestTakenDiagnostic testProgram = TestProgramService.ExtractTestDiagnostic(testProgramGeneral);
+                                string testFileOutput = GlobalVariableService.TestTakenListDiagnostic[TestIndex].FileOutput;
+                                TestTakenDiagnostic testProgram = TestProgramService.ExtractTestDiagnostic(testFileOutput);
                                 GlobalVariableService.TestTakenListDiagnostic.RemoveAt(TestIndex);
                                 lbxTestsTakenDiagnostic.Items.RemoveAt(TestIndex);
                                 GlobalVariableService.TestTakenListDiagnostic.Insert(TestIndex, testProgram);
