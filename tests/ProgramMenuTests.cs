@@ -225,6 +225,16 @@ public class ProgramMenuTests
         Assert.Equal(new[] { "1 E2", "2 E3" }, codes);
     }
 
+    // Right-presses a row of the general list and clicks an item of its context menu.
+    static void ContextMenuClick(frmTestProgram program, int row, string item)
+    {
+        Application.DoEvents();
+        var list = program.lbxTestsTakenGeneral;
+        var r = list.GetItemRectangle(row);
+        Call(program, "LbxTestsTaken_MouseDown", list, new MouseEventArgs(MouseButtons.Right, 1, r.X + 2, r.Y + 2, 0));
+        list.ContextMenuStrip.Items.Cast<ToolStripItem>().First(x => x.Text == item).PerformClick();
+    }
+
     static string Section(string program, string name) =>
         string.Join("|", program.Replace("\r", "").Split('\n').SkipWhile(l => l != name).Skip(1).TakeWhile(l => !l.StartsWith("[")).Where(l => l != ""));
 
@@ -245,13 +255,7 @@ public class ProgramMenuTests
             form.Size = new System.Drawing.Size(1280, 1024);
             Menu(form, "Program", "Edit").PerformClick();
             var list = program.lbxTestsTakenGeneral;
-            void Click(int row, string item)
-            {
-                Application.DoEvents();
-                var r = list.GetItemRectangle(row);
-                Call(program, "LbxTestsTaken_MouseDown", list, new MouseEventArgs(MouseButtons.Right, 1, r.X + 2, r.Y + 2, 0));
-                list.ContextMenuStrip.Items.Cast<ToolStripItem>().First(x => x.Text == item).PerformClick();
-            }
+            void Click(int row, string item) => ContextMenuClick(program, row, item);
             Click(0, "Duplicate Test");
             Click(2, "Move test up");
             Click(2, "Set Error Code");
@@ -286,14 +290,7 @@ public class ProgramMenuTests
         {
             form.Size = new System.Drawing.Size(1280, 1024);
             Menu(form, "Program", "Edit").PerformClick();
-            var list = program.lbxTestsTakenGeneral;
-            void Click(int row, string item)
-            {
-                Application.DoEvents();
-                var r = list.GetItemRectangle(row);
-                Call(program, "LbxTestsTaken_MouseDown", list, new MouseEventArgs(MouseButtons.Right, 1, r.X + 2, r.Y + 2, 0));
-                list.ContextMenuStrip.Items.Cast<ToolStripItem>().First(x => x.Text == item).PerformClick();
-            }
+            void Click(int row, string item) => ContextMenuClick(program, row, item);
             Click(2, "Move test up");
             up = Section(program.TestPrograms(), "[Error Codes]");
             Click(1, "Move test down");
