@@ -164,7 +164,7 @@ namespace BranoRex
                     else
                     {
                         //Move test Number after duplicting a test
-                        MoveTestNumberAfterDuplicate(TestIndex + 2, SelectedTab, ErrorCodeExist);
+                        MoveTestNumberAfterDuplicate(GlobalVariableService.TestTakenListGeneral.Count + TestIndex + 2, SelectedTab, ErrorCodeExist);
 
                         //Insert new test
                         var takentest = GlobalVariableService.TestTakenListAudit[TestIndex].FileOutput;
@@ -234,7 +234,7 @@ namespace BranoRex
                     else
                     {
                         //Move test Number after duplicting a test
-                        MoveTestNumberAfterDuplicate(TestIndex + 2, SelectedTab, ErrorCodeExist);
+                        MoveTestNumberAfterDuplicate(GlobalVariableService.TestTakenListGeneral.Count + GlobalVariableService.TestTakenListAudit.Count + TestIndex + 2, SelectedTab, ErrorCodeExist);
 
                         //Insert new test
                         var takentest = GlobalVariableService.TestTakenListDiagnostic[TestIndex].FileOutput;

@@ -867,14 +867,14 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
                     return "";
                 }
 
-                // This loop has no timeout. It exits only when a terminating response line
-                // arrives. If the instrument sends nothing or stops early, the loop spins
-                // indefinitely on the UI or calling thread. ReadLine may also block until the
-                // port's read timeout.
+                // The loop exits when a terminating response line arrives, or when nothing has
+                // arrived for the port's ReadTimeout. ReadLine may also block until that timeout.
+                var idle = System.Diagnostics.Stopwatch.StartNew();
                 while (true)
                 {
                     if (sp.BytesToRead > 0)
                     {
+                        idle.Restart();
                         string res = sp.ReadLine() + "\n";
 
                         // A status line of "A_STAT,-1,0" or "A_STAT,0,0" ends reading for any
@@ -924,6 +924,10 @@ string.IsNullOrEmpty(magi.Terminals.LowTerminal))
                             dataReceived += res;
                         }
                         #endregion
+                    }
+                    else if (sp.ReadTimeout != SerialPort.InfiniteTimeout && idle.ElapsedMilliseconds > sp.ReadTimeout)
+                    {
+                        break;
                     }
                 }
             }

@@ -105,8 +105,8 @@ namespace Service
 		}
 
 		/// <summary>
-		/// Returns 0 on any failure, including parse errors, so a failed read looks the same as a
-		/// measured zero.
+		/// Returns 0 when no value is found; a reply that cannot be read throws the test-measure
+		/// failure.
 		/// </summary>
 		public float GetTestMeasureValue(System.IO.Ports.SerialPort sp)
 		{
@@ -140,9 +140,9 @@ namespace Service
 				}
 				return float.Parse(result.ToString());
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				return 0;
+				throw new Exception(Service.Properties.Resources.TestMeasureFail, ex);
 			}
 		}
 

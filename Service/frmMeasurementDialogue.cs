@@ -521,8 +521,8 @@ public partial class frmMeasurementDialogue : Form
     /// <summary>
     /// Scans the reply from the last line backwards. A_RES_E,2,PASS arms validZ, and an earlier
     /// A_RES_E,2, line without PASS stops the scan. The first A_RES_E,0, line found while armed
-    /// gives field 6. Example: "A_RES_E,0,a,b,c,d,12.5" gives 12.5. No match or any exception gives
-    /// 0.
+    /// gives field 6. Example: "A_RES_E,0,a,b,c,d,12.5" gives 12.5. No match gives 0; a reply that
+    /// cannot be read throws the test-measure failure, which the worker reports.
     /// </summary>
     public float GetTestMeasureValue(SerialPort sp)
     {
@@ -552,9 +552,9 @@ public partial class frmMeasurementDialogue : Form
             }
             return float.Parse(z.ToString());
         }
-        catch
+        catch (Exception ex)
         {
-            return 0.00f;
+            throw new Exception(Service.Properties.Resources.TestMeasureFail, ex);
         }
     }
 }

@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 using BranoRex;
 using BranoRex.Menu.Program.AutoProgram;
@@ -14,7 +16,9 @@ public class AutoProgramTests
 {
     // Job: from the main window's menu, the wizard takes the part type and the schematic drawn in
     // the main window, measures the part on the tester and generates and downloads its program:
-    // for a Current Transformer the tests AutoProgramming.xml lists for it, in its order.
+    // for a Current Transformer the tests AutoProgramming.xml lists for it, in its order. After
+    // short and open circuit compensation, the learning run sets the limits from the readings,
+    // read alike where the locale writes a comma (HPAC: 15 mA gives twice that, 30 mA).
     [Fact]
     public void GenerationStepBuildsTheTestsOfThePartType()
     {
@@ -23,7 +27,7 @@ public class AutoProgramTests
         if (!File.Exists(DIR.Dir))
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AutoProgramming.xml"), DIR.Dir);
         string port = Setting("Port");
-        string[] codes = null;
+        string[] codes = null, learned = null;
         try
         {
             RunSta(() =>
@@ -62,15 +66,41 @@ public class AutoProgramTests
                     Thread.Sleep(20);
                 }
                 codes = GlobalVariableService.TestTakenListGeneral.Select(x => x.EnmTestType.ToString()).Distinct().ToArray();
+                var generated = GlobalVariableService.TestTakenListGeneral;
+                object Field(string name) => typeof(FrmAutoProgram).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard);
+                var worker = (System.ComponentModel.BackgroundWorker)Field("backgroundWorker1");
+                var waiting = Field("_mre");
+                for (int step = 0; step < 3; step++)
+                {
+                    // The learning run, on a locale that writes a comma.
+                    if (step == 2)
+                        CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                    ok.PerformClick();
+                    while (worker.IsBusy && GlobalVariableService.TestTakenListGeneral == generated && clock.Elapsed < TimeSpan.FromSeconds(90))
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                }
+                learned = GlobalVariableService.TestTakenListGeneral.Select(x => x.FileOutput.Trim()).ToArray();
+                // The learning-finished message holds the worker until its OK.
+                while (Field("_mre") == waiting && clock.Elapsed < TimeSpan.FromSeconds(90))
+                    Application.DoEvents();
+                Find<Button>(wizard, "btnOKMsg").PerformClick();
+                while (worker.IsBusy && clock.Elapsed < TimeSpan.FromSeconds(90))
+                    Application.DoEvents();
                 wizard.Dispose();
                 main.Dispose();
             }, 120, "the wizard did not finish");
         }
         finally
         {
+            CultureInfo.DefaultThreadCurrentCulture = null;
             SetSetting("Port", port);
         }
         Assert.True(GlobalVariableService.IsDownloadProgramSuccessful);
         Assert.Equal(new[] { "R", "LS", "CTM", "CTP", "IR", "HPAC" }, codes);
+        Assert.Equal(8, learned.Length);
+        Assert.Equal("HPAC, XN, 2k, 50, 100m, 500m, P1 P2 , S1 S2 S3 S4 , 0, 30m, **********", learned[7]);
     }
 }

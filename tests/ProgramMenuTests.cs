@@ -23,7 +23,7 @@ public class ProgramMenuTests
     // Three windings on fixture nodes: P1/P2, S1/S2, S3/S4.
     static readonly string[] Terminals = { "P1", "P2", "S1", "S2", "S3", "S4" };
 
-    static string Write(string name, string[] general, string[] audit = null, string[] codes = null)
+    static string Write(string name, string[] general, string[] audit = null, string[] codes = null, string[] diagnostic = null)
     {
         var lines = new List<string> { "[Definition]", "", "01", "", "[Part]", "", name, "", "[Fixture]", "", "FIXA", "", "[Schematic]", "" };
         lines.AddRange(Terminals.Select((t, i) => $"1, {(i < 2 ? "L" : "R")}, {i / 2 + 1}, {t}, {i + 1}"));
@@ -31,6 +31,8 @@ public class ProgramMenuTests
         lines.AddRange(general);
         if (audit != null)
             lines.AddRange(new[] { "[Audit]", "", "10" }.Concat(audit));
+        if (diagnostic != null)
+            lines.AddRange(new[] { "[Diagnostic]", "" }.Concat(diagnostic));
         if (codes != null)
             lines.AddRange(new[] { "[Error Codes]", "" }.Concat(codes));
         lines.AddRange(new[] { "[Custom Text]", "", "FALSE", "*", "*", "*", "*", "*", "*", "*" });
@@ -225,13 +227,60 @@ public class ProgramMenuTests
         Assert.Equal(new[] { "1 E2", "2 E3" }, codes);
     }
 
-    // Right-presses a row of the general list and clicks an item of its context menu.
-    static void ContextMenuClick(frmTestProgram program, int row, string item)
+    // A save that the terminal check refuses (P3 of a winding P2/P3 beside P1/P2 on the other
+    // side), then Cancel, leaves the test whole: Edit Test opens it again with its terminals as
+    // the user left them. One code of each dialog with Available/Used lists; C2 is refused on
+    // its second pair.
+    [Theory]
+    [InlineData("ILK, XN, 1, 81.78, M, S1 S2 , P1 P2 , 0, 3m, **********")]
+    [InlineData("DCVB, VN, 1m, 2, S1 S2 , P1 P2 , 0, 524.3, 595.6, **********")]
+    [InlineData("C, VN, 1m, 1.46k, M, S1 S2 , P1 P2 , 0, 3p, 4p, **********")]
+    [InlineData("C2, XN, 1m, 1.46k, M, P1 P2 , S3 S4 , S1 S2 , P1 P2 , 0, 3, -04.00, 05.00, **********")]
+    [InlineData("HPDC, XN, 406.3, 2, 3, S1 S2 , P1 P2 , 0, 28.87u, **********")]
+    public void EditTestRefusedByTheTerminalCheckKeepsTheTerminals(string line)
+    {
+        string path = Write("REFUSED", new[] { line });
+        File.WriteAllText(path, File.ReadAllText(path).Replace("S4, 6\r\n", "S4, 6\r\n1, L, 4, P2, 2\r\n1, L, 4, P3, 7\r\n"));
+        var shown = new List<string>();
+        string saved = null;
+        var messages = Run(path, (form, program) =>
+        {
+            Menu(form, "Program", "Edit").PerformClick();
+            for (int i = 0; i < 2; i++)
+            {
+                program.lbxTestsTakenGeneral.SelectedIndex = 0;
+                Menu(form, "Program", "Edit Test").PerformClick();
+            }
+            saved = GlobalVariableService.TestTakenListGeneral[0].FileOutput;
+        }, dialog =>
+        {
+            var lists = All(dialog).OfType<TerminalAvailableAndUsedUserControl>().ToList();
+            shown.Add(string.Join(" ", lists.Select(l => string.Join(";", l.lbxUsed.Items.Cast<string>()))));
+            if (shown.Count > 1)
+                return;
+            var high = lists.Last(l => l.Name.Contains("igh"));
+            var low = lists.Single(l => l.Name == high.Name.Replace("High", "Low").Replace("high", "low"));
+            var tap = low.lbxUsed.Items.Contains("P1") ? high : low;
+            tap.lbxAvailable.SelectedItem = "P3";
+            tap.btnAdd.PerformClick();
+            All(dialog).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+        });
+
+        Assert.Single(messages, m => m.Contains("Hi and Lo cannot be the same"));
+        Assert.Equal(2, shown.Count);
+        Assert.Contains(";P3", shown[1]);
+        Assert.Equal(shown[0], shown[1].Replace(";P3", ""));
+        Assert.Equal(line, saved);
+    }
+
+    // Right-presses a row of the list of a tab (General, Audit, Diagnostic) and clicks an item of
+    // its context menu.
+    static void ContextMenuClick(frmTestProgram program, int row, string item, string tab = "General")
     {
         Application.DoEvents();
-        var list = program.lbxTestsTakenGeneral;
+        var list = (ListBox)typeof(frmTestProgram).GetField("lbxTestsTaken" + tab).GetValue(program);
         var r = list.GetItemRectangle(row);
-        Call(program, "LbxTestsTaken_MouseDown", list, new MouseEventArgs(MouseButtons.Right, 1, r.X + 2, r.Y + 2, 0));
+        Call(program, "LbxTestsTaken" + (tab == "General" ? "" : tab) + "_MouseDown", list, new MouseEventArgs(MouseButtons.Right, 1, r.X + 2, r.Y + 2, 0));
         list.ContextMenuStrip.Items.Cast<ToolStripItem>().First(x => x.Text == item).PerformClick();
     }
 
@@ -312,6 +361,31 @@ public class ProgramMenuTests
         Assert.Equal("1, 0x0054E3, E1|2, 0x0000FF, E2|3, 0xFF0000, E3|4, 0xFFFFFF, E4", marked);
     }
 
+    // Duplicating an audit or a diagnostic test that has no code moves only the codes of the
+    // tests after it: a code further up keeps its test.
+    [Fact]
+    public void DuplicatingAnAuditOrDiagnosticTestLeavesTheCodesAboveIt()
+    {
+        string test = "R, VN, L, P1, P2, 0, 100m, 800m, **********";
+        string path = Write("DUPLICATE", new[] { test, test }, new[] { test, test }, new[] { "3, 0x0054E3, E3", "5, 0xFF0000, E5" }, new[] { test, test });
+        string audit = null, diagnostic = null;
+        Run(path, (form, program) =>
+        {
+            form.Size = new System.Drawing.Size(1280, 1024);
+            Menu(form, "Program", "Edit").PerformClick();
+            var tabs = (TabControl)typeof(frmTestProgram).GetField("tcTests", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program);
+            tabs.SelectedIndex = 1;
+            ContextMenuClick(program, 1, "Duplicate Test", "Audit");
+            audit = Section(program.TestPrograms(), "[Error Codes]");
+            tabs.SelectedIndex = 2;
+            ContextMenuClick(program, 1, "Duplicate Test", "Diagnostic");
+            diagnostic = Section(program.TestPrograms(), "[Error Codes]");
+        });
+
+        Assert.Equal("3, 0x0054E3, E3|6, 0xFF0000, E5", audit);
+        Assert.Equal("3, 0x0054E3, E3|6, 0xFF0000, E5", diagnostic);
+    }
+
     // Job: Program > Options. A part count out of 0..30000 is refused with its message; every
     // option accepted reaches the program's header, AQL line, fixture, audit interval and
     // custom text.
@@ -348,7 +422,8 @@ public class ProgramMenuTests
 
     // Job: Setup > External Sources keeps the sources in ExternalSource.xml under the user's
     // application-data folder: New and Save add one, OK makes it the program's source. A
-    // program with an X test is saved only once it has a source, which its file then names.
+    // program with an X test is saved only once it has a source, which its file then names;
+    // opening a program that names a stored source updates it.
     [Fact]
     public void ExternalSourcesStoreTheSourceTheProgramUses()
     {
@@ -357,6 +432,8 @@ public class ProgramMenuTests
             Directory.Delete(config, true);
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
         string path = Write("SOURCE", new[] { "MAGX, VN, 1, 146, M, P1, P2, 0, 36.31m, 47.86m, **********" });
+        string xml = Path.Combine(config, "External Source (AT Editor)", "ExternalSource.xml"), source;
+        System.Xml.Linq.XElement stored;
         List<string> messages;
         try
         {
@@ -373,16 +450,21 @@ public class ProgramMenuTests
                 Find<Button>(dialog, "btnSave").PerformClick();
                 Find<Button>(dialog, "btnOk").PerformClick();
             });
+            source = Section(File.ReadAllText(path), "[External Source]");
+            stored = System.Xml.Linq.XDocument.Load(xml).Root.Elements().Single();
+            // A program that names the stored source with another turns ratio updates it on open.
+            File.WriteAllText(path, File.ReadAllText(path).Replace("C,20,0", "C,100,0"));
+            Run(path, (form, program) => { });
         }
         finally
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", saved);
         }
 
-        var data = System.Xml.Linq.XDocument.Load(Path.Combine(config, "External Source (AT Editor)", "ExternalSource.xml")).Root.Elements().Single();
-        Assert.Equal(new[] { "AMP1", "Amplifier / Analog Control", "30", "20" }, new[] { "SourceType", "Type", "strtxtBaseType1", "Sec" }.Select(x => (string)data.Element(x)));
-        Assert.Equal(("AMP1", "1", "30"), (GlobalVariableService.ExternalSource.SourceType, GlobalVariableService.ExternalSource.Type, GlobalVariableService.ExternalSource.VoltageGain));
+        Assert.Equal(new[] { "AMP1", "Amplifier / Analog Control", "30", "20" }, new[] { "SourceType", "Type", "strtxtBaseType1", "Sec" }.Select(x => (string)stored.Element(x)));
         Assert.Equal(new[] { "Program save aborted!" }, messages);
-        Assert.Equal("AMP1,1,30,0,0,10,C,20,0", Section(File.ReadAllText(path), "[External Source]"));
+        Assert.Equal("AMP1,1,30,0,0,10,C,20,0", source);
+        Assert.Equal(("AMP1", "1", "30"), (GlobalVariableService.ExternalSource.SourceType, GlobalVariableService.ExternalSource.Type, GlobalVariableService.ExternalSource.VoltageGain));
+        Assert.Equal("100", (string)System.Xml.Linq.XDocument.Load(xml).Root.Elements().Single().Element("Sec"));
     }
 }

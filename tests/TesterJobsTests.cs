@@ -441,6 +441,36 @@ public class TesterJobsTests
         Assert.Equal("R, VN, M, A1, A2, 0, 9, 11, 10, **********", listing[0]);
     }
 
+    // A program with no general tests: its audit and diagnostic tests are each rewritten in
+    // their own place.
+    [Fact]
+    public void BatchLoadCompensationWithoutGeneralTestsRewritesTheAuditAndDiagnosticTests()
+    {
+        using var tester = new StandIn();
+        var program = Part1.Where(l => !l.StartsWith("R,") && !l.StartsWith("LS,") && !l.StartsWith("TR,")).ToArray();
+        string[] lists = null;
+        bool accepted = false;
+        tester.Run(program, (main, d) =>
+        {
+            d.OnForm = f =>
+            {
+                if (f is frmBatchLoadCompResults)
+                {
+                    Dialogs.Press(f, "Accept");
+                    accepted = true;
+                }
+                return true;
+            };
+            Click(main, "Tester", "Batch Load Compensation");
+            d.WaitFor(() => accepted && !Application.OpenForms.OfType<frmBatchLoadCompResults>().Any());
+            lists = new[] { string.Join("|", GlobalVariableService.TestTakenListAudit.Select(t => t.FileOutput.Trim())),
+                string.Join("|", GlobalVariableService.TestTakenListDiagnostic.Select(t => t.FileOutput.Trim())) };
+        });
+
+        Assert.Equal("C, VN, 1, 1k, M, A1, B1, 0, 90p, 110p, 100p, **********", lists[0]);
+        Assert.StartsWith("WAIT, 1, 500m, 0, ", lists[1]);
+    }
+
     // Job (library call): Client sends one command over TCP to the tester on this machine and
     // returns its answer.
     [Fact]

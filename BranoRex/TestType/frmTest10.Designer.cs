@@ -318,7 +318,6 @@ namespace BranoRex.TestType
 
             this._test.Parameter = this.parameterUserControl.GetParameter();
 
-            this._test.Terminals = new System.Collections.Generic.List<Model.TestType.Interface.ITerminalAvailableAndUsed>();
             var high = this.highTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
             var low = this.lowTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
 
@@ -330,6 +329,9 @@ namespace BranoRex.TestType
                 high.Used.Split(';').ToList(),
                 low.Used.Split(';').ToList(),
                 this._testType);
+            // The list is replaced only once the checks have passed, so a refused save leaves the
+            // test's terminals as they were.
+            this._test.Terminals = new System.Collections.Generic.List<Model.TestType.Interface.ITerminalAvailableAndUsed>();
             this._test.Terminals.Add(high);
             this._test.Terminals.Add(low);
 

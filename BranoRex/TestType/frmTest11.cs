@@ -385,9 +385,6 @@ namespace BranoRex.TestType
 
             _test.Parameter = this.parameterUserControl.GetParameter();
             
-            // The list is rebuilt, not edited, so the order of the Add calls below fixes the
-            // indexes 0 to 3 that Init and the file output rely on.
-            _test.Terminals = new List<ITerminalAvailableAndUsed>();
             List<Winding> windings = TerminalWindings;
             ITerminalAvailableAndUsed xHighTerminalAvailableAndUsed =
                 this.xHighTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
@@ -398,8 +395,6 @@ namespace BranoRex.TestType
             InputValidationService.ValidateTerminalUsedIntersection(windings,
                 xHighTerminalAvailableAndUsed.Used.Split(';').ToList(),
                 xLowTerminalAvailableAndUsed.Used.Split(';').ToList(), _testType);
-            _test.Terminals.Add(xHighTerminalAvailableAndUsed);
-            _test.Terminals.Add(xLowTerminalAvailableAndUsed);
 
             ITerminalAvailableAndUsed yHighTerminalAvailableAndUsed =
                 this.yHighTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
@@ -408,6 +403,11 @@ namespace BranoRex.TestType
             InputValidationService.ValidateTerminalUsedIntersection(windings,
                 yHighTerminalAvailableAndUsed.Used.Split(';').ToList(),
                 yLowTerminalAvailableAndUsed.Used.Split(';').ToList(), _testType);
+            // The list is rebuilt, not edited, once both pairs have passed, so the order of the
+            // Add calls below fixes the indexes 0 to 3 that Init and the file output rely on.
+            _test.Terminals = new List<ITerminalAvailableAndUsed>();
+            _test.Terminals.Add(xHighTerminalAvailableAndUsed);
+            _test.Terminals.Add(xLowTerminalAvailableAndUsed);
             _test.Terminals.Add(yHighTerminalAvailableAndUsed);
             _test.Terminals.Add(yLowTerminalAvailableAndUsed);
 

@@ -215,10 +215,6 @@ namespace BranoRex.TestType
 
             _test.Parameter = parameterUserControl.GetParameter();
 
-            // The list stays empty until both Adds below. An exception from the validation between
-            // them leaves it empty.
-            _test.Terminals = new List<ITerminalAvailableAndUsed>();
-
             var highTerminalAvailableAndUsed = highTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
             var lowTerminalAvailableAndUsed = lowTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
             bool getOut = false;
@@ -243,6 +239,9 @@ namespace BranoRex.TestType
             // entry, not an empty list.
             InputValidationService.ValidateTerminalUsedIntersection(windings, highTerminalAvailableAndUsed.Used.Split(';').ToList(), lowTerminalAvailableAndUsed.Used.Split(';').ToList(), _testType);
 
+            // The list is replaced only once the validation has passed, so a refused save leaves
+            // the test's terminals as they were.
+            _test.Terminals = new List<ITerminalAvailableAndUsed>();
             _test.Terminals.Add(highTerminalAvailableAndUsed);
             _test.Terminals.Add(lowTerminalAvailableAndUsed);
 

@@ -199,10 +199,6 @@ namespace BranoRex.TestType
         {
             _test.Parameter = parameterUserControl.GetParameter();
 
-            // Replaced on every read; high is added first and low second, so index 0 is high and 1
-            // is low, as Init expects.
-            _test.Terminals = new List<ITerminalAvailableAndUsed>();
-
             var highTerminatAvailableAndUsed = highTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
             var lowTerminatAvailableAndUsed = lowTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
 
@@ -221,13 +217,16 @@ namespace BranoRex.TestType
 
             var windings = TerminalWindings;
             // Used is a ';'-joined string, e.g. "H1;H2" becomes ["H1", "H2"]; an empty string
-            // becomes one empty entry. This runs before the terminals are added, so a throw leaves
-            // Terminals empty.
+            // becomes one empty entry. This runs before the list is replaced, so a throw leaves
+            // Terminals as they were.
             InputValidationService.ValidateTerminalUsedIntersection(windings,
                                                                     highTerminatAvailableAndUsed.Used.Split(';').ToList(),
                                                                     lowTerminatAvailableAndUsed.Used.Split(';').ToList(),
                                                                     _testType);
 
+            // Replaced on every read; high is added first and low second, so index 0 is high and 1
+            // is low, as Init expects.
+            _test.Terminals = new List<ITerminalAvailableAndUsed>();
             _test.Terminals.Add(highTerminatAvailableAndUsed);
             _test.Terminals.Add(lowTerminatAvailableAndUsed);
 

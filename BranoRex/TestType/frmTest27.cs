@@ -199,9 +199,6 @@ public class frmTest27 : FormTest
     private bool GetInitialTest()
     {
         _test.Parameter = parameterUserControl.GetParameter();
-        // The terminal list is rebuilt in the order high, low. Init reads it back by that order,
-        // using index 0 for high and 1 for low.
-        _test.Terminals = new List<ITerminalAvailableAndUsed>();
         ITerminalAvailableAndUsed terminalAvailableAndUsed = highTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
         ITerminalAvailableAndUsed terminalAvailableAndUsed2 = lowTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
         bool result = false;
@@ -220,6 +217,9 @@ public class frmTest27 : FormTest
         // Split on ';' turns an empty Used string into one empty entry, not an empty list. A
         // validation failure throws, and the caller's catch reports it.
         InputValidationService.ValidateTerminalUsedIntersection(winding, terminalAvailableAndUsed.Used.Split(';').ToList(), terminalAvailableAndUsed2.Used.Split(';').ToList(), _testType);
+        // The terminal list is rebuilt, once the validation has passed, in the order high, low.
+        // Init reads it back by that order, using index 0 for high and 1 for low.
+        _test.Terminals = new List<ITerminalAvailableAndUsed>();
         _test.Terminals.Add(terminalAvailableAndUsed);
         _test.Terminals.Add(terminalAvailableAndUsed2);
         _test.Limit = limitAnyUserControl.GetLimit(_bMeasurementMode, _testType);

@@ -183,11 +183,6 @@ namespace BranoRex.TestType
                 {
                     this._test.Parameter = this.parameterUserControl.GetParameter();
 
-                    // The list is emptied here and refilled only after the intersection check
-                    // passes. If that check throws, the catch shows the message and the list stays
-                    // empty until a later save succeeds.
-                    this._test.Terminals = new List<ITerminalAvailableAndUsed>();
-
                     var terminalHigh = this.highTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
 
                     var terminalLow = this.lowTerminalAvailableAndUsedUserControl.GetTerminalAvailableAndUsed();
@@ -212,6 +207,9 @@ namespace BranoRex.TestType
                     // before the groups are compared.
                     InputValidationService.ValidateTerminalUsedIntersection(twindings, terminalHigh.Used.Split(';').ToList(), terminalLow.Used.Split(';').ToList(), _testType);
 
+                    // The list is replaced only after the intersection check passes. If that
+                    // check throws, the catch shows the message and the list stays as it was.
+                    this._test.Terminals = new List<ITerminalAvailableAndUsed>();
                     this._test.Terminals.Add(terminalHigh);
                     this._test.Terminals.Add(terminalLow);
 

@@ -69,6 +69,7 @@ namespace BranoRex.UserControl
                 if (VoltageRangeNominallabel)
                 {
                     j--;
+                    VoltageRangeNominallabel = false;
                 }
 
                 //Label Location

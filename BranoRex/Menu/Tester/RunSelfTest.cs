@@ -43,7 +43,7 @@ namespace BranoRex.Menu.Tester
                 serialPort.WriteLine(":SAFE?");
                 // The interlock reply is read between the allow and disallow commands, so the
                 // disallow is skipped if this read fails.
-                response = serialPort.ReadLine();
+                response = serialPort.ReadLine().Trim();
                 serialPort.WriteLine(":HAL:DISALLOW");
                 
                 // Only a reply of exactly "2" lets the test run; any other reply shows the
@@ -57,12 +57,12 @@ namespace BranoRex.Menu.Tester
                         //run self test
                         serialPort.WriteLine(":SLF:TST:STD");
                         ProgressBar_Progress(50);
-                        // Polls once a second until the status reads "0"; a status that never
-                        // reaches "0" keeps this loop and the UI thread busy.
+                        // Polls once a second until the status reads "0", line ending aside; a
+                        // status that never reaches "0" keeps this loop and the UI thread busy.
                         while (response != "0")
                         {
                             serialPort.WriteLine(":SLF:TST:STAT");
-                            response = serialPort.ReadLine();
+                            response = serialPort.ReadLine().Trim();
                             Thread.Sleep(1000);
                         }
                         ProgressBar_Progress(100);
@@ -94,9 +94,9 @@ namespace BranoRex.Menu.Tester
                 var responseString = string.Empty;
 
                 ProgressBar_Progress(50);
-                // Lines are gathered until the closing tag, each ending in a newline, so the saved
-                // file keeps the instrument's line breaks.
-                while (response != "</selftest>")
+                // Lines are gathered until the closing tag, line ending aside, each ending in a
+                // newline, so the saved file keeps the instrument's line breaks.
+                while (response.Trim() != "</selftest>")
                 {
                     response = serialPort.ReadLine();
                     responseString = responseString + response + Environment.NewLine;

@@ -1183,9 +1183,11 @@ namespace BranoRex.Menu.Tester
             int countD = 0;
             int countF = 0;
             int x1 = 0;
-            bool m0 = true;
-            bool m1 = true;
-            bool m2 = true;
+            // A section with no lines to rewrite is passed over from the start, so its turn takes
+            // no line of the next section.
+            bool m0 = faults > 0;
+            bool m1 = diagnostics > 0;
+            bool m2 = header > 0;
             bool s = false;
             bool finished = false;
             // Rebuilds the program text. Lines up to "[Schematic]" or "[Listing]" are copied, each

@@ -242,11 +242,10 @@ namespace BranoRex.Schematics.Setup
                         // rather than becoming 0.
                         xe.Element("strtxtBaseType1").Value = amplifier;
                         xe.Element("CurrentSense").Value = "Current Sense";
-                        // The current transformer argument is not used here. Pir and Sec are
-                        // written back with their stored values, so Edit never changes the turns
-                        // ratio.
+                        // Pir is written back with its stored value; Sec takes the current
+                        // transformer turns ratio given.
                         xe.Element("Pir").Value = getPir;
-                        xe.Element("Sec").Value = getSec;
+                        xe.Element("Sec").Value = CurrentTransformerTurnsRatio;
                         xe.Element("DCCoupled").Value = crr;
                         if (getType != type)
                         {
@@ -278,7 +277,7 @@ namespace BranoRex.Schematics.Setup
                         xe.Element("strtxtBaseType2").Value = trtS;
                         xe.Element("CurrentSense").Value = "Current Sense";
                         xe.Element("Pir").Value = getPir;
-                        xe.Element("Sec").Value = getSec;
+                        xe.Element("Sec").Value = CurrentTransformerTurnsRatio;
                         if (getType != type)
                         {
                             MatchTypeLayout(xe, type, amplifier, trtP, trtS, AmplifierDCCoupled);
@@ -318,7 +317,7 @@ namespace BranoRex.Schematics.Setup
                         xe.Element("ACSourceModel").Value = model;
                         xe.Element("CurrentSense").Value = "Current Sense";
                         xe.Element("Pir").Value = getPir;
-                        xe.Element("Sec").Value = getSec;
+                        xe.Element("Sec").Value = CurrentTransformerTurnsRatio;
                         if (getType != type)
                         {
                             MatchTypeLayout(xe, type, amplifier, trtP, trtS, AmplifierDCCoupled);

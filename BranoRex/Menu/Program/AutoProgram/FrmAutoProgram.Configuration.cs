@@ -558,7 +558,8 @@ namespace BranoRex.Menu.Program.AutoProgram
                 Handshake = Handshake.RequestToSend,
                 NewLine = "\n",
                 Encoding = System.Text.Encoding.UTF8,
-                WriteTimeout = 20000
+                WriteTimeout = 20000,
+                ReadTimeout = 20000
             };
 
             using (port)

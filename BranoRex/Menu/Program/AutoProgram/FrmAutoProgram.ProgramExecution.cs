@@ -101,9 +101,9 @@ namespace BranoRex.Menu.Program.AutoProgram
                         for (int y = 0; y < timesForaverage; y++)
                         {
                             var nums = new List<double>();
-                            // Parsing uses the current culture. A result the culture cannot read
-                            // as a number throws here.
-                            double value = double.Parse(mytemp[y].Result);
+                            // The tester writes numbers with a dot, so they are read with the
+                            // invariant culture.
+                            double value = double.Parse(mytemp[y].Result, System.Globalization.CultureInfo.InvariantCulture);
                             nums.Add(value);
                             measuredValue = (float)nums[y];
                         }
@@ -122,8 +122,8 @@ namespace BranoRex.Menu.Program.AutoProgram
                             // found by the 0-based index from field 2.
                             var storedTest = generalTests[resultGroups[i].Index];
                             // Only the test types listed below produce an entry in learnedTests. A
-                            // stored test of any other type is not added, so it is absent from the
-                            // list written back at the end.
+                            // stored test of any other type keeps its old limits in the list
+                            // written back at the end.
                             switch (storedTest.EnmTestType)
                             {
                                 case EnumTestType.R:
@@ -173,9 +173,9 @@ namespace BranoRex.Menu.Program.AutoProgram
                                         }
                                         else
                                         {
-                                            // The number comes from MaxResult(measuredValue), but
-                                            // the unit prefix is taken from FormatUnit(0.0005).
-                                            maxt =FormatNumber(MaxResult(measuredValue));
+                                            // A smaller maximum is raised to 0.0005, number and
+                                            // unit prefix alike.
+                                            maxt =FormatNumber(0.0005);
                                             maxtu = FormatUnit(0.0005);
                                         }
                                         max = (float.Parse(maxt));
@@ -387,10 +387,9 @@ namespace BranoRex.Menu.Program.AutoProgram
                                         }
                                         else
                                         {
-                                            // As with DC resistance, the number comes from
-                                            // MaxResult(measuredValue) while the unit prefix is
-                                            // taken from FormatUnit(0.001).
-                                            maxt = FormatNumber(MaxResult(measuredValue));
+                                            // As with DC resistance, a smaller maximum is raised
+                                            // to 0.001, number and unit prefix alike.
+                                            maxt = FormatNumber(0.001);
                                             maxtu = FormatUnit(0.001);
                                         }
                                         max = (float.Parse(maxt));
@@ -674,9 +673,9 @@ namespace BranoRex.Menu.Program.AutoProgram
 
                     }
 
-                    // The global list is replaced with a new list that holds only the entries
-                    // built in this run, in the order the groups were processed.
-                    GlobalVariableService.TestTakenListGeneral = new List<TestTakenGeneral>(learnedTests);
+                    // The global list is replaced with a new list in which each stored test that
+                    // got a result is the entry built in this run; any other keeps its place.
+                    GlobalVariableService.TestTakenListGeneral = generalTests.Select(x => learnedTests.FirstOrDefault(l => ReferenceEquals(l.Test, x.Test)) ?? x).ToList();
 
                     break;
                 }

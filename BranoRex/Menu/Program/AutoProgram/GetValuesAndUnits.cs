@@ -338,13 +338,15 @@ namespace BranoRex.Menu.Program.AutoProgram
             try { sp.Write(command); }
             catch (Exception) { return ""; }
 
-            // There is no timeout here: the loop only ends on a matching token, and a read that
-            // times out throws out of this method.
+            // The loop ends on a matching token, or when nothing has arrived for the port's
+            // ReadTimeout; a read that times out throws out of this method.
+            var idle = System.Diagnostics.Stopwatch.StartNew();
             while (true)
             {
                 //等待結果
                 if (sp.BytesToRead > 0)
                 {
+                    idle.Restart();
                     // ReadLine drops the line ending, so "\n" is added back to keep lines
                     // separable in the returned text.
                     string line = sp.ReadLine() + "\n";
@@ -382,6 +384,10 @@ namespace BranoRex.Menu.Program.AutoProgram
                         }
                         result += line;
                     }
+                }
+                else if (sp.ReadTimeout != SerialPort.InfiniteTimeout && idle.ElapsedMilliseconds > sp.ReadTimeout)
+                {
+                    break;
                 }
             }
             return result;
